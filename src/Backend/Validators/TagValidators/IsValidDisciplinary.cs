@@ -1,0 +1,29 @@
+using FluentValidation;
+using Selise.Ecap.GraphQL.TagValidator;
+using Selise.Ecap.Infrastructure;
+using Selise.Ecap.GraphQL.Entity;
+using Selise.Ecap.Entities.PrimaryEntities.PELROMEX;
+namespace TagValidators 
+{
+    public class IsValidDisciplinary : ITagSpecificValidator
+    {
+        private readonly IValidationRepository validationRepository;
+        private readonly ISecurityContextProvider siteToken;
+        public IsValidDisciplinary(IValidationRepository validationRepository, ISecurityContextProvider siteToken) 
+        {
+            this.validationRepository = validationRepository;
+            this.siteToken = siteToken;
+            When(model => model.GetType() == typeof(Disciplinary),  () 
+             => { RuleFor(model => ((Disciplinary)model).OfficialId).Cascade(CascadeMode.StopOnFirstFailure).Must(IsNotEmpty).WithMessage("PELROMEX.DISCIPLINARY.INVALID");});
+        }
+
+        private bool IsNotEmpty(string arg)
+        {
+            return !string.IsNullOrWhiteSpace(arg);
+        }
+        public override FluentValidation.Results.ValidationResult IsSatisfiedby(EntityBase entity)
+        {
+            return Validate(entity);
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using FluentValidation.Results;
+using Dalsalix.Ecap.GraphQL.Entity;
+using Dalsalix.Ecap.GraphQL.TagValidator;
+using System.Collections.Generic;
+
+namespace TagValidators
+{
+    public class AppFormAnnexIIActivityTagValidator : ITagSpecificValidator
+    {
+        private readonly string[] firstPolicyHolderTextFields = new string[]
+        {
+            "AnnexIIfirstIntermediary",
+            "AnnexIIfirstIntermediaryReg",
+            "AnnexIIfirstIntermediaryNo",
+            "AnnexIIfirstIntermediaryName",
+            "AnnexIIfirstIntermediaryAgent",
+            "AnnexIIsecondIntermediary",
+            "AnnexIIsecondIntermediaryReg",
+            "AnnexIIsecondIntermediaryNo",
+            "AnnexIIsecondIntermediaryName",
+            "AnnexIIsecondIntermediaryAgent",
+            "AnnexIIinsuredPersonNameOfInsured",
+            "AnnexIIinsuredPersonHowLong",
+            "AnnexIIinsuredPersonRelationship",
+            "AnnexIIinsuredPersonName",
+            "AnnexIIinsuredPersonEstimated",
+            "AnnexIIinsuredPersonFather",
+            "AnnexIIinsuredPersonMother",
+            "AnnexIIinsuredPersonHouseWifeAmount",
+            "AnnexIIinsuredPersonHouseWifeAnnual",
+            "AnnexIIpolicyholderNameOfInsured",
+            "AnnexIIpolicyholderHowLong",
+            "AnnexIIpolicyholderRelationship",
+            "AnnexIIpolicyholderName",
+            "AnnexIIpolicyholderEstimated",
+        };  
+            
+        public override ValidationResult IsSatisfiedby(EntityBase entity)
+        {
+            var errors = new List<ValidationFailure>();
+
+            foreach (var item in firstPolicyHolderTextFields)
+            {
+                var value = JsonHelpers.GetValue<string>(entity, item);
+                if (!string.IsNullOrEmpty(value) && 
+                    !ValidatorHelpers.IsTextLengthValid(value))
+                {
+                    errors.Add(new ValidationFailure(item, "Maximum character exceeded."));
+                }
+            }
+
+            return new ValidationResult(errors);
+        }
+    }
+}

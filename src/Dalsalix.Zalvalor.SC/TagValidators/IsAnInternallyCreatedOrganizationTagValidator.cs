@@ -1,0 +1,77 @@
+using FluentValidation;
+using Dalsalix.Zalvalor.Entities.PrimaryEntities.MCG;
+using Dalsalix.Zalvalor.GraphQL.TagValidator;
+using Dalsalix.Zalvalor.Infrastructure;
+using System.Collections.Generic;
+
+namespace TagValidators
+{
+    public class IsAnInternallyCreatedOrganizationTagValidator : ITagSpecificValidator<McgOrganization>
+    {
+        private readonly IValidationRepository validationRepository;
+        private readonly ISecurityContextProvider siteToken;
+        public IsAnInternallyCreatedOrganizationTagValidator(IValidationRepository validationRepository, ISecurityContextProvider siteToken)
+        {
+            this.validationRepository = validationRepository;
+            this.siteToken = siteToken;
+
+            RuleFor(model => model.Name)
+              .NotEmpty()
+              .WithMessage("ERRORS.REQUIRED");
+
+            RuleFor(model => model.IsActive)
+               .NotEmpty()
+               .WithMessage("ERRORS.REQUIRED");
+
+            RuleFor(model => model.OrganizationId)
+             .NotEmpty()
+             .WithMessage("ERRORS.REQUIRED");
+
+            RuleFor(model => model).Cascade(CascadeMode.StopOnFirstFailure)
+                .Custom((model, context) =>
+                {
+                    if (model.ContactPerson != null)
+                    {
+                        if (string.IsNullOrEmpty(model.ContactPerson.Name))
+                            context.AddFailure("ERRORS.REQUIRED");
+                        if (string.IsNullOrEmpty(model.ContactPerson.Email))
+                            context.AddFailure("ERRORS.REQUIRED");
+                    }
+                   
+                    if (model.Tags == null)
+                        context.AddFailure("ERRORS.REQUIRED");
+
+                    if (model.Tags != null && model.Tags.Length > 0)
+                    {
+                        foreach (var tag in model.Tags)
+                        {
+                            if (string.IsNullOrEmpty(tag))
+                                context.AddFailure("ERRORS.REQUIRED");
+                            if (!isAValidTag(tag))
+                                context.AddFailure("ERRORS.NOT_VALID_TAG");
+                        }
+                    }
+                    else
+                    {
+                        context.AddFailure("ERRORS.REQUIRED");
+                    }
+                   
+                });
+        }
+
+        private bool isAValidTag(string tag)
+        {
+            var validTags = new List<string>
+            {
+                "Is-An-Organization",
+                "Is-An-Internally-Created-Organization"
+            };
+            return validTags.Contains(tag);
+        }
+
+        public override FluentValidation.Results.ValidationResult IsSatisfiedby(McgOrganization entity)
+        {
+            return Validate(entity);
+        }
+    }
+}

@@ -1,0 +1,118 @@
+using FluentValidation;
+using FluentValidation.Results;
+using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService;
+using Dalsalix.Ecap.Entity;
+using Dalsalix.Ecap.Entity.MongoValueType;
+using Dalsalix.Ecap.Entity.SamuraiAttributes;
+using Dalsalix.Ecap.Entity.TagEntities;
+using Dalsalix.Ecap.Infrastructure;
+using Dalsalix.Ecap.TagValidator;
+
+namespace TagValidators.TagBasedValidators.PRIVALIO
+{
+    public class CountryOfPerson : ITagSpecificValidator
+    {
+        private readonly SecurityContext siteToken;
+        private readonly ISimpleLogger ecapLogger;
+
+        private readonly IValidationRepository validationRepository;
+
+
+        public CountryOfPerson(IValidationRepository validationRepository, ISimpleLogger ecapLogger, SecurityContext siteToken)
+        {
+            this.siteToken = siteToken;
+            this.ecapLogger = ecapLogger;
+            this.validationRepository = validationRepository;
+
+            When(model => model.GetType() == typeof(Connection), () =>
+            {
+
+                RuleFor(model => ((Connection)model).ChildEntityID)
+                   .Cascade(CascadeMode.StopOnFirstFailure)
+                   .Must(IsLoginUser)
+                   .WithMessage("You are not LoggedIn user");
+
+                RuleFor(model => ((Connection)model).ParentEntityID)
+                    .Cascade(CascadeMode.StopOnFirstFailure)
+                    .Must(IsConnectionAlreadyExist)
+                    .WithMessage("Connection already exists");
+
+                RuleFor(model => ((Connection)model).ParentEntityID)
+                   .Cascade(CascadeMode.StopOnFirstFailure)
+                   .Must(IsParentChildNameValid)
+                   .WithMessage("ParentName or ChildName is invalid for this Tag");
+
+                RuleFor(model => ((Connection)model))
+                    .Cascade(CascadeMode.StopOnFirstFailure)
+                    .Must(NotSameId)
+                    .WithMessage("Parent and child id are same");
+
+
+                RuleFor(model => ((Connection)model).ParentEntityID)
+                    .Cascade(CascadeMode.StopOnFirstFailure)
+                    .Must(PersonExist)
+                    .WithMessage("There is no person for this id");
+
+                RuleFor(model => ((Connection)model).ChildEntityID)
+                  .Cascade(CascadeMode.StopOnFirstFailure)
+                  .Must(CountryExist)
+                  .WithMessage("There in no country for this id");
+
+            });
+        }
+
+        private bool IsParentChildNameValid(EntityBase arg1, string arg2)
+        {
+            Connection conn = arg1 as Connection;
+
+            return conn.ParentEntityName == "Person" && conn.ChildEntityName == "Country";
+        }
+
+
+        private bool IsConnectionAlreadyExist(EntityBase arg1, string arg2)
+        {
+            Connection conn = arg1 as Connection;
+
+            return !validationRepository.IsConnectionExists(conn.ParentEntityName, conn.ParentEntityID, conn.ChildEntityName, conn.ChildEntityID);
+
+        }
+
+
+        private bool NotSameId(EntityBase arg1)
+        {
+            Connection conn = arg1 as Connection;
+
+            return conn.ParentEntityID != conn.ChildEntityID;
+        }
+
+        private bool IsLoginUser(EntityBase arg1, string arg2)
+        {
+            return siteToken.UserId != null;
+        }
+
+
+        private bool PersonExist(EntityBase arg1, string arg2)
+        {
+            Connection conn = arg1 as Connection;
+
+            Person full = (Person) validationRepository.GetFullItemById(conn.ParentEntityID, "Person", typeof(Person));
+
+            return full != null;
+        }
+
+        private bool CountryExist(EntityBase arg1, string arg2)
+        {
+            Connection conn = arg1 as Connection;
+
+            Country full = (Country) validationRepository.GetFullItemById(conn.ChildEntityID, "Country", typeof(Country));
+
+            return full != null;
+        }
+
+
+        public override ValidationResult IsSatisfiedby(EntityBase entity)
+        {
+            return Validate(entity);
+        }
+    }
+}

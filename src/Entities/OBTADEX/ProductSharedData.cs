@@ -1,0 +1,79 @@
+using FluentValidation;
+using Dalsalix.Ecap.Entities.PrimaryEntities.OBTADEX;
+using Dalsalix.Ecap.GraphQL.Entity;
+using Dalsalix.Ecap.GraphQL.TagValidator;
+using Dalsalix.Ecap.Infrastructure;
+
+namespace TagValidators;
+public class IsAProductSharedData : ITagSpecificValidator<ProductSharedData>
+{
+    private readonly IValidationRepository validationRepository;
+    private readonly ISecurityContextProvider siteToken;
+
+    public IsAProductSharedData(IValidationRepository validationRepository, ISecurityContextProvider siteToken)
+    {
+        this.validationRepository = validationRepository;
+        this.siteToken = siteToken;
+        When(model => model.GetType() == typeof(ProductSharedData), () =>
+        {
+            RuleFor(model => model.ProductId).Cascade(CascadeMode.StopOnFirstFailure)
+               .Must(IsLoginUser).WithMessage("YOU_ARE_NOT_LOGGED_IN");
+            RuleFor(p => p.ProductId)
+                .Cascade(CascadeMode.StopOnFirstFailure)
+                .Must(ValidatorHelpers.IsValid).WithMessage("ERR_MSG_REQUIRED")
+                .Must(ValidatorHelpers.IsString).WithMessage("ERR_MSG_STRING")
+                .Must(ValidatorHelpers.IsValidGuid).WithMessage("ERR_MSG_GUID_STRING");
+            RuleFor(p => p.ProductName)
+               .Cascade(CascadeMode.StopOnFirstFailure)
+               .Must(ValidatorHelpers.IsValid).WithMessage("ERR_MSG_REQUIRED")
+               .Must(ValidatorHelpers.IsString).WithMessage("ERR_MSG_STRING")
+               .Must(ValidatorHelpers.IsLengthMinTwo).WithMessage("ERR_MSG_MIN_LENGTH_TWO");
+            RuleFor(p => p.PartnerId)
+                .Cascade(CascadeMode.StopOnFirstFailure)
+                .Must(ValidatorHelpers.IsValid).WithMessage("ERR_MSG_REQUIRED")
+                .Must(ValidatorHelpers.IsString).WithMessage("ERR_MSG_STRING")
+                .Must(ValidatorHelpers.IsValidGuid).WithMessage("ERR_MSG_GUID_STRING");
+
+            RuleFor(p => p.PartnerName)
+                .Cascade(CascadeMode.StopOnFirstFailure)
+                .Must(ValidatorHelpers.IsValid).WithMessage("ERR_MSG_REQUIRED")
+                .Must(ValidatorHelpers.IsString).WithMessage("ERR_MSG_STRING")
+                .Must(ValidatorHelpers.IsLengthMinTwo).WithMessage("ERR_MSG_MIN_LENGTH_TWO");
+
+            RuleFor(p => p.MarketName)
+               .Cascade(CascadeMode.StopOnFirstFailure)
+               .Must(ValidatorHelpers.IsString).WithMessage("ERR_MSG_STRING")
+               .Must(ValidatorHelpers.IsLengthMinTwo).WithMessage("ERR_MSG_MIN_LENGTH_TWO")
+               .When(p => !string.IsNullOrEmpty(p.MarketName));
+
+            RuleFor(p => p.MarketTag)
+               .Cascade(CascadeMode.StopOnFirstFailure)
+               .Must(ValidatorHelpers.IsString).WithMessage("ERR_MSG_STRING")
+               .Must(ValidatorHelpers.IsLengthMinTwo).WithMessage("ERR_MSG_MIN_LENGTH_TWO")
+               .When(p => !string.IsNullOrEmpty(p.MarketTag));
+
+            RuleFor(p => p.ProductCategory)
+               .Cascade(CascadeMode.StopOnFirstFailure)
+               .Must(ValidatorHelpers.IsString).WithMessage("ERR_MSG_STRING")
+               .Must(ValidatorHelpers.IsLengthMinTwo).WithMessage("ERR_MSG_MIN_LENGTH_TWO")
+               .When(p => !string.IsNullOrEmpty(p.ProductCategory));
+
+            RuleFor(p => p.ProductSubCategory)
+               .Cascade(CascadeMode.StopOnFirstFailure)
+               .Must(ValidatorHelpers.IsString).WithMessage("ERR_MSG_STRING")
+               .Must(ValidatorHelpers.IsLengthMinTwo).WithMessage("ERR_MSG_MIN_LENGTH_TWO")
+               .When(p => !string.IsNullOrEmpty(p.ProductSubCategory));
+        });
+
+    }
+
+    private bool IsLoginUser(EntityBase arg1, string arg2)
+    {
+        return siteToken.GetSecurityContext().UserId != null;
+    }
+
+    public override FluentValidation.Results.ValidationResult IsSatisfiedby(ProductSharedData entity)
+    {
+        return Validate(entity);
+    }
+}

@@ -1,0 +1,31 @@
+using FluentValidation;
+using Selise.Ecap.GraphQL.Entity;
+using Selise.Ecap.GraphQL.TagValidator;
+using Selise.Ecap.Infrastructure;
+
+namespace TagValidators
+{
+    public partial class MinuteForProtocol : ITagSpecificValidator<Connection>
+    {
+        private readonly IValidationRepository validationRepository;
+        private readonly ISecurityContextProvider siteToken;
+
+        public MinuteForProtocol(IValidationRepository validationRepository, ISecurityContextProvider siteToken)
+        {
+            RuleFor(model => model.ChildEntityID).Cascade(CascadeMode.Stop).Must(IsLoginUser).WithMessage("You are not LoggedIn user");
+            RuleFor(model => (Connection)model).Cascade(CascadeMode.Stop).Must(ParentExist).WithMessage("There is no Minute for this parent id(Minute-For-Protocol)");
+            RuleFor(model => (Connection)model).Cascade(CascadeMode.Stop).Must(ChildExist).WithMessage("There is no Protocol for this child id(Minute-For-Protocol)");
+
+            this.validationRepository = validationRepository;
+            this.siteToken = siteToken;
+        }
+        private bool IsLoginUser(EntityBase arg1, string arg2)
+        {
+            return siteToken.GetSecurityContext().UserId != null;
+        }
+        public override FluentValidation.Results.ValidationResult IsSatisfiedby(Connection entity)
+        {
+            return base.Validate(entity);
+        }
+    }
+}

@@ -1,0 +1,92 @@
+using Selise.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX;
+using Selise.Ecap.Entity;
+using Selise.Ecap.Infrastructure;
+using Selise.Ecap.TagValidator;
+using FluentValidation;
+using FluentValidation.Results;
+
+namespace TagValidators.TagBasedValidators.OBTADEX
+{
+    public class CustomerResourceOfRetirement : ITagSpecificValidator
+    {
+        private readonly IValidationRepository validationRepository;
+        private readonly ISimpleLogger ecapLogger;
+        private readonly SecurityContext siteToken;
+
+        public CustomerResourceOfRetirement(IValidationRepository validationRepository, ISimpleLogger ecapLogger, SecurityContext siteToken)
+        {
+            this.validationRepository = validationRepository;
+            this.ecapLogger = ecapLogger;
+            this.siteToken = siteToken;
+
+            RuleFor(model => (Connection)model).Cascade(CascadeMode.StopOnFirstFailure).Must(IsLoginUser).WithMessage("You are not LoggedIn user");
+
+            RuleFor(model => ((Connection)model).ParentEntityID).Cascade(CascadeMode.StopOnFirstFailure)
+
+                .Must(IsConnectionAlreadyExist).WithMessage("Connection already exists");
+
+            RuleFor(model => ((Connection)model).ParentEntityID).Cascade(CascadeMode.StopOnFirstFailure)
+
+                .Must(IsParentChildNameValid).WithMessage("ParentName or ChildName is invalid for this Tag");
+
+            RuleFor(model => (Connection)model).Cascade(CascadeMode.StopOnFirstFailure)
+
+
+                .Must(NotSameId).WithMessage("Parent and child id are same");
+
+            RuleFor(model => (Connection)model).Cascade(CascadeMode.StopOnFirstFailure)
+                 .Must(ChildExist).WithMessage("Child does not exist with given ChildId");
+
+            RuleFor(model => (Connection)model).Cascade(CascadeMode.StopOnFirstFailure)
+                .Must(ParentExist).WithMessage("Parent does not exist with given ParentId");
+        }
+
+        private bool IsParentChildNameValid(EntityBase arg1, string arg2)
+        {
+            var entity = arg1 as Connection;
+            return entity.ParentEntityName == "Retirement" && entity.ChildEntityName == "CustomerResource";
+        }
+
+        private bool IsConnectionAlreadyExist(EntityBase arg1, string arg2)
+        {
+            var entity = arg1 as Connection;
+
+            return !validationRepository.IsConnectionExists(entity.ParentEntityName, entity.ParentEntityID,
+                entity.ChildEntityName, entity.ChildEntityID);
+        }
+
+
+        private bool NotSameId(EntityBase arg1)
+        {
+            var entity = arg1 as Connection;
+
+            return (entity.ParentEntityID != entity.ChildEntityID);
+        }
+
+        private bool IsLoginUser(EntityBase arg1)
+        {
+            return siteToken.UserId != null;
+        }
+
+        private bool ChildExist(EntityBase arg1)
+        {
+            var entity = arg1 as Connection;
+            var result = (CustomerResource)validationRepository.GetFullItemById(entity.ChildEntityID, "CustomerResource", typeof(CustomerResource));
+
+            return result != null;
+        }
+
+        private bool ParentExist(EntityBase arg1)
+        {
+            var entity = arg1 as Connection;
+            var result = (Retirement)validationRepository.GetFullItemById(entity.ParentEntityID, "Retirement", typeof(Retirement));
+
+            return result != null;
+        }
+
+        public override ValidationResult IsSatisfiedby(EntityBase entity)
+        {
+            return Validate(entity);
+        }
+    }
+}

@@ -1,0 +1,95 @@
+using FluentValidation;
+using FluentValidation.Results;
+using Dalsalix.Ecap.Entity;
+using Dalsalix.Ecap.TagValidator;
+using Dalsalix.Ecap.Entity.MetaData;
+using Dalsalix.Ecap.Infrastructure;
+
+
+
+#region Entity Using
+using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.WF;
+#endregion
+using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX;
+
+namespace TagValidators.TagBasedValidators.OBTADEX
+{
+    public class SnProductWorkflowPathOfSnApplication: ITagSpecificValidator
+    {
+        private readonly IValidationRepository validationRepository;
+        private readonly ISimpleLogger ecapLogger;
+        private readonly SecurityContext siteToken;
+
+
+
+        public SnProductWorkflowPathOfSnApplication(IValidationRepository validationRepository, ISimpleLogger ecapLogger, SecurityContext siteToken)
+        {
+            this.validationRepository = validationRepository;
+            this.ecapLogger = ecapLogger;
+            this.siteToken = siteToken;
+
+             RuleFor(model => (Connection) model).Cascade(CascadeMode.StopOnFirstFailure).Must(IsLoginUser).WithMessage("You are not LoggedIn user");
+             RuleFor(model => ((Connection) model).ParentEntityID).Cascade(CascadeMode.StopOnFirstFailure).Must(IsConnectionAlreadyExist).WithMessage("Connection already exists");
+             RuleFor(model => ((Connection) model).ParentEntityID).Cascade(CascadeMode.StopOnFirstFailure).Must(IsParentChildNameValid).WithMessage("ParentName or ChildName is invalid for this Tag");
+             RuleFor(model => (Connection) model).Cascade(CascadeMode.StopOnFirstFailure).Must(NotSameId).WithMessage("Parent and child id are same");
+             RuleFor(model => (Connection) model).Cascade(CascadeMode.StopOnFirstFailure).Must(ChildExist).WithMessage("Child does not exist with given ChildId");
+             RuleFor(model => (Connection) model).Cascade(CascadeMode.StopOnFirstFailure).Must(ParentExist).WithMessage("Parent does not exist with given ParentId");
+        }
+
+        private bool IsParentChildNameValid(EntityBase arg1, string arg2)
+        {
+            var connection = arg1 as Connection;
+            return connection.ParentEntityName == "SnApplication" && connection.ChildEntityName == "SnProductWorkflowPath";
+        }
+
+        private bool IsConnectionAlreadyExist(EntityBase arg1, string arg2)
+        {
+            var connection = arg1 as Connection;
+            return !validationRepository.IsConnectionExists(connection.ParentEntityName,
+                    connection.ParentEntityID, connection.ChildEntityName, connection.ChildEntityID);
+                    
+        }
+
+        private bool NotSameId(EntityBase arg1)
+        {
+            var connection = arg1 as Connection;
+            return connection.ParentEntityID != connection.ChildEntityID;
+        }
+
+        private bool IsLoginUser(EntityBase arg1)
+        {
+            return siteToken.UserId != null;
+        }
+
+        private bool ChildExist(EntityBase arg1)
+        {
+            var connection = arg1 as Connection;
+            var childItem = (SnProductWorkflowPath)validationRepository.GetFullItemById(connection.ChildEntityID,"SnProductWorkflowPath", typeof(SnProductWorkflowPath));
+        
+            if (childItem == null)
+            {
+                return false;
+            }
+        
+            return true;
+        }
+        
+        private bool ParentExist(EntityBase arg1)
+        {
+            var connection = arg1 as Connection;
+            var parentItem = (SnApplication)validationRepository.GetFullItemById(connection.ParentEntityID,"SnApplication", typeof(SnApplication));
+        
+            if (parentItem == null)
+            {
+                return false;
+            }
+        
+            return true;
+        }
+
+        public override ValidationResult IsSatisfiedby(EntityBase entity)
+        {
+            return base.Validate(entity);
+        }
+    }
+}

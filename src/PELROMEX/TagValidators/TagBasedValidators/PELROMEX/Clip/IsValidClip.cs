@@ -1,0 +1,40 @@
+using FluentValidation;
+using FluentValidation.Results;
+using Selise.AppSuite.DataDefination.Core.PrimaryEntities.PELROMEX;
+using Selise.Ecap.Entity;
+using Selise.Ecap.Infrastructure;
+using Selise.Ecap.TagValidator;
+
+namespace TagValidators.TagBasedValidators.PELROMEX
+{
+    public class IsValidClip : ITagSpecificValidator
+    {
+        private readonly IValidationRepository validationRepository;
+        private readonly ISimpleLogger ecapLogger;
+        private readonly SecurityContext siteToken;
+
+        public IsValidClip(IValidationRepository validationRepository, ISimpleLogger ecapLogger, SecurityContext siteToken)
+        {
+            this.validationRepository = validationRepository;
+            this.ecapLogger = ecapLogger;
+            this.siteToken = siteToken;
+
+            When(model => model.GetType() == typeof(Clip), () =>
+            {
+
+                RuleFor(model => ((Clip)model).CameraId).Cascade(CascadeMode.StopOnFirstFailure)
+                .Must(IsNotEmpty).WithMessage("PELROMEX.CLIP.INVALID");
+            });
+        }
+
+        private bool IsNotEmpty(string arg)
+        {
+            return !string.IsNullOrWhiteSpace(arg);
+        }
+
+        public override ValidationResult IsSatisfiedby(EntityBase entity)
+        {
+            return Validate(entity);
+        }
+    }
+}

@@ -1,0 +1,112 @@
+using Selise.Ecap.Entity;
+using Selise.Ecap.TagValidator;
+using Selise.Ecap.Infrastructure;
+using FluentValidation;
+using FluentValidation.Results;
+using Selise.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService;
+using Selise.AppSuite.DataDefination.Core.PrimaryEntities.PRIVALIO;
+using Selise.Ecap.Infrastructure.Repository.Contracts.StandardRepository;
+
+namespace TagValidators.TagBasedValidators.PRIVALIO.FromPritavik
+{
+    public class SignatoryInformationOfPRIVALIOWorkflow : ISignatoryInformationOfPRIVALIOWorkflow
+    {
+
+        #region Private Property
+
+        private readonly IValidationRepository validationRepository;
+        private readonly ISimpleLogger ecapLogger;
+        private readonly SecurityContext siteToken;
+
+        #endregion
+
+        #region Constructor
+
+        public SignatoryInformationOfPRIVALIOWorkflow(IValidationRepository validationRepository, ISimpleLogger ecapLogger, SecurityContext siteToken)
+        {
+            this.validationRepository = validationRepository;
+            this.ecapLogger = ecapLogger;
+            this.siteToken = siteToken;
+            When(model => model.GetType()== typeof(SignatoryInformation), ConfigureRules);
+        }
+
+        #endregion
+        #region Methods
+        private bool IsParentChildNameValid(EntityBase arg1, string arg2)
+        {
+            var fullentity = arg1 as Connection;
+            return fullentity.ParentEntityName == "PRIVALIOWorkflow" && fullentity.ChildEntityName == "SignatoryInformation";
+        }
+        private bool IsConnectionAlreadyExist(EntityBase arg1, string arg2)
+        {
+            var fullentity = arg1 as Connection;
+            return !validationRepository.IsConnectionExists(fullentity.ParentEntityName,
+                fullentity.ParentEntityID, fullentity.ChildEntityName, fullentity.ChildEntityID);
+        }
+        private bool NotSameId(EntityBase arg1)
+        {
+            var fullentity = arg1 as Connection;
+            return fullentity.ParentEntityID != fullentity.ChildEntityID;
+        }
+        private bool IsLoginUser(EntityBase arg1, string arg2)
+        {
+            return siteToken.UserId != null;
+        }
+        private bool ChildEntityExist(EntityBase arg1)
+        {
+            var fullEntity = arg1 as Connection;
+            var signatoryInformation = (SignatoryInformation)validationRepository
+                .GetFullItemById(fullEntity.ChildEntityID, "SignatoryInformation",
+                    typeof(SignatoryInformation));
+
+            return signatoryInformation != null;
+        }
+
+
+
+        private bool ParentEntityExist(EntityBase arg1)
+        {
+            var fullEntity = arg1 as Connection;
+            var privaLioWorkflow = (PRIVALIOWorkflow)validationRepository
+                .GetFullItemById(fullEntity.ParentEntityID, "PRIVALIOWorkflow",
+                    typeof(PRIVALIOWorkflow));
+
+            return privaLioWorkflow != null;
+        }
+        #endregion
+        public override ValidationResult IsSatisfiedby(EntityBase entity)
+        {
+            return Validate(entity);
+        }
+
+        private void ConfigureRules()
+        {
+            RuleFor(model => ((SignatoryInformation)model).FirstName)
+                .Cascade(CascadeMode.StopOnFirstFailure)
+                .Must(IsLoginUser).WithMessage("You are not LoggedIn user");
+
+            RuleFor(model => ((Connection)model).ParentEntityID)
+               .Cascade(CascadeMode.StopOnFirstFailure)
+               .Must(IsConnectionAlreadyExist).WithMessage("Connection already exists");
+
+            RuleFor(model => ((Connection)model).ParentEntityID)
+                .Cascade(CascadeMode.StopOnFirstFailure)
+                .Must(IsParentChildNameValid).WithMessage("ParentName or ChildName is invalid for this Tag");
+
+            RuleFor(model => (Connection)model)
+                .Cascade(CascadeMode.StopOnFirstFailure)
+                .Must(NotSameId).WithMessage("Parent and child id are same");
+
+            RuleFor(model => (Connection)model)
+                .Cascade(CascadeMode.StopOnFirstFailure)
+                .Must(ChildEntityExist).WithMessage("There is no entry for this child id");
+
+            RuleFor(model => (Connection)model)
+                .Cascade(CascadeMode.StopOnFirstFailure)
+                .Must(ParentEntityExist).WithMessage("There is no entry for this parent id");
+        }
+
+
+    }
+
+}

@@ -1,0 +1,71 @@
+using Selise.AppSuite.DataDefination.Core.PrimaryEntities.SAA;
+using Selise.AppSuite.DataDefination.Core.PrimaryEntities.StorageService;
+using Selise.Ecap.Entity;
+using Selise.Ecap.Entity.MetaData;
+using Selise.Ecap.Infrastructure;
+using Selise.Ecap.TagValidator;
+using FluentValidation;
+using FluentValidation.Internal;
+
+namespace TagValidators.TagBasedValidators.PRIRERO
+{
+    public class IsLogoForNetworkPartner : ITagSpecificValidator
+    {
+        private readonly SecurityContext siteToken;
+        private readonly ISimpleLogger ecapLogger;
+
+        private readonly IValidationRepository validationRepository;
+        public IsLogoForNetworkPartner(IValidationRepository validationRepository, ISimpleLogger ecapLogger, SecurityContext siteToken)
+        {
+            this.siteToken = siteToken;
+            this.ecapLogger = ecapLogger;
+            this.validationRepository = validationRepository;
+            When(model => model.GetType() == typeof(Selise.Ecap.Entity.Connection),()=>{
+  RuleFor(model => ((Connection)model).ParentEntityID).Cascade(CascadeMode.StopOnFirstFailure).Must((model, arg2) => IsExistNetworkPartner(model, arg2))
+                .WithMessage("NetworkParter does not exist");
+             RuleFor(model => ((Connection)model).ParentEntityID).Cascade(CascadeMode.StopOnFirstFailure).Must((model, arg) => IsExistFile(model, arg))
+                .WithMessage("File does not exist");
+            
+            });
+            
+              
+            
+           
+        }
+
+        private bool IsExistFile(EntityBase arg1, string arg)
+        {
+             var connection = arg1 as Connection;
+
+            var node = validationRepository.GetFullItemById(
+                                                                        id: connection.ChildEntityID,
+                                                                        className: typeof(Selise.AppSuite.DataDefination.Core.PrimaryEntities.StorageService.File).Name,
+                                                                        prototype: typeof(Selise.AppSuite.DataDefination.Core.PrimaryEntities.StorageService.File)) as Selise.AppSuite.DataDefination.Core.PrimaryEntities.StorageService.File;
+            if (node == null)
+                return false;
+            return true;
+        }
+
+        private bool IsExistNetworkPartner(EntityBase arg1, string arg)
+        {
+            var connection = arg1 as Connection;
+
+            var node = validationRepository.GetFullItemById(
+                                                                        id: connection.ParentEntityID,
+                                                                        className: typeof(NetworkPartner).Name,
+                                                                        prototype: typeof(NetworkPartner)) as NetworkPartner;
+            if (node == null)
+                return false;
+            return true;
+        }
+
+               
+
+     
+        
+        public override FluentValidation.Results.ValidationResult IsSatisfiedby(EntityBase entity)
+        {
+            return base.Validate(entity);
+        }
+    }
+}

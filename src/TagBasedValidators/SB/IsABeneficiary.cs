@@ -1,0 +1,44 @@
+using FluentValidation;
+using FluentValidation.Results;
+using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SB;
+using Dalsalix.Ecap.Entity;
+using Dalsalix.Ecap.Infrastructure;
+using Dalsalix.Ecap.TagValidator;
+namespace TagValidators.TagBasedValidators.SB
+{
+    public class IsABeneficiary:ITagSpecificValidator
+    {
+        private readonly IValidationRepository validationRepository;
+
+        private readonly ISimpleLogger ecapLogger;
+
+        readonly SecurityContext siteToken;
+
+        public IsABeneficiary(IValidationRepository validationRepository, ISimpleLogger ecapLogger,SecurityContext siteToken)
+        {
+            this.validationRepository = validationRepository;
+            this.ecapLogger = ecapLogger;
+
+
+            this.siteToken = siteToken;
+
+
+            When(model => model.GetType() == typeof(Beneficiary), () =>
+            {
+                RuleFor(model =>
+                        (Beneficiary) model)
+                    .Cascade(CascadeMode.StopOnFirstFailure)
+                    .Must(IsEntityExist).WithMessage("Entity not exist");
+            });
+        }
+        private bool IsEntityExist(Beneficiary arg)
+        {
+            return true;
+        }
+        public override ValidationResult IsSatisfiedby(EntityBase entity)
+        {
+            return Validate(entity);
+        }
+
+    }
+}

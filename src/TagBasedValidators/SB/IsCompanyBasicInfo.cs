@@ -1,0 +1,44 @@
+using FluentValidation;
+using FluentValidation.Results;
+using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SB;
+using Dalsalix.Ecap.Entity;
+using Dalsalix.Ecap.Infrastructure;
+using Dalsalix.Ecap.TagValidator;
+namespace TagValidators.TagBasedValidators.SB
+{
+    public class IsCompanyBasicInfo:ITagSpecificValidator
+    {
+        private readonly IValidationRepository validationRepository;
+
+        private readonly ISimpleLogger ecapLogger;
+
+        readonly SecurityContext siteToken;
+
+        public IsCompanyBasicInfo(IValidationRepository validationRepository, ISimpleLogger ecapLogger,SecurityContext siteToken)
+        {
+            this.validationRepository = validationRepository;
+            this.ecapLogger = ecapLogger;
+
+
+            this.siteToken = siteToken;
+
+
+            When(model => model.GetType() == typeof(CompanyBasicInfo), () =>
+            {
+                RuleFor(model =>
+                        (CompanyBasicInfo) model)
+                    .Cascade(CascadeMode.StopOnFirstFailure)
+                    .Must(IsEntityExist).WithMessage("Entity not exist");
+            });
+        }
+        private bool IsEntityExist(CompanyBasicInfo arg)
+        {
+            return true;
+        }
+        public override ValidationResult IsSatisfiedby(EntityBase entity)
+        {
+            return Validate(entity);
+        }
+
+    }
+}

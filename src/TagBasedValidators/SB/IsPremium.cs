@@ -1,0 +1,40 @@
+using FluentValidation;
+using Selise.AppSuite.DataDefination.Core.PrimaryEntities.SB;
+using Selise.Ecap.Entity;
+using Selise.Ecap.Infrastructure;
+using Selise.Ecap.TagValidator;
+
+namespace TagValidators.TagBasedValidators.SB
+{
+    public class IsPremium : ITagSpecificValidator
+    {
+        private readonly IValidationRepository validationRepository;
+        private readonly ISimpleLogger ecapLogger;
+        private readonly SecurityContext siteToken;
+        public IsPremium(IValidationRepository validationRepository, ISimpleLogger ecapLogger, SecurityContext siteToken)
+        {
+            this.validationRepository = validationRepository;
+            this.ecapLogger = ecapLogger;
+            this.siteToken = siteToken;
+            this.When(model => model.GetType() == typeof(Selise.AppSuite.DataDefination.Core.PrimaryEntities.SB.Premium), () =>
+            {
+                RuleFor(model => (Premium)model)
+                    .Cascade(CascadeMode.StopOnFirstFailure)
+                    .Must(IsEntityExist)
+                    .WithMessage(@"Entity not exist");
+            });
+        }
+
+        #region DefinitionsOfExtendedSpecifications
+        private bool IsEntityExist(Premium arg)
+        {
+            return true;
+        }
+        #endregion
+
+        public override FluentValidation.Results.ValidationResult IsSatisfiedby(EntityBase entity)
+        {
+            return base.Validate(entity);
+        }
+    }
+}

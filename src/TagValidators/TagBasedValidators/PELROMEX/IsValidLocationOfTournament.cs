@@ -1,0 +1,61 @@
+using System.Linq;
+using FluentValidation;
+using FluentValidation.Results;
+using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.PELROMEX;
+using Dalsalix.Ecap.Entity;
+using Dalsalix.Ecap.Infrastructure;
+using Dalsalix.Ecap.TagValidator;
+
+namespace TagValidators.TagBasedValidators.PELROMEX
+{
+    public class IsValidLocationOfTournament : ITagSpecificValidator
+    {
+        private readonly IValidationRepository validationRepository;
+        private readonly ISimpleLogger ecapLogger;
+        private readonly SecurityContext siteToken;
+
+        public IsValidLocationOfTournament(IValidationRepository validationRepository, ISimpleLogger ecapLogger,
+            SecurityContext siteToken)
+        {
+            this.validationRepository = validationRepository;
+            this.ecapLogger = ecapLogger;
+            this.siteToken = siteToken;
+
+            When(model => model.GetType() == typeof(Connection), ApplyTagBasedRuleIsValidLocationOfTournament);
+        }
+
+        private bool IsParentExists(string parentEntityID)
+        {
+            var parent = (Tournament)validationRepository.GetFullItemById(parentEntityID, "Tournament", typeof(Tournament));
+
+            return parent != null && parent.Tags != null && parent.Tags.Contains("Is-Valid-Tournament");
+        }
+        private bool IsChildExits(string childEntityID)
+        {
+            var child = (Location)validationRepository.GetFullItemById(childEntityID, "Location", typeof(Location));
+
+            return child != null && child.Tags != null && child.Tags.Contains("Is-Valid-Location");
+        }
+
+        public override ValidationResult IsSatisfiedby(EntityBase entity)
+        {
+            return Validate(entity);
+        }
+
+        #region ApplyRules
+
+        private void ApplyTagBasedRuleIsValidLocationOfTournament()
+        {
+            RuleFor(model => ((Connection)model).ParentEntityID)
+                .Cascade(CascadeMode.StopOnFirstFailure)
+                .Must(IsParentExists).WithMessage("Invalid Parent");
+
+            RuleFor(model => ((Connection)model).ChildEntityID)
+                .Cascade(CascadeMode.StopOnFirstFailure)
+                .Must(IsChildExits).WithMessage("Invalid Child");
+
+        }
+
+        #endregion
+    }
+}

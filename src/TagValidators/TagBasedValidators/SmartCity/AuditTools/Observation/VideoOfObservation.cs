@@ -1,0 +1,71 @@
+using FluentValidation;
+using FluentValidation.Results;
+using Selise.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity;
+using Selise.AppSuite.DataDefination.Core.PrimaryEntities.StorageService;
+using Selise.Ecap.Entity;
+using Selise.Ecap.Infrastructure;
+using Selise.Ecap.TagValidator;
+
+namespace TagValidators.TagBasedValidators.SmartCity.AuditTools.Observation
+{
+    [ValidationTag("VideoOfObservation")]
+    public class VideoOfObservation : ITagSpecificValidator<Connection>
+    {
+        private readonly IValidationRepository _validationRepository;
+        private readonly ISimpleLogger _ecapLogger;
+        private readonly SecurityContext _siteToken;
+
+        public VideoOfObservation(IValidationRepository validationRepository, ISimpleLogger ecapLogger, SecurityContext siteToken)
+        {
+            _validationRepository = validationRepository;
+            _ecapLogger = ecapLogger;
+            _siteToken = siteToken;
+
+
+            RuleFor(model => model.ChildEntityID).Cascade(CascadeMode.StopOnFirstFailure).Must(IsLoginUser).WithMessage("You are not LoggedIn user");
+
+            RuleFor(model => (Connection)model).Cascade(CascadeMode.StopOnFirstFailure).Must(ParentExist).WithMessage("There is no Site Map for this parent id (VideoOfObservation)");
+
+            RuleFor(model => (Connection)model).Cascade(CascadeMode.StopOnFirstFailure).Must(ChildExist).WithMessage("There is no file for this child id (VideoOfObservation)");
+        }
+
+        private bool ChildExist(EntityBase arg1)
+        {
+            var connectionObject = arg1 as Connection;
+
+            var s = (Selise.AppSuite.DataDefination.Core.PrimaryEntities.StorageService.File)_validationRepository.GetFullItemById(connectionObject.ChildEntityID, "File",
+                                                                      typeof(Selise.AppSuite.DataDefination.Core.PrimaryEntities.StorageService.File));
+            return s != null;
+        }
+
+
+        private bool ParentExist(EntityBase arg1)
+        {
+            var connectionObject = arg1 as Connection;
+            var s = (Selise.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity.Observation)_validationRepository.GetFullItemById(connectionObject.ParentEntityID, "Observation",
+                                                                      typeof(Selise.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity.Observation));
+            return s != null;
+        }
+
+        private bool NotSameId(EntityBase arg1)
+        {
+            var connectionObject = arg1 as Connection;
+            return connectionObject.ParentEntityID != connectionObject.ChildEntityID;
+        }
+
+        private bool IsNotNullOrEmpty(string arg)
+        {
+            return !string.IsNullOrEmpty(arg);
+        }
+
+        private bool IsLoginUser(EntityBase arg1, string arg2)
+        {
+            return _siteToken.UserId != null;
+        }
+
+        public override ValidationResult IsSatisfiedby(Connection entity)
+        {
+            return Validate(entity);
+        }
+    }
+}

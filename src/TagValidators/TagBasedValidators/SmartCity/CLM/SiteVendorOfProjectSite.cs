@@ -1,0 +1,49 @@
+using FluentValidation;
+using Selise.Ecap.Entity;
+using Selise.Ecap.TagValidator;
+using Selise.Ecap.Infrastructure;
+using Selise.AppSuite.DataDefination.Core.PrimaryEntities.IoT;
+using Selise.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity;
+
+namespace TagValidators.TagBasedValidators.SmartCity.CLM
+{
+    public class SiteVendorOfProjectSite : ITagSpecificValidator<Connection>
+    {
+        private readonly IValidationRepository validationRepository;
+        private readonly ISimpleLogger ecapLogger;
+        private readonly SecurityContext siteToken;
+
+        public SiteVendorOfProjectSite(IValidationRepository validationRepository, ISimpleLogger ecapLogger, SecurityContext siteToken)
+        {
+            this.validationRepository = validationRepository;
+            this.ecapLogger = ecapLogger;
+            this.siteToken = siteToken;
+            RuleFor(model => model.ChildEntityID).Cascade(CascadeMode.StopOnFirstFailure).Must(IsLoginUser).WithMessage("You are not LoggedIn user");
+            RuleFor(model => model).Cascade(CascadeMode.StopOnFirstFailure).Must(model => ParentExist(model)).WithMessage("There is no ProjectSite for this parent id(SiteVendor-Of-ProjectSite)");
+            RuleFor(model => model).Cascade(CascadeMode.StopOnFirstFailure).Must(model => ChildExist(model)).WithMessage("There is no SiteVendor for this child id(SiteVendor-Of-ProjectSite)");
+        }
+
+        private bool ParentExist(EntityBase arg1)
+        {
+            Connection connection = arg1 as Connection;
+            var parentEntity = (ProjectSite)validationRepository.GetFullItemById(connection.ParentEntityID, "ProjectSite", typeof(ProjectSite));
+            return parentEntity != null;
+        }
+        private bool ChildExist(EntityBase arg1)
+        {
+            Connection connection = arg1 as Connection;
+            var childEntity = (SiteVendor)validationRepository.GetFullItemById(connection.ChildEntityID, "SiteVendor", typeof(SiteVendor));
+            return childEntity != null;
+        }
+
+        private bool IsLoginUser(EntityBase arg1, string arg2)
+        {
+            return siteToken.UserId != null;
+        }
+
+        public override FluentValidation.Results.ValidationResult IsSatisfiedby(Connection entity)
+        {
+            return base.Validate(entity);
+        }
+    }
+}

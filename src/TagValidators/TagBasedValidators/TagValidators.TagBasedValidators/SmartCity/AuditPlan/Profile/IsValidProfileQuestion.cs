@@ -1,0 +1,51 @@
+using FluentValidation;
+using Selise.Ecap.Framework.Services.SchemaManager.Services.TagValidator;
+using Selise.Ecap.Infrastructure.Repository.Contracts;
+using Selise.Ecap.Infrastructure;
+using Selise.Ecap.SimpleLogger.Contracts;
+using Selise.Ecap.TagValidator;
+using Selise.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity;
+using Selise.Ecap.Entity;
+using Selise.Ecap.TagValidator.Exceptions;
+
+namespace TagValidators.TagBasedValidators.SmartCity.AuditTools.Profile
+{
+    public class IsValidProfileQuestion : ITagSpecificValidator<Selise.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity.ProfileQuestion>
+    {
+        private readonly IValidationRepository _validationRepository;
+        private readonly ISimpleLogger _ecapLogger;
+        private readonly SecurityContext _siteToken;
+
+
+        public IsValidProfileQuestion(IValidationRepository validationRepository, ISimpleLogger ecapLogger, SecurityContext siteToken)
+        {
+            _validationRepository = validationRepository;
+            _ecapLogger = ecapLogger;
+            _siteToken = siteToken;
+
+            RuleFor(model => model.QuestionTitle).Must(IsLoginUser).WithMessage("You are not LoggedIn user (IsValidProfileQuestion)");
+            RuleFor(model => model.QuestionTitle).NotNull().NotEmpty().WithMessage("QuestionTitle require (IsValidProfileQuestion)");
+        }
+
+        #region API Validation Handle
+
+        bool IsLoginUser(EntityBase arg1, string arg2)
+        {
+            return _siteToken.UserId!=null;
+        }
+
+        #endregion
+
+        #region Api Condition Handle
+
+        #endregion
+
+        #region Api Result Handle
+
+        public override FluentValidation.Results.ValidationResult IsSatisfiedby(Selise.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity.ProfileQuestion entity)
+        {
+            return Validate(entity);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,14 @@
+using FluentValidation;
+using FluentValidation.Results;
+using Selise.Ecap.Entity;
+using Selise.Ecap.Entity.ValidationResources.Attributes;
+using Selise.Ecap.Entity.ValidationResources.Exceptions;
+using Selise.Ecap.Infrastructure;
+using Selise.Ecap.TagValidator;
+
+namespace TagValidators.TagBasedValidators.PRIVALIO.FromPritavik
+{
+    public abstract class IIsASignatoryInformation : ITagSpecificValidator
+    {
+    }
+}

@@ -1,0 +1,83 @@
+using FluentValidation;
+using Selise.Ecap.Entities.PrimaryEntities.PlatformDataService;
+using Selise.Ecap.GraphQL.Entity;
+using Selise.Ecap.GraphQL.TagValidator;
+using Selise.Ecap.Infrastructure;
+using System.Linq.Expressions;
+
+namespace TagValidators;
+
+public partial class FinancialFlowOfCustomer : ITagSpecificValidator
+{
+    private readonly IValidationRepository validationRepository;
+    private readonly ISecurityContextProvider siteToken;
+
+    public FinancialFlowOfCustomer(IValidationRepository validationRepository, ISecurityContextProvider siteToken)
+    {
+        this.validationRepository = validationRepository;
+        this.siteToken = siteToken;
+
+        RuleFor(model => (Connection)model)
+            .Cascade(CascadeMode.StopOnFirstFailure)
+            .Must(IsLoginUser)
+            .WithMessage("YOU_ARE_NOT_LOGGED_IN");
+
+        RuleFor(model => ((Connection)model).ParentEntityID)
+            .Cascade(CascadeMode.StopOnFirstFailure)
+            .Must(IsConnectionAlreadyExist)
+            .WithMessage("CONNECTION_ALREADY_EXIST");
+
+        RuleFor(model => ((Connection)model).ParentEntityID).Cascade(CascadeMode.StopOnFirstFailure)
+            .Must(IsParentChildNameValid).WithMessage("PARENTNAME_OR_CHILDNAME_INVALID");
+
+        RuleFor(model => (Connection)model)
+            .Cascade(CascadeMode.StopOnFirstFailure)
+            .Must(NotSameId)
+            .WithMessage("PARENT_AND_CHILD_ID_SAME");
+
+        RuleFor(model => (Connection)model)
+            .Cascade(CascadeMode.StopOnFirstFailure)
+            .Must(ChildExist)
+            .WithMessage("CHILD_DOES_NOT_EXIST");
+
+        RuleFor(model => (Connection)model)
+            .Cascade(CascadeMode.StopOnFirstFailure)
+            .Must(ParentExist)
+            .WithMessage("PARENT_DOES_NOT_EXIST");
+    }
+
+    private bool IsParentChildNameValid(EntityBase arg1, string arg2)
+    {
+        var model = (Connection)arg1;
+        return model.ParentEntityName == "Person" && model.ChildEntityName == "FinancialFlow";
+    }
+
+    private bool IsConnectionAlreadyExist(EntityBase arg1, string arg2)
+    {
+        var model = (Connection)arg1;
+        return !validationRepository.IsConnectionExists(model.ParentEntityName, model.ParentEntityID, model.ChildEntityName, model.ChildEntityID);
+    }
+
+    private bool NotSameId(EntityBase arg1)
+    {
+        var model = (Connection)arg1;
+        return model.ParentEntityID != model.ChildEntityID;
+    }
+
+    private bool IsLoginUser(EntityBase arg1)
+    {
+        return siteToken.GetSecurityContext().UserId != null;
+    }
+
+    private bool ParentExist(EntityBase arg1)
+    {
+        var model = (Connection)arg1;
+        return (Person)validationRepository.GetFullItemById(model.ParentEntityID, "Person", typeof(Person)) != null;
+    }
+
+    public override FluentValidation.Results.ValidationResult IsSatisfiedby(EntityBase entity)
+    {
+        return Validate(entity);
+    }
+
+}

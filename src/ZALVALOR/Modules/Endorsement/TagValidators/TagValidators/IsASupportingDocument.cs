@@ -1,0 +1,45 @@
+using FluentValidation;
+using FluentValidation.Results;
+using Dalsalix.Zalvalor.Entities.PrimaryEntities.PlatformDataService;
+using Dalsalix.Zalvalor.Entities.Workflow;
+using Dalsalix.Zalvalor.GraphQL.Entity;
+using Dalsalix.Zalvalor.GraphQL.TagValidator;
+using Dalsalix.Zalvalor.Infrastructure;
+
+namespace TagValidators
+{
+    public class IsASupportingDocument : ITagSpecificValidator
+    {
+        private readonly IValidationRepository validationRepository;
+        private readonly ISecurityContextProvider siteToken;
+
+        public IsASupportingDocument(IValidationRepository validationRepository, 
+                                    ISecurityContextProvider siteToken)
+        {
+            this.validationRepository = validationRepository;
+            this.siteToken = siteToken;
+
+            When(model => model.GetType() == typeof(SupportingDocument), () =>
+            {
+
+                RuleFor(model => ((SupportingDocument) model).Option)
+                    .Cascade(CascadeMode.Stop)
+                    .Must(IsLoginUser).WithMessage("You are not LoggedIn user");
+
+            });
+        }
+        
+        
+        private bool IsLoginUser(EntityBase arg1, string arg2)
+        {
+            return siteToken.GetSecurityContext().UserId != null;
+        }
+
+
+        public override ValidationResult IsSatisfiedby(EntityBase entity)
+        {
+            return Validate(entity);
+        }
+
+    }
+}

@@ -1,0 +1,50 @@
+using FluentValidation;
+using FluentValidation.Results;
+using Dalsalix.Zalvalor.Entities.PrimaryEntities.PlatformDataService;
+using Dalsalix.Zalvalor.Entities.Workflow;
+using Dalsalix.Zalvalor.GraphQL.Entity;
+using Dalsalix.Zalvalor.GraphQL.TagValidator;
+using Dalsalix.Zalvalor.Infrastructure;
+
+namespace TagValidators
+{
+    public partial class SupportingDocumentConfigOfWorkflowPathDefined : ITagSpecificValidator
+    {
+        private readonly IValidationRepository validationRepository;
+        private readonly ISecurityContextProvider siteToken;
+
+        public SupportingDocumentConfigOfWorkflowPathDefined(IValidationRepository validationRepository, 
+                                    ISecurityContextProvider siteToken)
+        {
+            this.validationRepository = validationRepository;
+            this.siteToken = siteToken;
+
+            When(model => model.GetType() == typeof(Connection), () =>
+            {
+
+                RuleFor(model => ((Connection) model).ChildEntityID)
+                    .Cascade(CascadeMode.Stop)
+                    .Must(IsLoginUser).WithMessage("You are not LoggedIn user");
+
+        
+                RuleFor(model => (Connection) model)
+                    .Cascade(CascadeMode.Stop)
+                    .Must(ChildEntityExist).WithMessage(
+            "There is no entry for this child id");
+            });
+        }
+        
+       
+        private bool IsLoginUser(EntityBase arg1, string arg2)
+        {
+            return siteToken.GetSecurityContext().UserId != null;
+        }
+
+
+        public override ValidationResult IsSatisfiedby(EntityBase entity)
+        {
+            return Validate(entity);
+        }
+
+    }
+}

@@ -1,0 +1,39 @@
+using MongoDB.Bson;
+using FluentValidation;
+using FluentValidation.Validators;
+using MongoDB.Driver;
+using Selise.Ecap.GraphQL.Entity;
+using Selise.Ecap.Entities.PrimaryEntities.Arc.ArcMarketplace;
+using Selise.Ecap.GraphQL.TagValidator;
+using Selise.Ecap.Infrastructure;
+using Selise.Ecap.SC.Hr.ToolKit.Models;
+using Selise.Ecap.SC.PPM.ToolKit.Constants.Common;
+
+
+namespace TagValidators.TagBasedValidators.Arc
+{
+    public class IsAMarketplaceConsumptionSummary : ITagSpecificValidator<MarketplaceConsumptionSummary>
+    {
+        private readonly IValidationRepository validationRepository;
+        private readonly ISecurityContextProvider siteToken;
+        public IsAMarketplaceConsumptionSummary(IValidationRepository validationRepository, ISecurityContextProvider siteToken)
+        {
+            this.validationRepository = validationRepository;
+            this.siteToken = siteToken;
+
+            When(model => model.GetType() == typeof(MarketplaceConsumptionSummary), () =>
+            {
+                //Used For Add Rule
+            });
+
+        }
+        public override FluentValidation.Results.ValidationResult IsSatisfiedby(MarketplaceConsumptionSummary entity)
+        {
+            return Validate(entity);
+        }
+        private bool IsLoginUser(EntityBase arg1, string arg2)
+        {
+            return siteToken.GetSecurityContext().UserId != null;
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using FluentValidation;
+using FluentValidation.Results;
+using Selise.Ecap.Entities.PrimaryEntities;
+using Selise.Ecap.Entities.PrimaryEntities.QA;
+using Selise.Ecap.Entities.PrimaryEntities.SCM;
+using Selise.Ecap.Entities.PrimaryEntities.SmartCity;
+using Selise.Ecap.Entities.PrimaryEntities.SmartCity.QA.Cdp;
+using Selise.Ecap.Entities.PrimaryEntities.SmartCity.QC;
+using Selise.Ecap.GraphQL.TagValidator;
+using Selise.Ecap.GraphQL.Entity;
+
+namespace TagValidators
+{
+    public class IsValidShipmentMaterial : ITagSpecificValidator<ShipmentMaterial>
+    {
+        private readonly IValidationRepository _validationRepository;
+        private readonly Selise.Ecap.Infrastructure.ISecurityContextProvider _siteToken;
+
+        public IsValidShipmentMaterial(IValidationRepository validationRepository, Selise.Ecap.Infrastructure.ISecurityContextProvider siteToken)
+        {
+            _validationRepository = validationRepository;
+            _siteToken = siteToken;
+
+            RuleFor(model => model.MaterialName).Cascade(CascadeMode.Stop).Must(IsLoginUser)
+            .WithMessage("You are not LoggedIn user (IsValidShipmentMaterial)");
+            RuleFor(model => model.MaterialName).Cascade(CascadeMode.Stop)
+            .NotNull()
+            .NotEmpty()
+            .WithMessage("MaterialName name require (IsValidShipmentMaterial)");
+        }
+
+        private bool IsLoginUser(EntityBase arg1, string arg2)
+        {
+            return _siteToken.GetSecurityContext().UserId != null;
+        }
+
+        public override ValidationResult IsSatisfiedby(ShipmentMaterial entity)
+        {
+            return base.Validate(entity);
+        }
+    }
+}
