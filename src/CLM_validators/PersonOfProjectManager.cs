@@ -5,6 +5,7 @@ using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity;
 using Dalsalix.Ecap.Entity;
+using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.SmartCity.CLM
 {

@@ -612,7 +612,7 @@ namespace TagValidators.MigratedFromWorkflow
             return (result >= 0 && f) ? true : false;
         }
 
-        public static bool IsTextLengthValid(string value)
+        public static bool IsTextLengthValid(this string value)
         {
             if (value != null && value.Length > 250)
             {
@@ -639,7 +639,7 @@ namespace TagValidators.MigratedFromWorkflow
             return true;
         }
         
-        public static bool IsValidDate(DateTime value) {
+        public static bool IsValidDate(this DateTime value) {
             var minDate = new DateTime(1900, 12, DateTime.Today.Day);
             return (value >= DateTime.Today || value < minDate) ? false : true;
         }

@@ -10,6 +10,7 @@ using Dalsalix.Ecap.Entity.Transaction;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
 using System.Linq.Expressions;
+using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.PRIVALIO
 {

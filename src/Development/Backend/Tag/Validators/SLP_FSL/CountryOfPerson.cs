@@ -7,6 +7,7 @@ using Dalsalix.Ecap.Entity.SamuraiAttributes;
 using Dalsalix.Ecap.Entity.TagEntities;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
+using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.PRIVALIO
 {

@@ -8,6 +8,7 @@ using Dalsalix.Ecap.TagValidator;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.SmartCity.CLM
 {

@@ -4,6 +4,7 @@ using Dalsalix.Ecap.Entity;
 using Dalsalix.Ecap.Entity.MetaDataContext;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
+using Dalsalix.Ecap.SimpleLogger.Contracts;
 namespace TagValidators.TagBasedValidators.SmartCity.CLM
 {
     public class IsValidShipmentEquipment : ITagSpecificValidator<ShipmentEquipment>

@@ -1,0 +1,21 @@
+// Stand-in for the platform namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.PELROMEX: its entity classes, with only the properties the
+// built validators read or write.
+using System;
+using System.Collections.Generic;
+using Dalsalix.Ecap.Entity;
+
+namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.PELROMEX
+{
+    public class GameTeam : EntityBase
+    {
+    }
+
+    public class Tournament : EntityBase
+    {
+    }
+
+    public class Verdict : EntityBase
+    {
+        public string VerdictType { get; set; }
+    }
+}

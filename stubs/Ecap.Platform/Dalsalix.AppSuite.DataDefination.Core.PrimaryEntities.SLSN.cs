@@ -1,0 +1,34 @@
+// Stand-in for the platform namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SLSN: its entity classes, with only the properties the
+// built validators read or write.
+using System;
+using System.Collections.Generic;
+using Dalsalix.Ecap.Entity;
+
+namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SLSN
+{
+    public class CampaignSegmentation : EntityBase
+    {
+        public string AdvisorEmail { get; set; }
+
+        public string AdvisorName { get; set; }
+
+        public string AdvisorPersonId { get; set; }
+
+        public string AdvisorPromotionId { get; set; }
+
+        public string CustomerEmail { get; set; }
+
+        public string CustomerName { get; set; }
+
+        public string CustomerPersonId { get; set; }
+
+        public string CustomerPhoneNumber { get; set; }
+
+        public string WorkflowInstanceId { get; set; }
+    }
+
+    public class CoverageScope : EntityBase
+    {
+        public string Name { get; set; }
+    }
+}

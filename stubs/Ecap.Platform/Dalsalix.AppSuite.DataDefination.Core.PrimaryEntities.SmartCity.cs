@@ -1,0 +1,98 @@
+// Stand-in for the platform namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity: its entity classes, with only the properties the
+// built validators read or write.
+using System;
+using System.Collections.Generic;
+using Dalsalix.Ecap.Entity;
+
+namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity
+{
+    public class Client : EntityBase
+    {
+    }
+
+    public class ClientSite : EntityBase
+    {
+    }
+
+    public class LeanCard : EntityBase
+    {
+    }
+
+    public class Project : EntityBase
+    {
+    }
+
+    public class ProjectManager : EntityBase
+    {
+    }
+
+    public class ProjectSite : EntityBase
+    {
+    }
+
+    public class Shipment : EntityBase
+    {
+        public string OrganizationId { get; set; }
+
+        public string OrganizationName { get; set; }
+
+        public DateTime ScheduleDate { get; set; }
+
+        public DateTime ScheduleEndDateTime { get; set; }
+
+        public DateTime ScheduleStartDateTime { get; set; }
+
+        public string ShipmentNumber { get; set; }
+
+        public string SiteId { get; set; }
+
+        public string SiteName { get; set; }
+
+        public string[] Slot { get; set; }
+
+        public string UnloadingZoneId { get; set; }
+
+        public string UnloadingZoneName { get; set; }
+
+        public string VehicleNumber { get; set; }
+    }
+
+    public class ShipmentEquipment : EntityBase
+    {
+        public string ShipmentId { get; set; }
+
+        public string SiteId { get; set; }
+    }
+
+    public class ShipmentLeanCard : EntityBase
+    {
+    }
+
+    public class ShipmentMaterial : EntityBase
+    {
+    }
+
+    public class TeamMember : EntityBase
+    {
+    }
+
+    public class UserSetting : EntityBase
+    {
+        public string AppId { get; set; }
+
+        public string ObjectId { get; set; }
+
+        public string Setting { get; set; }
+
+        public string UserId { get; set; }
+    }
+
+    public class Vehicle : EntityBase
+    {
+        public string Key { get; set; }
+
+        public string Name { get; set; }
+
+        public string Status { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the platform namespace Dalsalix.AppSuite.DataDefination.Core.Test: its entity classes, with only the properties the
+// built validators read or write.
+using System;
+using System.Collections.Generic;
+using Dalsalix.Ecap.Entity;
+
+namespace Dalsalix.AppSuite.DataDefination.Core.Test
+{
+    public class DeveloperInfo : EntityBase
+    {
+        public string DeveloperName { get; set; }
+    }
+}

@@ -1,0 +1,89 @@
+// Stand-in for the platform namespace Dalsalix.AppSuite.DataDefination.Core.Workflow: its entity classes, with only the properties the
+// built validators read or write.
+using System;
+using System.Collections.Generic;
+using Dalsalix.Ecap.Entity;
+
+namespace Dalsalix.AppSuite.DataDefination.Core.Workflow
+{
+    public class SupplementaryFormI : EntityBase
+    {
+        public string NomineeAdditionalCopy { get; set; }
+
+        public string NomineeFirstNomineeIndividualAddress { get; set; }
+
+        public string NomineeFirstNomineeIndividualNRIC { get; set; }
+
+        public string NomineeFirstNomineeIndividualName { get; set; }
+
+        public string NomineeFirstNomineeIndividualShare { get; set; }
+
+        public string NomineeFirstNomineeIs { get; set; }
+
+        public string NomineeFirstNomineeNotIndividualAddress { get; set; }
+
+        public string NomineeFirstNomineeNotIndividualName { get; set; }
+
+        public string NomineeFirstNomineeNotIndividualShare { get; set; }
+
+        public string NomineeFirstNomineeNotIndividualUniqueEntity { get; set; }
+
+        public string NomineeFirstWitnessName { get; set; }
+
+        public string NomineeFourthNomineeIndividualAddress { get; set; }
+
+        public string NomineeFourthNomineeIndividualNRIC { get; set; }
+
+        public string NomineeFourthNomineeIndividualName { get; set; }
+
+        public string NomineeFourthNomineeIndividualShare { get; set; }
+
+        public string NomineeFourthNomineeIs { get; set; }
+
+        public string NomineeFourthNomineeNotIndividualAddress { get; set; }
+
+        public string NomineeFourthNomineeNotIndividualName { get; set; }
+
+        public string NomineeFourthNomineeNotIndividualShare { get; set; }
+
+        public string NomineeFourthNomineeNotIndividualUniqueEntity { get; set; }
+
+        public string NomineeSecondNomineeIndividualAddress { get; set; }
+
+        public string NomineeSecondNomineeIndividualNRIC { get; set; }
+
+        public string NomineeSecondNomineeIndividualName { get; set; }
+
+        public string NomineeSecondNomineeIndividualShare { get; set; }
+
+        public string NomineeSecondNomineeIs { get; set; }
+
+        public string NomineeSecondNomineeNotIndividualAddress { get; set; }
+
+        public string NomineeSecondNomineeNotIndividualName { get; set; }
+
+        public string NomineeSecondNomineeNotIndividualShare { get; set; }
+
+        public string NomineeSecondNomineeNotIndividualUniqueEntity { get; set; }
+
+        public string NomineeThirdNomineeIndividualAddress { get; set; }
+
+        public string NomineeThirdNomineeIndividualNRIC { get; set; }
+
+        public string NomineeThirdNomineeIndividualName { get; set; }
+
+        public string NomineeThirdNomineeIndividualShare { get; set; }
+
+        public string NomineeThirdNomineeIs { get; set; }
+
+        public string NomineeThirdNomineeNotIndividualAddress { get; set; }
+
+        public string NomineeThirdNomineeNotIndividualName { get; set; }
+
+        public string NomineeThirdNomineeNotIndividualShare { get; set; }
+
+        public string NomineeThirdNomineeNotIndividualUniqueEntity { get; set; }
+
+        public string NomineeTotalShare { get; set; }
+    }
+}

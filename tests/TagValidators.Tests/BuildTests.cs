@@ -1,0 +1,59 @@
+using Xunit;
+
+namespace TagValidators.Tests
+{
+    // Batch 1 (family D): the host's own path for a connection, an entity-field and a workflow-form validator.
+    public class BuildTests
+    {
+        private static readonly string Store = Host.SampleFile("store.json");
+
+        [Fact]
+        public void ConnectionValidatorAcceptsAConnectionWhoseParentAndChildAreStored()
+        {
+            Assert.Equal((0, "VALID"), Host.Run("PersonOfShipment", Host.SampleFile("person-of-shipment.json"), "--store", Store, "--user", "user-1"));
+        }
+
+        [Fact]
+        public void ConnectionValidatorRefusesWithoutSignedInUser()
+        {
+            Assert.Equal((1, "ChildEntityID: You are not LoggedIn user"), Host.Run("PersonOfShipment", Host.SampleFile("person-of-shipment.json"), "--store", Store));
+        }
+
+        [Fact]
+        public void ConnectionValidatorRefusesWhenParentAndChildAreNotStored()
+        {
+            var (code, output) = Host.Run("PersonOfShipment", Host.SampleFile("person-of-shipment.json"), "--user", "user-1");
+            Assert.Equal(1, code);
+            Assert.Equal(": There is no Person for this parent id(Person-Of-Shipment)\n: There is no Shipment for this child id(Person-Of-Shipment)", output.Replace("\r", ""));
+        }
+
+        [Fact]
+        public void ConnectionAlreadyStoredIsRefused()
+        {
+            Assert.Equal((1, "ParentEntityID: Connection already exists"),
+                Host.Run("ConnectionTagValidator", Host.SampleFile("person-of-shipment.json"), "--store", Store, "--user", "user-1", "--entity", "Connection"));
+        }
+
+        [Fact]
+        public void EntityFieldValidatorAcceptsAFreeSlotAndRefusesATakenOne()
+        {
+            Assert.Equal((0, "VALID"), Host.Run("IsValidShipment", Host.SampleFile("shipment.json"), "--store", Store, "--user", "user-1"));
+            var taken = Host.Entity("shipment.json", new { Slot = new[] { "09:00-10:00" } });
+            Assert.Equal((1, ": Selected slot not available"), Host.Run("IsValidShipment", taken, "--store", Store, "--user", "user-1"));
+        }
+
+        [Fact]
+        public void WorkflowFormValidatorReadsTheFormFieldsOfTheSchemaEntity()
+        {
+            Assert.Equal((0, "VALID"), Host.Run("AppProcessPolicyholderEstimatedLegalLuxTagValidator", Host.SampleFile("estimated-legal-lux.json")));
+            var empty = Host.Entity("estimated-legal-lux.json", new { CompanyActivityTurnover = (string)null });
+            Assert.Equal((1, "CompanyActivityTurnover: Validation failed."), Host.Run("AppProcessPolicyholderEstimatedLegalLuxTagValidator", empty));
+        }
+
+        [Fact]
+        public void UnknownTagExitsTwo()
+        {
+            Assert.Equal((2, "error: no validator for tag 'NoSuchTag'"), Host.Run("NoSuchTag", Host.SampleFile("person-of-shipment.json")));
+        }
+    }
+}
