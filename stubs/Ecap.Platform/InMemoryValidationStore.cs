@@ -1,5 +1,6 @@
 // Stand-in for the platform's MongoDB validation database: one class that answers every repository contract from a
 // JSON store file { "<EntityName>": [ { "ItemId": "...", ...fields } ], "Connection": [ ... ] }.
+// Each family's repository contracts are joined to it in a partial part of their own (InMemoryValidationStore.<Family>.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,7 +13,7 @@ using Newtonsoft.Json.Linq;
 
 namespace Ecap.Platform
 {
-    public class InMemoryValidationStore : IValidationRepository, IRepository
+    public partial class InMemoryValidationStore : IValidationRepository, IRepository
     {
         private readonly JObject store;
 
