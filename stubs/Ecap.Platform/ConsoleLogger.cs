@@ -1,9 +1,10 @@
-// Stand-in for the platform's logger, handed to each validator that asks for one.
+// Stand-in for the platform's logger, handed to each validator that asks for one; each family's logger contract is joined
+// to it in the stub file of that contract's namespace.
 using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace Ecap.Platform
 {
-    public class ConsoleLogger : ISimpleLogger
+    public partial class ConsoleLogger : ISimpleLogger
     {
     }
 }
