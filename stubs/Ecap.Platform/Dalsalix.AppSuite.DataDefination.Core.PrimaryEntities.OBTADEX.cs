@@ -13,6 +13,14 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX
         public string Name { get; set; }
     }
 
+    public class FinancialBudget : EntityBase
+    {
+    }
+
+    public class FinancialFlow : EntityBase
+    {
+    }
+
     public class PersonIdentification : EntityBase
     {
         public string[] FileId { get; set; }

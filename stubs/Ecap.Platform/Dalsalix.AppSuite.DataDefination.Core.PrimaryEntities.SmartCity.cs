@@ -10,6 +10,20 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity
     {
     }
 
+    // The site entity of the Zalvalor-built SmartCity validators (IsASite reads it as a Dalsalix.Zalvalor.Entity entity).
+    public class ClientPlace : Dalsalix.Zalvalor.Entity.EntityBase
+    {
+        public string Address { get; set; }
+
+        public string ClientName { get; set; }
+
+        public string PlaceName { get; set; }
+
+        public string PlaceTypeKey { get; set; }
+
+        public string PlaceTypeValue { get; set; }
+    }
+
     public class ClientSite : EntityBase
     {
     }

@@ -1,0 +1,16 @@
+// Stand-in for the platform namespace Dalsalix.Zalvalor.Entities.PrimaryEntities.SLPC: its entity classes, with only the properties the
+// built validators read or write.
+using System;
+using System.Collections.Generic;
+using Dalsalix.Zalvalor.GraphQL.Entity;
+
+namespace Dalsalix.Zalvalor.Entities.PrimaryEntities.SLPC
+{
+    public class SLPCEvent : EntityBase
+    {
+    }
+
+    public class SLPCWorkflow : EntityBase
+    {
+    }
+}
