@@ -48,6 +48,11 @@ namespace TagValidators.MigratedFromWorkflow
             return (value <= 25) ? true : false;
         }
 
+        public static bool IsValueMaxTwentyFive(double? value)
+        {
+            return (value <= 25) ? true : false;
+        }
+
         public static bool IsValueMinZeroPointOne(double value)
         {
             return (value >= 0.1) ? true : false;
@@ -107,6 +112,11 @@ namespace TagValidators.MigratedFromWorkflow
         {
             return (value >= -99999999) ? true : false;
         }
+
+        public static bool IsValueMinMinusEightDigit(double? value)
+        {
+            return (value >= -99999999) ? true : false;
+        }
         
         public static bool IsValueMinThreeDigit(double value) {
             return (value >= 100) ? true : false;
@@ -122,7 +132,22 @@ namespace TagValidators.MigratedFromWorkflow
             return (value <= 99999999) ? true : false;
         }
 
+        public static bool IsValueMaxEightDigit(double? value)
+        {
+            return (value <= 99999999) ? true : false;
+        }
+
+        public static bool IsValueMaxTenDigit(double? value)
+        {
+            return (value <= 9999999999) ? true : false;
+        }
+
         public static bool IsValueMaxEighteenDigit(double value)
+        {
+            return (value <= 1000000000000000000) ? true : false;
+        }
+
+        public static bool IsValueMaxEighteenDigit(double? value)
         {
             return (value <= 1000000000000000000) ? true : false;
         }
@@ -371,6 +396,11 @@ namespace TagValidators.MigratedFromWorkflow
             return (value >= 0) ? true : false;
         }
 
+        public static bool IsPositiveValue(double? value)
+        {
+            return (value >= 0) ? true : false;
+        }
+
         public static bool IsValidDoubleArray_IsPositive(double[] value)
         {
             if (value.Length >= 0)
@@ -513,6 +543,11 @@ namespace TagValidators.MigratedFromWorkflow
         
         public static bool IsLengthMaxTwentyFiveHundred(string value) {
             return (value != null && value.Length <= 2500) ? true : false;
+        }
+
+        public static bool IsLengthMaxOneThousand(string value)
+        {
+            return (value != null && value.Length <= 1000) ? true : false;
         }
 
         /// <returns>Checks if the string length does not exceed 100</returns>

@@ -4,6 +4,7 @@ using Dalsalix.Zalvalor.Entities.PrimaryEntities.OBTADEX;
 using Dalsalix.Zalvalor.GraphQL.TagValidator;
 using Dalsalix.Zalvalor.GraphQL.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
+using TagValidators.MigratedFromWorkflow;
 
 
 
