@@ -572,7 +572,7 @@ namespace TagValidators.MigratedFromWorkflow
             return Regex.Match(number, @"^[\w\.]+@\w+\.\w+$").Success;
         }
 
-        public static bool isValidEmail(string emailaddress)
+        public static bool isValidEmail(this string emailaddress)
         {
             try
             {
@@ -615,7 +615,7 @@ namespace TagValidators.MigratedFromWorkflow
             return Regex.Match(telephoneNumber, @"^[+#*\(\)\[\]]*([0-9][ ext+-pw#*\(\)\[\]]*){6,50}$").Success;
         }
 
-        public static bool IsValidPhoneNumber(string number)
+        public static bool IsValidPhoneNumber(this string number)
         {
             return Regex.Match(number, @"^[+]?\d+[-]?\d+$").Success;
         }
