@@ -13,6 +13,36 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX
         public string Name { get; set; }
     }
 
+    public class Employment : EntityBase
+    {
+        public string CompanyName { get; set; }
+
+        public string Designation { get; set; }
+
+        public DateTime? EmployedSince { get; set; }
+
+        public DateTime? EmployedTill { get; set; }
+
+        public string Industry { get; set; }
+
+        public bool IsStillWorking { get; set; }
+
+        public string PersonId { get; set; }
+
+        public string Type { get; set; }
+    }
+
+    public class EntityBasedChat : EntityBase
+    {
+        public string[] Recipients { get; set; }
+
+        public string TopicEntityName { get; set; }
+
+        public string TopicId { get; set; }
+
+        public string TopicName { get; set; }
+    }
+
     public class FinancialBudget : EntityBase
     {
     }
