@@ -1,0 +1,15 @@
+// Stand-in for platform namespaces that family D validators (Dalsalix.Ecap.TagValidator) import but take no member from:
+// each holds only an internal marker type, so that their using directives resolve.
+namespace Dalsalix.Ecap.SDK.RequestResponse
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace SimpleLogger.Contracts
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
