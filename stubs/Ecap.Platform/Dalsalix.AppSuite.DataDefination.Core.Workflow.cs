@@ -6,6 +6,53 @@ using Dalsalix.Ecap.Entity;
 
 namespace Dalsalix.AppSuite.DataDefination.Core.Workflow
 {
+    public class SupplementaryFormH : EntityBase
+    {
+        public string FirstNomineeName { get; set; }
+
+        public string FirstNomineeNRIC { get; set; }
+
+        public string FirstNomineeAddress { get; set; }
+
+        public string FirstNomineeRelation { get; set; }
+
+        public string FirstNomineeShare { get; set; }
+
+        public string SecondNomineeName { get; set; }
+
+        public string SecondNomineeNRIC { get; set; }
+
+        public string SecondNomineeAddress { get; set; }
+
+        public string SecondNomineeRelation { get; set; }
+
+        public string SecondNomineeShare { get; set; }
+
+        public string ThirdNomineeName { get; set; }
+
+        public string ThirdNomineeNRIC { get; set; }
+
+        public string ThirdNomineeAddress { get; set; }
+
+        public string ThirdNomineeRelation { get; set; }
+
+        public string ThirdNomineeShare { get; set; }
+
+        public string FourthNomineeName { get; set; }
+
+        public string FourthNomineeNRIC { get; set; }
+
+        public string FourthNomineeAddress { get; set; }
+
+        public string FourthNomineeRelation { get; set; }
+
+        public string FourthNomineeShare { get; set; }
+
+        public string TotalShare { get; set; }
+
+        public string AdditionalCopyValue { get; set; }
+    }
+
     public class SupplementaryFormI : EntityBase
     {
         public string NomineeAdditionalCopy { get; set; }
