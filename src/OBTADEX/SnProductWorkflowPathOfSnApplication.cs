@@ -11,6 +11,7 @@ using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.WF;
 #endregion
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX;
+using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {

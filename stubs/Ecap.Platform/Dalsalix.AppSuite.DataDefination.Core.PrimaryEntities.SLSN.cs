@@ -31,4 +31,32 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SLSN
     {
         public string Name { get; set; }
     }
+
+    public class KeyBenefit : EntityBase
+    {
+        public string Name { get; set; }
+    }
+
+    public class SnApplicationBasket : EntityBase
+    {
+    }
+
+    public class SnProductWorkflowDocument : EntityBase
+    {
+    }
+
+    public class SnProductWorkflowPath : EntityBase
+    {
+    }
+
+    public class SnSignature : EntityBase
+    {
+        public string FileId { get; set; }
+
+        public string SnAppBasketId { get; set; }
+
+        public string SnApplicationId { get; set; }
+
+        public string Status { get; set; }
+    }
 }

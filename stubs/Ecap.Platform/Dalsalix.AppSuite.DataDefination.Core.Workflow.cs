@@ -6,6 +6,49 @@ using Dalsalix.Ecap.Entity;
 
 namespace Dalsalix.AppSuite.DataDefination.Core.Workflow
 {
+    public class SNAdvisorPromotion : EntityBase
+    {
+        public string[] CityFilters { get; set; }
+
+        public DateTime? ContractExpiringMaxEndDate { get; set; }
+
+        public DateTime? ContractExpiringMinEndDate { get; set; }
+
+        public string Description { get; set; }
+
+        public DateTime EndDate { get; set; }
+
+        public double FinancialBudgetMaxIncome { get; set; }
+
+        public double FinancialBudgetMinExpense { get; set; }
+
+        public double FinancialBudgetMinIncome { get; set; }
+
+        public string[] Gender { get; set; }
+
+        public string Name { get; set; }
+
+        public string[] PartnerName { get; set; }
+
+        public int PersonMaxAge { get; set; }
+
+        public double PersonMaxNetWorth { get; set; }
+
+        public int PersonMinAge { get; set; }
+
+        public double PersonMinNetWorth { get; set; }
+
+        public string[] PostalCode { get; set; }
+
+        public string Priority { get; set; }
+
+        public string[] ProductType { get; set; }
+
+        public DateTime StartDate { get; set; }
+
+        public string SuperProductType { get; set; }
+    }
+
     public class SupplementaryFormH : EntityBase
     {
         public string FirstNomineeName { get; set; }

@@ -13,3 +13,45 @@ namespace SimpleLogger.Contracts
     {
     }
 }
+
+namespace Dalsalix.Ecap.Entity.BuiltInEntity
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Dalsalix.Ecap.Entity.MetaData
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Dalsalix.Ecap.Framework.SLSE
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Dalsalix.Ecap.Infrastructure.Core.StringOperations
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Dalsalix.AppSuite.DataDefination.Core.AggregateRoots.SLSN
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.WF
+{
+    internal static class NamespaceMarker
+    {
+    }
+}

@@ -28,7 +28,7 @@ namespace TagValidators.MigratedFromWorkflow
             return (int.TryParse(value, out result) && result >= 0) ? true : false;
         }
 
-        public static bool IsPositiveIntValue(int value)
+        public static bool IsPositiveIntValue(this int value)
         {
             return (value >= 0) ? true : false;
         }
@@ -43,17 +43,17 @@ namespace TagValidators.MigratedFromWorkflow
             return (value <= 100) ? true : false;
         }
 
-        public static bool IsValueMaxTwentyFive(double value)
+        public static bool IsValueMaxTwentyFive(this double value)
         {
             return (value <= 25) ? true : false;
         }
 
-        public static bool IsValueMinZeroPointOne(double value)
+        public static bool IsValueMinZeroPointOne(this double value)
         {
             return (value >= 0.1) ? true : false;
         }
 
-        public static bool IsValueMaxSixtyFive(int value)
+        public static bool IsValueMaxSixtyFive(this int value)
         {
             return (value <= 65) ? true : false;
         }
@@ -93,7 +93,7 @@ namespace TagValidators.MigratedFromWorkflow
             return (value >= 20) ? true : false;
         }
         
-        public static bool IsValueMinTen(double value)
+        public static bool IsValueMinTen(this double value)
         {
             return (value >= 10) ? true : false;
         }
@@ -117,23 +117,23 @@ namespace TagValidators.MigratedFromWorkflow
             return (value <= 999999) ? true : false;
         }
 
-        public static bool IsValueMaxEightDigit(double value)
+        public static bool IsValueMaxEightDigit(this double value)
         {
             return (value <= 99999999) ? true : false;
         }
 
-        public static bool IsValueMaxEighteenDigit(double value)
+        public static bool IsValueMaxEighteenDigit(this double value)
         {
             return (value <= 1000000000000000000) ? true : false;
         }
 
-        public static bool IsValueMaxEightDigit(int value)
+        public static bool IsValueMaxEightDigit(this int value)
         {
             return (value > 99999999) ? false : true;
         }
         
 
-        public static bool IsValid(double value)
+        public static bool IsValid(this double value)
         {
             return !(double.IsNaN(value));
         }
@@ -155,7 +155,7 @@ namespace TagValidators.MigratedFromWorkflow
             return true;
         }
 
-        public static bool IsValid(string arg)
+        public static bool IsValid(this string arg)
         {
             return !(String.IsNullOrEmpty(arg));
         }
@@ -165,7 +165,7 @@ namespace TagValidators.MigratedFromWorkflow
             return Regex.Match(value, @"^(http:\/\/www\.|https:\/\/www\.|http:\/\/|https:\/\/)?[a-z0-9]+([\-\.]{1}[a-z0-9]+)*\.[a-z]{2,5}(:[0-9]{1,5})?(\/.*)?$").Success;
         }
 
-        public static bool IsValidGuid(string value)
+        public static bool IsValidGuid(this string value)
         {
             if (string.IsNullOrEmpty(value))
             {
@@ -252,7 +252,7 @@ namespace TagValidators.MigratedFromWorkflow
             return false;
         }
 
-        public static bool IsValidRetirementPlan(string value)
+        public static bool IsValidRetirementPlan(this string value)
         {
             if (value == "PENSION_WITHOUT_INTEREST" ||
                 value == "PENSION_WITH_INTEREST" ||
@@ -366,7 +366,7 @@ namespace TagValidators.MigratedFromWorkflow
             return true;
         }
 
-        public static bool IsPositiveValue(double value)
+        public static bool IsPositiveValue(this double value)
         {
             return (value >= 0) ? true : false;
         }
@@ -438,7 +438,7 @@ namespace TagValidators.MigratedFromWorkflow
 
 
         /// <returns>Checks if the string length does not exceed 50</returns>
-        public static bool IsLengthMaxFifty(string value)
+        public static bool IsLengthMaxFifty(this string value)
         {
             return (value != null && value.Length <= 50 ) ? true : false;
         }
@@ -463,7 +463,7 @@ namespace TagValidators.MigratedFromWorkflow
             return (value != null && value.Length == 4) ? true : false;
         }
 
-        public static bool IsLengthMinOne(string value)
+        public static bool IsLengthMinOne(this string value)
         {
             return (value == null || value.Length < 1) ? false : true;
         }
@@ -484,7 +484,7 @@ namespace TagValidators.MigratedFromWorkflow
             return (value == null || value.Length < 5) ? false : true;            
         }
 
-        public static bool IsLengthMinTen(string value)
+        public static bool IsLengthMinTen(this string value)
         {
             return (value != null && value.Length < 10) ? false : true;
         }
@@ -506,12 +506,12 @@ namespace TagValidators.MigratedFromWorkflow
         }
 
         /// <returns>Checks if the string length does not exceed 250</returns>
-        public static bool IsLengthMaxTwoFifty(string value)
+        public static bool IsLengthMaxTwoFifty(this string value)
         {
             return (value != null && value.Length <= 250 ) ? true : false;
         }
         
-        public static bool IsLengthMaxTwentyFiveHundred(string value) {
+        public static bool IsLengthMaxTwentyFiveHundred(this string value) {
             return (value != null && value.Length <= 2500) ? true : false;
         }
 
@@ -522,7 +522,7 @@ namespace TagValidators.MigratedFromWorkflow
         }
 
         /// <returns>Checks if the string length does not exceed 30</returns>
-        public static bool IsLengthMaxThirty(string value)
+        public static bool IsLengthMaxThirty(this string value)
         {
             return (value != null && value.Length <= 30 ) ? true : false;
         }
@@ -650,7 +650,7 @@ namespace TagValidators.MigratedFromWorkflow
             return (value >= minDate) ? true : false;
         }
 
-        public static bool IsValidDateTime(DateTime? value)
+        public static bool IsValidDateTime(this DateTime? value)
         {
             var minDate = new DateTime(1900, 12, DateTime.Today.Day);
             return (value >= minDate) ? true : false;

@@ -5,6 +5,7 @@ using Dalsalix.Ecap.TagValidator;
 using FluentValidation.Results;
 using TagValidators.MigratedFromWorkflow;
 using FluentValidation;
+using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {
