@@ -6,6 +6,10 @@ using Dalsalix.Ecap.Entity;
 
 namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.PELROMEX
 {
+    public class Athlete : EntityBase
+    {
+    }
+
     public class GameTeam : EntityBase
     {
     }
