@@ -5,6 +5,7 @@ using Dalsalix.Ecap.GraphQL.Entity;
 using Dalsalix.Ecap.GraphQL.TagValidator;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.Infrastructure.Extensions;
+using TagValidators.MigratedFromWorkflow;
 
 
 namespace TagValidators

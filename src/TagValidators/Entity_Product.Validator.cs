@@ -182,5 +182,10 @@ namespace TagValidators
                      .NotNull().When(p => !double.IsNaN(p.FloodRiskZoneMatchYears))
                      .WithMessage("ERR_MSG_REQUIRED");
         }
+
+        public override FluentValidation.Results.ValidationResult IsSatisfiedby(SOLTEDEXProduct entity)
+        {
+            return Validate(entity);
+        }
     }
 }

@@ -3,6 +3,7 @@ using Dalsalix.Ecap.Entities.PrimaryEntities.PlatformDataService;
 using Dalsalix.Ecap.GraphQL.TagValidator;
 using Dalsalix.Ecap.Infrastructure;
 using FluentValidation;
+using System.Collections.Generic;
 
 namespace TagValidators;
 

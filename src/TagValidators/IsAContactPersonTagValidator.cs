@@ -3,6 +3,7 @@ using Dalsalix.Ecap.GraphQL.TagValidator;
 using Dalsalix.Ecap.Infrastructure;
 using FluentValidation;
 using Dalsalix.Ecap.Entities.PrimaryEntities.PlatformDataService;
+using System;
 
 namespace TagValidators;
 

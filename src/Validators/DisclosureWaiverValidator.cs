@@ -2,6 +2,7 @@ using FluentValidation;
 using FluentValidation.Results;
 using Dalsalix.Ecap.Entities.Workflow;
 using Dalsalix.Ecap.GraphQL.TagValidator;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {

@@ -4,6 +4,7 @@ using Dalsalix.Ecap.Entities.PrimaryEntities.IDM;
 using Dalsalix.Ecap.GraphQL.TagValidator;
 using Dalsalix.Ecap.Infrastructure;
 using System.Linq;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {

@@ -3,6 +3,7 @@ using FluentValidation.Results;
 using Dalsalix.Ecap.Entities.PrimaryEntities.IDM;
 using Dalsalix.Ecap.GraphQL.TagValidator;
 using Dalsalix.Ecap.Infrastructure;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {

@@ -5,6 +5,7 @@ using Dalsalix.Ecap.Entities.PrimaryEntities.Security;
 using Dalsalix.Ecap.GraphQL.TagValidator;
 using Dalsalix.Ecap.Infrastructure;
 using System.Linq;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {

@@ -8,6 +8,7 @@ using Dalsalix.Ecap.Infrastructure;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using Dalsalix.Ecap.GraphQL.Entity;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {

@@ -6,6 +6,7 @@ using Dalsalix.Ecap.GraphQL.TagValidator;
 using Dalsalix.Ecap.Infrastructure;
 using FluentValidation.Validators;
 using System;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {

@@ -5,6 +5,7 @@ using Dalsalix.Ecap.Entities.PrimaryEntities.OBTADEX;
 using Dalsalix.Ecap.GraphQL.Entity;
 using Dalsalix.Ecap.GraphQL.TagValidator;
 using Dalsalix.Ecap.Infrastructure;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators;
 

@@ -2,6 +2,7 @@ using FluentValidation.Results;
 using Dalsalix.Ecap.GraphQL.Entity;
 using Dalsalix.Ecap.GraphQL.TagValidator;
 using System.Collections.Generic;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {

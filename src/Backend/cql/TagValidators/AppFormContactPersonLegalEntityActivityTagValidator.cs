@@ -3,6 +3,7 @@ using Dalsalix.Ecap.GraphQL.Entity;
 using Dalsalix.Ecap.GraphQL.TagValidator;
 using System;
 using System.Collections.Generic;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {

@@ -5,6 +5,7 @@ using FluentValidation.Results;
 using Dalsalix.Ecap.Infrastructure;
 using Microsoft.Extensions.Logging;
 using Dalsalix.Ecap.GraphQL.Entity;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {

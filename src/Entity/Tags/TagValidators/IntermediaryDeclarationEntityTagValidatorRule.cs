@@ -2,6 +2,7 @@ using System.Net.Mail;
 using FluentValidation;
 using Dalsalix.Ecap.Entities.Workflow;
 using Dalsalix.Ecap.GraphQL.TagValidator;
+using TagValidators.MigratedFromWorkflow;
 
 
 namespace TagValidators

@@ -2,6 +2,7 @@ using FluentValidation;
 using FluentValidation.Results;
 using Dalsalix.Ecap.GraphQL.Entity;
 using Dalsalix.Ecap.GraphQL.TagValidator;
+using Dalsalix.Ecap.Infrastructure;
 
 namespace TagValidators
 {

@@ -2,6 +2,7 @@ using FluentValidation;
 using Dalsalix.Ecap.Entities.PrimaryEntities.SLSN;
 using Dalsalix.Ecap.GraphQL.TagValidator;
 using Dalsalix.Ecap.Infrastructure;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {

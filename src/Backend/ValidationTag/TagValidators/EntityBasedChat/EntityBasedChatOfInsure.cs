@@ -60,17 +60,17 @@ namespace TagValidators
         {
             var notification = (arg1 as Connection);
 
-            var EntityBasedChat = (EntityBasedChat)validationRepository.GetFullItemById(notification.ChildEntityID,"EntityBasedChat", typeof(EntityBasedChat));           
+            var entityBasedChat = (EntityBasedChat)validationRepository.GetFullItemById(notification.ChildEntityID,"EntityBasedChat", typeof(EntityBasedChat));           
 
-            return EntityBasedChat != null;
+            return entityBasedChat != null;
         }
         private bool ParentExist(EntityBase arg1)
         {
             var notification = (arg1 as Connection);
 
-            var Insure = (Insure)validationRepository.GetFullItemById(notification.ParentEntityID,"Insure", typeof(Insure));            
+            var insure = (Insure)validationRepository.GetFullItemById(notification.ParentEntityID,"Insure", typeof(Insure));            
 
-            return Insure != null;
+            return insure != null;
         }
         public override FluentValidation.Results.ValidationResult IsSatisfiedby(EntityBase entity)
         {

@@ -11,6 +11,7 @@ using Dalsalix.Ecap.GraphQL.TagValidator.PrimitiveValidatorExtension;
 using Dalsalix.Ecap.Infrastructure.Models.Gateway;
 using Dalsalix.Ecap.Infrastructure.Models.QueryBuilder;
 using Dalsalix.Ecap.Infrastructure;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {

@@ -4,6 +4,7 @@ using Dalsalix.Ecap.Entities.PrimaryEntities.SLPC.Task;
 using Dalsalix.Ecap.GraphQL.Entity;
 using Dalsalix.Ecap.GraphQL.TagValidator;
 using Dalsalix.Ecap.Infrastructure;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators.TagBasedValidators.PRIVALIO.Task
 {

@@ -9,6 +9,7 @@ using Dalsalix.Ecap.Entities.PrimaryEntities.StorageService;
 using Dalsalix.Ecap.Entities.PrimaryEntities.PlatformDataService;
 using Dalsalix.Ecap.Entities.PrimaryEntities.PlatformAuthService;
 using Dalsalix.Ecap.Infrastructure;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {
