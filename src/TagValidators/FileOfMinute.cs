@@ -2,6 +2,7 @@ using Dalsalix.Ecap.Entities.PrimaryEntities.StorageService;
 using Dalsalix.Ecap.GraphQL.Entity;
 using Dalsalix.Ecap.GraphQL.TagValidator;
 using Dalsalix.Ecap.Infrastructure;
+using FluentValidation;
 
 namespace TagValidators;
 public partial class FileOfMinute : ITagSpecificValidator<Connection>

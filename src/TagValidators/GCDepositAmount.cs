@@ -4,6 +4,8 @@ using Dalsalix.Ecap.Entities.PrimaryEntities.Rentador;
 using Dalsalix.Ecap.GraphQL.Entity;
 using Dalsalix.Ecap.GraphQL.TagValidator;
 using Dalsalix.Ecap.Infrastructure;
+using System;
+using System.Linq;
 
 namespace TagValidators
 {

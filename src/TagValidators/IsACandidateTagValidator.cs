@@ -4,6 +4,7 @@ using Dalsalix.Ecap.GraphQL.TagValidator;
 using Dalsalix.Ecap.Infrastructure;
 using FluentValidation;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace TagValidators;
 

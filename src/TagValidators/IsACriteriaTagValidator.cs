@@ -2,6 +2,7 @@ using Dalsalix.Ecap.Entities.PrimaryEntities.JobPortal;
 using Dalsalix.Ecap.GraphQL.TagValidator;
 using Dalsalix.Ecap.Infrastructure;
 using FluentValidation;
+using System.Linq;
 
 namespace TagValidators;
 

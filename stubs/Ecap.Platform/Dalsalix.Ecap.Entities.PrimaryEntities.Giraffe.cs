@@ -1,5 +1,6 @@
 // Stand-in for the platform namespace Dalsalix.Ecap.Entities.PrimaryEntities.Giraffe: its entity classes,
 // with only the properties the built validators read or write.
+using System;
 using Dalsalix.Ecap.GraphQL.Entity;
 
 namespace Dalsalix.Ecap.Entities.PrimaryEntities.Giraffe
@@ -27,11 +28,11 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.Giraffe
 
     public class GiOrganizationCreationApproval : EntityBase
     {
-        public string Approved { get; set; }
+        public bool Approved { get; set; }
 
         public string CreatedBy { get; set; }
 
-        public string Organization { get; set; }
+        public GiOrganization Organization { get; set; }
 
         public string RequestedUserDisplayName { get; set; }
 
@@ -48,7 +49,7 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.Giraffe
 
     public class GiraffePerson : EntityBase
     {
-        public string DateOfBirth { get; set; }
+        public DateTime? DateOfBirth { get; set; }
 
         public string Designation { get; set; }
 
@@ -60,11 +61,11 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.Giraffe
 
         public string GiPersonOrganizations { get; set; }
 
-        public string LastLogInTime { get; set; }
+        public DateTime? LastLogInTime { get; set; }
 
         public string LastName { get; set; }
 
-        public string MailingAddress { get; set; }
+        public GiAddress MailingAddress { get; set; }
 
         public string OfficialEmail { get; set; }
 
@@ -72,7 +73,7 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.Giraffe
 
         public string PhoneNumber { get; set; }
 
-        public string PrimaryAddress { get; set; }
+        public GiAddress PrimaryAddress { get; set; }
 
         public string Roles { get; set; }
 

@@ -4,15 +4,31 @@ using Dalsalix.Ecap.GraphQL.Entity;
 
 namespace Dalsalix.Ecap.Entities.PrimaryEntities.IDM
 {
+    public class BasicInformation
+    {
+        public string Description { get; set; }
+
+        public string Name { get; set; }
+
+        public string Type { get; set; }
+    }
+
+    public class ContactInformation
+    {
+        public string Email { get; set; }
+
+        public string Website { get; set; }
+    }
+
     public class Hotel : EntityBase
     {
-        public string BasicInformation { get; set; }
+        public BasicInformation BasicInformation { get; set; }
 
-        public string ContactInformation { get; set; }
+        public ContactInformation ContactInformation { get; set; }
 
-        public string Information { get; set; }
+        public Information Information { get; set; }
 
-        public string Location { get; set; }
+        public Location Location { get; set; }
     }
 
     public class IDMCalendarEvent : EntityBase
@@ -22,5 +38,17 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.IDM
         public string StartTime { get; set; }
 
         public string Title { get; set; }
+    }
+
+    public class Information
+    {
+        public double MaximumPrice { get; set; }
+
+        public double MinimumPrice { get; set; }
+    }
+
+    public class Location
+    {
+        public string Address { get; set; }
     }
 }

@@ -1,5 +1,7 @@
 // Stand-in for the platform namespace Dalsalix.Ecap.Entities.PrimaryEntities.JobPortal: its entity classes,
 // with only the properties the built validators read or write.
+using System;
+using System.Collections.Generic;
 using Dalsalix.Ecap.GraphQL.Entity;
 
 namespace Dalsalix.Ecap.Entities.PrimaryEntities.JobPortal
@@ -9,28 +11,21 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.JobPortal
         public string OrganizationName { get; set; }
     }
 
-    public class AEPublication : EntityBase
-    {
-        public string Data { get; set; }
-
-        public string PublishedOn { get; set; }
-    }
-
     public class Candidate : EntityBase
     {
         public string Budget { get; set; }
 
-        public string Consultants { get; set; }
+        public List<PersonPartial> Consultants { get; set; }
 
         public string CurrentOrLastEmployer { get; set; }
 
-        public string DateOfBirth { get; set; }
+        public DateTime? DateOfBirth { get; set; }
 
         public string Email { get; set; }
 
-        public string Experience { get; set; }
+        public Experience Experience { get; set; }
 
-        public string FieldOfWorks { get; set; }
+        public List<FieldOfWorkView> FieldOfWorks { get; set; }
 
         public string FirstName { get; set; }
 
@@ -40,15 +35,26 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.JobPortal
 
         public string Name { get; set; }
 
-        public string ProfileSheet { get; set; }
+        public ProfileSheet ProfileSheet { get; set; }
 
         public string Rating { get; set; }
 
-        public string SalaryRanges { get; set; }
+        public List<string> SalaryRanges { get; set; }
 
         public string Salutation { get; set; }
 
         public string UserId { get; set; }
+    }
+
+    public class CandidatePartial
+    {
+        public List<PersonPartial> Consultants { get; set; }
+
+        public string PersonId { get; set; }
+
+        public string UserId { get; set; }
+
+        public string _id { get; set; }
     }
 
     public class Commission : EntityBase
@@ -67,13 +73,31 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.JobPortal
     {
     }
 
-    public class Experience : EntityBase
+    public class EmployerPartial
     {
-        public string ExperienceOnFoW1 { get; set; }
+        public string ItemId { get; set; }
+    }
 
-        public string ExperienceOnFoW2 { get; set; }
+    public class Experience
+    {
+        public ExperienceOnFieldOfWork ExperienceOnFoW1 { get; set; }
 
-        public string ExperienceOnFoW3 { get; set; }
+        public ExperienceOnFieldOfWork ExperienceOnFoW2 { get; set; }
+
+        public ExperienceOnFieldOfWork ExperienceOnFoW3 { get; set; }
+    }
+
+    public class ExperienceOnFieldOfWork
+    {
+        public FieldOfWork FieldOfWork { get; set; }
+
+        public List<string> FunctionIds { get; set; }
+
+        public List<FieldOfWorkActivity> Functions { get; set; }
+
+        public List<FieldOfWorkActivity> Specialities { get; set; }
+
+        public List<string> SpecialityIds { get; set; }
     }
 
     public class FieldOfWork : EntityBase
@@ -89,59 +113,64 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.JobPortal
         public string TitleFR { get; set; }
     }
 
-    public class FieldOfWorkView : EntityBase
+    public class FieldOfWorkActivity
     {
+        public FieldOfWorkView Activity { get; set; }
+    }
+
+    public class FieldOfWorkView
+    {
+        public string ItemId { get; set; }
     }
 
     public class Job : EntityBase
     {
-        public string AdvertisementArchive { get; set; }
-
         public string Budget { get; set; }
 
-        public string Experience { get; set; }
-
-        public string FieldOfWorks { get; set; }
+        public List<FieldOfWorkView> FieldOfWorks { get; set; }
 
         public string Keywords { get; set; }
 
-        public string Languages { get; set; }
+        public List<LanguageSkill> Languages { get; set; }
 
         public string Leadership { get; set; }
 
-        public string Publications { get; set; }
-
         public string ReferenceNumber { get; set; }
 
-        public string SalaryRanges { get; set; }
+        public List<string> SalaryRanges { get; set; }
 
-        public string Status { get; set; }
-
-        public string Type { get; set; }
+        public JobCompanyType Type { get; set; }
     }
 
     public class JobApplication : EntityBase
     {
-        public string CandidatePartial { get; set; }
+        public CandidatePartial CandidatePartial { get; set; }
 
         public string JobId { get; set; }
 
-        public string Status { get; set; }
+        public int Status { get; set; }
     }
 
-    public class JobCompanyType : EntityBase
+    public class JobCompanyType
     {
         public string CompanyType { get; set; }
     }
 
-    public class JobProject : EntityBase
+    public class JobPartial
     {
-        public string ApplicationIds { get; set; }
+        public EmployerPartial EmployerPartial { get; set; }
 
-        public string JobPartial { get; set; }
+        public string _id { get; set; }
     }
 
-    public class LanguageSkill : EntityBase
+    public class JobProject : EntityBase
+    {
+        public List<string> ApplicationIds { get; set; }
+
+        public JobPartial JobPartial { get; set; }
+    }
+
+    public class LanguageSkill
     {
         public string Name { get; set; }
 
@@ -159,6 +188,25 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.JobPortal
 
     public class ProfileSheet : EntityBase
     {
+        public List<string> Functions { get; set; }
+
+        public List<string> Knowledge { get; set; }
+
+        public string Leadership { get; set; }
+
+        public string MinimumSalaryString { get; set; }
+
+        public string NoticePeriod { get; set; }
+
+        public string PreferredCompanySize { get; set; }
+
+        public string PreferredWorkPlace { get; set; }
+
+        public string Revenue { get; set; }
+
+        public string TargetSalaryRange { get; set; }
+
+        public string WorkPermit { get; set; }
     }
 
     public class ProjectEmailTemplate : EntityBase

@@ -1,5 +1,6 @@
 // Stand-in for the platform namespace Dalsalix.Ecap.Entities.PrimaryEntities.OBTADEX: its entity classes,
 // with only the properties the built validators read or write.
+using System;
 using Dalsalix.Ecap.GraphQL.Entity;
 
 namespace Dalsalix.Ecap.Entities.PrimaryEntities.OBTADEX
@@ -76,17 +77,17 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.OBTADEX
 
     public class FixedAsset : EntityBase
     {
-        public string AssetValue { get; set; }
+        public double AssetValue { get; set; }
 
-        public string AssetValueDate { get; set; }
+        public DateTime? AssetValueDate { get; set; }
 
-        public string CurrentValue { get; set; }
+        public double CurrentValue { get; set; }
 
         public string Description { get; set; }
 
-        public string DueAmount { get; set; }
+        public double DueAmount { get; set; }
 
-        public string FileId { get; set; }
+        public string[] FileId { get; set; }
 
         public string Name { get; set; }
 
@@ -108,11 +109,11 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.OBTADEX
 
     public class Goals : EntityBase
     {
-        public string Age { get; set; }
+        public int Age { get; set; }
 
         public string Description { get; set; }
 
-        public string GoalValue { get; set; }
+        public double? GoalValue { get; set; }
 
         public string GoalsCategory { get; set; }
 
@@ -122,7 +123,7 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.OBTADEX
 
         public string Title { get; set; }
 
-        public string Year { get; set; }
+        public int Year { get; set; }
     }
 
     public class Insure : EntityBase
@@ -135,9 +136,9 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.OBTADEX
 
         public string ContractNumber { get; set; }
 
-        public string EndDate { get; set; }
+        public DateTime? EndDate { get; set; }
 
-        public string InstallmentAmount { get; set; }
+        public double? InstallmentAmount { get; set; }
 
         public string Note { get; set; }
 
@@ -149,15 +150,15 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.OBTADEX
 
         public string PersonId { get; set; }
 
-        public string SignedDate { get; set; }
+        public DateTime? SignedDate { get; set; }
 
         public string Source { get; set; }
 
-        public string StartDate { get; set; }
+        public DateTime? StartDate { get; set; }
 
         public string Title { get; set; }
 
-        public string TotalPayment { get; set; }
+        public double? TotalPayment { get; set; }
     }
 
     public class ProductCard : EntityBase
@@ -174,7 +175,7 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.OBTADEX
 
         public string AsignedAdvisorName { get; set; }
 
-        public string BruttoBody { get; set; }
+        public double BruttoBody { get; set; }
 
         public string BusinessOpportunityName { get; set; }
 
@@ -184,13 +185,13 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.OBTADEX
 
         public string Description { get; set; }
 
-        public string ExpiringDate { get; set; }
+        public DateTime ExpiringDate { get; set; }
 
-        public string FileIds { get; set; }
+        public string[] FileIds { get; set; }
 
         public string Frequency { get; set; }
 
-        public string OpportunityTag { get; set; }
+        public string[] OpportunityTag { get; set; }
 
         public string PartnerName { get; set; }
 
@@ -206,18 +207,22 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.OBTADEX
 
         public string SubCatagoryName { get; set; }
 
-        public string TeamOfAdvisors { get; set; }
+        public string[] TeamOfAdvisors { get; set; }
 
-        public string Unit { get; set; }
+        public int? Unit { get; set; }
     }
 
     public class SnMeeting : EntityBase
     {
     }
 
+    public class SnMeetingDetail : EntityBase
+    {
+    }
+
     public class SnPlanning : EntityBase
     {
-        public string AccompanyingRecruitment { get; set; }
+        public long? AccompanyingRecruitment { get; set; }
 
         public string AdvisorId { get; set; }
 
@@ -229,53 +234,53 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.OBTADEX
 
         public string BranchName { get; set; }
 
-        public string CallPartyRecruiting { get; set; }
+        public long? CallPartyRecruiting { get; set; }
 
-        public string ContractNo { get; set; }
+        public int ContractNo { get; set; }
 
-        public string ContractNoResult { get; set; }
+        public int ContractNoResult { get; set; }
 
-        public string ContractsSigned { get; set; }
+        public int? ContractsSigned { get; set; }
 
-        public string ContractsSignedResult { get; set; }
+        public int ContractsSignedResult { get; set; }
 
-        public string FinancialAnalysis { get; set; }
+        public int? FinancialAnalysis { get; set; }
 
-        public string FinancialAnalysisResult { get; set; }
+        public int FinancialAnalysisResult { get; set; }
 
-        public string IntroductoryMeetings { get; set; }
+        public int? IntroductoryMeetings { get; set; }
 
-        public string IntroductoryMeetingsResult { get; set; }
+        public int IntroductoryMeetingsResult { get; set; }
 
-        public string MeetingNo { get; set; }
+        public int MeetingNo { get; set; }
 
-        public string MeetingNoResult { get; set; }
+        public int MeetingNoResult { get; set; }
 
         public string Month { get; set; }
 
-        public string PFA { get; set; }
+        public int PFA { get; set; }
 
-        public string PFAResult { get; set; }
+        public int PFAResult { get; set; }
 
-        public string PresentationOfSolutions { get; set; }
+        public int? PresentationOfSolutions { get; set; }
 
-        public string PresentationOfSolutionsResult { get; set; }
+        public int PresentationOfSolutionsResult { get; set; }
 
-        public string Recommendations { get; set; }
+        public int? Recommendations { get; set; }
 
-        public string RecommendationsResult { get; set; }
+        public int RecommendationsResult { get; set; }
 
-        public string Recruitment { get; set; }
+        public long? Recruitment { get; set; }
 
-        public string SelectionSession { get; set; }
+        public long? SelectionSession { get; set; }
 
-        public string ServiceMeeting { get; set; }
+        public long? ServiceMeeting { get; set; }
 
-        public string SignatureSoS { get; set; }
+        public long? SignatureSoS { get; set; }
 
-        public string Unit { get; set; }
+        public int Unit { get; set; }
 
-        public string UnitResult { get; set; }
+        public int UnitResult { get; set; }
 
         public string Year { get; set; }
     }
@@ -290,7 +295,7 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.OBTADEX
 
     public class SurveyAnswer : EntityBase
     {
-        public string Answer { get; set; }
+        public string[] Answer { get; set; }
 
         public string AnswerType { get; set; }
 

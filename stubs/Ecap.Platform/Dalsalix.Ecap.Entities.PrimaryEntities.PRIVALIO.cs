@@ -1,5 +1,6 @@
 // Stand-in for the platform namespace Dalsalix.Ecap.Entities.PrimaryEntities.PRIVALIO: its entity classes,
 // with only the properties the built validators read or write.
+using System;
 using Dalsalix.Ecap.GraphQL.Entity;
 
 namespace Dalsalix.Ecap.Entities.PrimaryEntities.PRIVALIO
@@ -21,13 +22,13 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.PRIVALIO
     {
         public string Category { get; set; }
 
-        public string EndDate { get; set; }
+        public DateTime EndDate { get; set; }
 
-        public string MarketNames { get; set; }
+        public string[] MarketNames { get; set; }
 
         public string PartnerId { get; set; }
 
-        public string StartDate { get; set; }
+        public DateTime StartDate { get; set; }
 
         public string SubsidiaryId { get; set; }
 
@@ -40,12 +41,16 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.PRIVALIO
 
         public string DescriptionWithCkEditorTags { get; set; }
 
-        public string IsPublished { get; set; }
+        public bool IsPublished { get; set; }
 
         public string Title { get; set; }
     }
 
     public class PRIVALIOOrganization : EntityBase
+    {
+    }
+
+    public class PRIVALIOWorkflow : EntityBase
     {
     }
 }

@@ -1,11 +1,32 @@
 // Stand-in for the platform namespace Dalsalix.Ecap.Entities.PrimaryEntities.QUARENEX: its entity classes,
 // with only the properties the built validators read or write.
+using System.Collections.Generic;
 using Dalsalix.Ecap.GraphQL.Entity;
 
 namespace Dalsalix.Ecap.Entities.PrimaryEntities.QUARENEX
 {
     public class CandidateJobInterest : EntityBase
     {
+        public string Candidate { get; set; }
+
+        public string ContactData { get; set; }
+
+        public bool HasContacted { get; set; }
+
+        public bool HasInterested { get; set; }
+
+        public bool HasViewed { get; set; }
+
+        public string Job { get; set; }
+
+        public string ViewData { get; set; }
+    }
+
+    public class OrganizationAdministrator
+    {
+        public string Email { get; set; }
+
+        public string Name { get; set; }
     }
 
     public class QuarenexCandidate : EntityBase
@@ -14,7 +35,7 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.QUARENEX
 
         public string FirstName { get; set; }
 
-        public string Functions { get; set; }
+        public List<string> Functions { get; set; }
 
         public string Language { get; set; }
 
@@ -27,7 +48,7 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.QUARENEX
 
     public class QuarenexOrganization : EntityBase
     {
-        public string Administrators { get; set; }
+        public List<OrganizationAdministrator> Administrators { get; set; }
 
         public string IsActive { get; set; }
 

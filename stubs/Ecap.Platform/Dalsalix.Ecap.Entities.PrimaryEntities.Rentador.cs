@@ -1,18 +1,19 @@
 // Stand-in for the platform namespace Dalsalix.Ecap.Entities.PrimaryEntities.Rentador: its entity classes,
 // with only the properties the built validators read or write.
+using System;
 using Dalsalix.Ecap.GraphQL.Entity;
 
 namespace Dalsalix.Ecap.Entities.PrimaryEntities.Rentador
 {
     public class ConstructionApplication : EntityBase
     {
-        public string ApplicationDepositAmount { get; set; }
+        public double ApplicationDepositAmount { get; set; }
 
         public string ApplicationId { get; set; }
 
         public string ApplicationName { get; set; }
 
-        public string BeginningOfTheGuarantee { get; set; }
+        public DateTime BeginningOfTheGuarantee { get; set; }
 
         public string BeneficiaryName { get; set; }
 
@@ -28,9 +29,9 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.Rentador
 
         public string ConstructionObject { get; set; }
 
-        public string ExpirationOfTheGuarantee { get; set; }
+        public DateTime ExpirationOfTheGuarantee { get; set; }
 
-        public string GuaranteeAmount { get; set; }
+        public double GuaranteeAmount { get; set; }
 
         public string GuaranteeType { get; set; }
 
@@ -63,58 +64,58 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.Rentador
 
     public class ConstructionCompany : EntityBase
     {
-        public string AvailableDepositAmount { get; set; }
+        public double AvailableDepositAmount { get; set; }
 
-        public string CompanyCommission { get; set; }
+        public double CompanyCommission { get; set; }
 
         public string CompanyName { get; set; }
 
         public string ContactPersonEmail { get; set; }
 
-        public string DepositeAmount { get; set; }
+        public double DepositeAmount { get; set; }
 
         public string Email { get; set; }
 
-        public string IsTemporaryBlocked { get; set; }
+        public bool IsTemporaryBlocked { get; set; }
 
         public string PolicyNumber { get; set; }
     }
 
     public class GuranteeOption : EntityBase
     {
-        public string AdvanceGuranteeLimit { get; set; }
+        public double AdvanceGuranteeLimit { get; set; }
 
-        public string AdvanceGuranteeTax { get; set; }
+        public double AdvanceGuranteeTax { get; set; }
 
-        public string AdvanceLimitPerBond { get; set; }
+        public double AdvanceLimitPerBond { get; set; }
 
-        public string AdvanceSurCharge { get; set; }
+        public double AdvanceSurCharge { get; set; }
 
-        public string MaintenanceGuranteeLimit { get; set; }
+        public double MaintenanceGuranteeLimit { get; set; }
 
-        public string MaintenanceLimitPerBond { get; set; }
+        public double MaintenanceLimitPerBond { get; set; }
 
-        public string MaintenanceSurCharge { get; set; }
+        public double MaintenanceSurCharge { get; set; }
 
-        public string MaintenanceTax { get; set; }
+        public double MaintenanceTax { get; set; }
 
-        public string PerformanceGuranteeLimit { get; set; }
+        public double PerformanceGuranteeLimit { get; set; }
 
-        public string PerformanceLimitPerBond { get; set; }
+        public double PerformanceLimitPerBond { get; set; }
 
-        public string PerformanceSurCharge { get; set; }
+        public double PerformanceSurCharge { get; set; }
 
-        public string PerformanceTax { get; set; }
+        public double PerformanceTax { get; set; }
 
-        public string SpecialGuranteeLimit { get; set; }
+        public double SpecialGuranteeLimit { get; set; }
 
-        public string SpecialLimitPerBond { get; set; }
+        public double SpecialLimitPerBond { get; set; }
 
-        public string SpecialRequestSurCharge { get; set; }
+        public double SpecialRequestSurCharge { get; set; }
 
-        public string SpecialRequestTax { get; set; }
+        public double SpecialRequestTax { get; set; }
 
-        public string TotalLimit { get; set; }
+        public double TotalLimit { get; set; }
     }
 
     public class SalesPartnerCompany : EntityBase
@@ -137,8 +138,8 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.Rentador
 
         public string Street { get; set; }
 
-        public string TotalEarning { get; set; }
+        public double? TotalEarning { get; set; }
 
-        public string ZipCode { get; set; }
+        public int? ZipCode { get; set; }
     }
 }

@@ -24,9 +24,9 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.SLPC.Task
 
         public string Status { get; set; }
 
-        public string TaskTags { get; set; }
+        public string[] TaskTags { get; set; }
 
-        public string Team { get; set; }
+        public string[] Team { get; set; }
 
         public string Title { get; set; }
     }

@@ -17,15 +17,15 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.SLSN
     {
         public string ACIdentifier { get; set; }
 
-        public string AccidentCosts { get; set; }
+        public double AccidentCosts { get; set; }
 
-        public string AdditionalDentalCostPercentage { get; set; }
+        public double AdditionalDentalCostPercentage { get; set; }
 
-        public string AdditionalSumInsuredTopDivsu { get; set; }
+        public double AdditionalSumInsuredTopDivsu { get; set; }
 
-        public string AmountDailyAllowance { get; set; }
+        public double AmountDailyAllowance { get; set; }
 
-        public string BenefitDegreeDisabilityPercentage { get; set; }
+        public double BenefitDegreeDisabilityPercentage { get; set; }
 
         public string BenefitType { get; set; }
 
@@ -35,45 +35,45 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.SLSN
 
         public string CCValue { get; set; }
 
-        public string CareMoney { get; set; }
+        public double CareMoney { get; set; }
 
-        public string CoverageTerm { get; set; }
+        public double CoverageTerm { get; set; }
 
         public string CoverageType { get; set; }
 
-        public string DailyAllowanceWorkingPeopleHome { get; set; }
+        public double DailyAllowanceWorkingPeopleHome { get; set; }
 
-        public string FixedCosts { get; set; }
+        public double FixedCosts { get; set; }
 
-        public string FloodRiskZoneMatchYears { get; set; }
+        public double FloodRiskZoneMatchYears { get; set; }
 
-        public string HospitalAllowance { get; set; }
+        public double HospitalAllowance { get; set; }
 
-        public string ImmediateSupportCosts { get; set; }
+        public double ImmediateSupportCosts { get; set; }
 
-        public string InsuredCivilProtectionMax { get; set; }
+        public double InsuredCivilProtectionMax { get; set; }
 
-        public string InsuredCivilProtectionMin { get; set; }
+        public double InsuredCivilProtectionMin { get; set; }
 
-        public string IsWaiverWaitingPeriodHospitalStay { get; set; }
+        public bool IsWaiverWaitingPeriodHospitalStay { get; set; }
 
-        public string MinimumSumPerYear { get; set; }
+        public double MinimumSumPerYear { get; set; }
 
-        public string OutpatientCostAbsorptionPercentage { get; set; }
+        public double OutpatientCostAbsorptionPercentage { get; set; }
 
-        public string PainMoney { get; set; }
+        public double PainMoney { get; set; }
 
         public string PaymentMethod { get; set; }
 
         public string PaymentTime { get; set; }
 
-        public string PersonalLiabilityAdditionalPeople { get; set; }
+        public double PersonalLiabilityAdditionalPeople { get; set; }
 
         public string ProvinceRegionPeople { get; set; }
 
-        public string RecoveryCosts { get; set; }
+        public double RecoveryCosts { get; set; }
 
-        public string RecoveryMoney { get; set; }
+        public double RecoveryMoney { get; set; }
 
         public string SCIdentifier { get; set; }
 
@@ -83,11 +83,11 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.SLSN
 
         public string SpecialClassMatch { get; set; }
 
-        public string SumInsuredAccidentDisability { get; set; }
+        public double SumInsuredAccidentDisability { get; set; }
 
-        public string SumInsuredAccidentPension { get; set; }
+        public double SumInsuredAccidentPension { get; set; }
 
-        public string SumInsuredAccidentalDeath { get; set; }
+        public double SumInsuredAccidentalDeath { get; set; }
 
         public string VehicleType { get; set; }
     }
@@ -96,10 +96,10 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.SLSN
     {
         public string AgreementType { get; set; }
 
-        public string CurrentBalance { get; set; }
+        public double? CurrentBalance { get; set; }
 
-        public string MonthlyBusinessExpense { get; set; }
+        public double? MonthlyBusinessExpense { get; set; }
 
-        public string MonthlyPersonalExpense { get; set; }
+        public double? MonthlyPersonalExpense { get; set; }
     }
 }

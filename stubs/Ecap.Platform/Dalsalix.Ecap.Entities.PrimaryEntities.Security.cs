@@ -8,6 +8,6 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.Security
     {
         public string Email { get; set; }
 
-        public string Roles { get; set; }
+        public string[] Roles { get; set; }
     }
 }

@@ -4,6 +4,10 @@ using Dalsalix.Ecap.GraphQL.Entity;
 
 namespace Dalsalix.Ecap.Entities.PrimaryEntities.SmartCity
 {
+    public class Audit : EntityBase
+    {
+    }
+
     public class Client : EntityBase
     {
     }

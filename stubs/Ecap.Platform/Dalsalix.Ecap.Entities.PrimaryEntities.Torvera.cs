@@ -1,5 +1,7 @@
 // Stand-in for the platform namespace Dalsalix.Ecap.Entities.PrimaryEntities.Torvera: its entity classes,
 // with only the properties the built validators read or write.
+using System;
+using System.Collections.Generic;
 using Dalsalix.Ecap.GraphQL.Entity;
 
 namespace Dalsalix.Ecap.Entities.PrimaryEntities.Torvera
@@ -31,11 +33,11 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.Torvera
 
     public class TorveraLead : EntityBase
     {
-        public string DateOfBirth { get; set; }
+        public DateTime? DateOfBirth { get; set; }
 
         public string DisplayName { get; set; }
 
-        public string Emails { get; set; }
+        public List<EmailDetail> Emails { get; set; }
 
         public string FirstName { get; set; }
 
@@ -43,7 +45,7 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.Torvera
 
         public string MiddleName { get; set; }
 
-        public string PhoneNumbers { get; set; }
+        public List<PhoneDetail> PhoneNumbers { get; set; }
 
         public string Salutation { get; set; }
 

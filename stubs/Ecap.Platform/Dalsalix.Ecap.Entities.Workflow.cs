@@ -1,5 +1,6 @@
 // Stand-in for the platform namespace Dalsalix.Ecap.Entities.Workflow: its entity classes,
 // with only the properties the built validators read or write.
+using System;
 using Dalsalix.Ecap.GraphQL.Entity;
 
 namespace Dalsalix.Ecap.Entities.Workflow
@@ -90,17 +91,17 @@ namespace Dalsalix.Ecap.Entities.Workflow
 
     public class ProductOfNLIVehicle : EntityBase
     {
-        public string ContractEndDate { get; set; }
+        public DateTime? ContractEndDate { get; set; }
 
-        public string ContractStartDate { get; set; }
+        public DateTime? ContractStartDate { get; set; }
 
         public string Insurance { get; set; }
 
-        public string NewContractEndDate { get; set; }
+        public DateTime? NewContractEndDate { get; set; }
 
-        public string NewContractStartDate { get; set; }
+        public DateTime? NewContractStartDate { get; set; }
 
-        public string OriginalContractEndDate { get; set; }
+        public DateTime? OriginalContractEndDate { get; set; }
 
         public string PaymentFrequency { get; set; }
 

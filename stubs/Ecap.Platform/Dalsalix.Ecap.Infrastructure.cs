@@ -20,7 +20,7 @@ namespace Dalsalix.Ecap.Infrastructure
 
     public interface IValidationRepository
     {
-        object GetFullItemById(string itemId, string entityName, Type type);
+        object GetFullItemById(string itemId, string schemaName, Type entityType);
 
         bool IsConnectionExists(string parentEntityName, string parentEntityId, string childEntityName, string childEntityId);
 

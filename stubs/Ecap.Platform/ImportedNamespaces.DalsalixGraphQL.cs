@@ -57,13 +57,6 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.FileEntities
     }
 }
 
-namespace Dalsalix.Ecap.Entities.PrimaryEntities.GalriDor
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace Dalsalix.Ecap.Entities.PrimaryEntities.HR.DCM
 {
     internal static class NamespaceMarker

@@ -709,5 +709,112 @@ namespace TagValidators.MigratedFromWorkflow
             return (value > DateTime.Today || value < minDate) ? false : true;
         }
 
+        public static bool IsValidInt(int? value)
+        {
+            int result;
+            var f = value.HasValue && int.TryParse(value.Value.ToString(), out result);
+            return (f) ? true : false;
+        }
+
+        public static bool IsPositiveIntValue(int? value)
+        {
+            return (value >= 0) ? true : false;
+        }
+
+        public static bool IsValidPositiveInt(int? value)
+        {
+            return (value.HasValue && value.Value >= 0) ? true : false;
+        }
+
+        public static bool IsValueMaxEightDigit(int? value)
+        {
+            return (value > 99999999) ? false : true;
+        }
+
+        public static bool IsValidLong(long? value)
+        {
+            long result;
+            var f = value.HasValue && long.TryParse(value.Value.ToString(), out result);
+            return (f) ? true : false;
+        }
+
+        public static bool IsPositiveLongValue(long? value)
+        {
+            return (value >= 0) ? true : false;
+        }
+
+        public static bool IsValueMaxEightDigit(long? value)
+        {
+            return (value > 99999999) ? false : true;
+        }
+
+        public static bool IsValidDouble(double? value)
+        {
+            double result;
+            var f = value.HasValue && double.TryParse(value.Value.ToString(), out result);
+            return (f) ? true : false;
+        }
+
+        public static bool IsPositiveValue(double? value)
+        {
+            return (value >= 0) ? true : false;
+        }
+
+        public static bool IsValueMaxTenDigit(double? value)
+        {
+            return (value <= 9999999999) ? true : false;
+        }
+
+        /// <returns>Checks if the string length does not exceed 300</returns>
+        public static bool IsLengthMaxThreeHundred(string value)
+        {
+            return (value != null && value.Length <= 300 ) ? true : false;
+        }
+
+        /// <returns>Checks if the string length does not exceed 1000</returns>
+        public static bool IsLengthMaxOneThousand(string value)
+        {
+            return (value != null && value.Length <= 1000 ) ? true : false;
+        }
+
+        public static bool IsTextLength200(string value)
+        {
+            if (value != null && value.Length > 200)
+            {
+                return false;
+            }
+            return true;
+        }
+
+        public static bool isValidTextLength40(string value)
+        {
+            return (!string.IsNullOrEmpty(value) && value.Length <= 40) ? true : false;
+        }
+
+        public static bool isValidTextLength50(string value)
+        {
+            return (!string.IsNullOrEmpty(value) && value.Length <= 50) ? true : false;
+        }
+
+        public static bool isValidTextLength200(string value)
+        {
+            return (!string.IsNullOrEmpty(value) && value.Length <= 200) ? true : false;
+        }
+
+        public static bool isValidMaxTextLength1000(string value)
+        {
+            return (!string.IsNullOrEmpty(value) && value.Length <= 1000) ? true : false;
+        }
+
+        public static bool isValidNumberOfDigit(double value)
+        {
+            return (value >= 0 && value <= 9999999999) ? true : false;
+        }
+
+        /// <returns>Checks that the string array has no more than ten items</returns>
+        public static bool IsValidStringArrayOfLengthTen(string[] value)
+        {
+            return (value != null && value.Length <= 10) ? true : false;
+        }
     }
 }

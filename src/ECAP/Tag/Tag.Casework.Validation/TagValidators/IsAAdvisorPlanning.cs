@@ -27,11 +27,11 @@ namespace TagValidators
             When(model => model.GetType() == typeof(SnPlanning), () =>
             {
                 RuleFor(p => p.Month)
-                 .Must(ValidatorHelpers.IsValid).WithMessage("ERR_MSG_REQUIRED")
-                 .Cascade(CascadeMode.StopOnFirstFailure);
+                 .Cascade(CascadeMode.StopOnFirstFailure)
+                 .Must(ValidatorHelpers.IsValid).WithMessage("ERR_MSG_REQUIRED");
                 RuleFor(p => p.Year)
-                .Must(ValidatorHelpers.IsString).WithMessage("ERR_MSG_STRING")
                 .Cascade(CascadeMode.StopOnFirstFailure)
+                .Must(ValidatorHelpers.IsString).WithMessage("ERR_MSG_STRING")
                 .Must(ValidatorHelpers.IsLengthEquelFour).WithMessage("ERR_MSG_LENGTH_EQUAL_FOUR")
                 .When(p => !string.IsNullOrEmpty(p.Year), ApplyConditionTo.AllValidators)
                 ;
