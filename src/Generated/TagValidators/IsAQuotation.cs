@@ -3,6 +3,7 @@ using Selise.Ecap.Entities.PrimaryEntities.IDM;
 using Selise.Ecap.Entities.PrimaryEntities.IDM.Basic;
 using System.Collections.Generic;
 using System.Linq;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {

@@ -641,6 +641,15 @@ namespace TagValidators.MigratedFromWorkflow
             return true;
         }
 
+        public static bool IsTextLength40(string value)
+        {
+            if (value != null && value.Length > 40)
+            {
+                return false;
+            }
+            return true;
+        }
+
         public static bool IsNumberLengthValid(string value)
         {
             if (value != null && value.Length > 15)

@@ -1,0 +1,24 @@
+// Stand-in for the platform namespace Selise.Ecap.Entities.PrimaryEntities.SLSN: its entity classes, with only the properties the
+// built validators read or write.
+using System;
+using System.Collections.Generic;
+using Selise.Ecap.GraphQL.Entity;
+
+namespace Selise.Ecap.Entities.PrimaryEntities.SLSN
+{
+    public class ProductCard : EntityBase
+    {
+    }
+
+    public class ProductSharedData : EntityBase
+    {
+    }
+
+    public class Retirement : EntityBase
+    {
+    }
+
+    public class SOLTEDEXProduct : EntityBase
+    {
+    }
+}
