@@ -48,6 +48,11 @@ namespace TagValidators.MigratedFromWorkflow
             return (value <= 25) ? true : false;
         }
 
+        public static bool IsValueMaxTwentyFive(double? value)
+        {
+            return (value <= 25) ? true : false;
+        }
+
         public static bool IsValueMinZeroPointOne(this double value)
         {
             return (value >= 0.1) ? true : false;
@@ -107,6 +112,11 @@ namespace TagValidators.MigratedFromWorkflow
         {
             return (value >= -99999999) ? true : false;
         }
+
+        public static bool IsValueMinMinusEightDigit(double? value)
+        {
+            return (value >= -99999999) ? true : false;
+        }
         
         public static bool IsValueMinThreeDigit(double value) {
             return (value >= 100) ? true : false;
@@ -122,7 +132,22 @@ namespace TagValidators.MigratedFromWorkflow
             return (value <= 99999999) ? true : false;
         }
 
+        public static bool IsValueMaxEightDigit(double? value)
+        {
+            return (value <= 99999999) ? true : false;
+        }
+
+        public static bool IsValueMaxTenDigit(double? value)
+        {
+            return (value <= 9999999999) ? true : false;
+        }
+
         public static bool IsValueMaxEighteenDigit(this double value)
+        {
+            return (value <= 1000000000000000000) ? true : false;
+        }
+
+        public static bool IsValueMaxEighteenDigit(double? value)
         {
             return (value <= 1000000000000000000) ? true : false;
         }
@@ -371,6 +396,11 @@ namespace TagValidators.MigratedFromWorkflow
             return (value >= 0) ? true : false;
         }
 
+        public static bool IsPositiveValue(double? value)
+        {
+            return (value >= 0) ? true : false;
+        }
+
         public static bool IsValidDoubleArray_IsPositive(double[] value)
         {
             if (value.Length >= 0)
@@ -515,6 +545,11 @@ namespace TagValidators.MigratedFromWorkflow
             return (value != null && value.Length <= 2500) ? true : false;
         }
 
+        public static bool IsLengthMaxOneThousand(string value)
+        {
+            return (value != null && value.Length <= 1000) ? true : false;
+        }
+
         /// <returns>Checks if the string length does not exceed 100</returns>
         public static bool IsLengthMaxHundred(string value)
         {
@@ -537,7 +572,7 @@ namespace TagValidators.MigratedFromWorkflow
             return Regex.Match(number, @"^[\w\.]+@\w+\.\w+$").Success;
         }
 
-        public static bool isValidEmail(string emailaddress)
+        public static bool isValidEmail(this string emailaddress)
         {
             try
             {
@@ -580,7 +615,7 @@ namespace TagValidators.MigratedFromWorkflow
             return Regex.Match(telephoneNumber, @"^[+#*\(\)\[\]]*([0-9][ ext+-pw#*\(\)\[\]]*){6,50}$").Success;
         }
 
-        public static bool IsValidPhoneNumber(string number)
+        public static bool IsValidPhoneNumber(this string number)
         {
             return Regex.Match(number, @"^[+]?\d+[-]?\d+$").Success;
         }
@@ -755,26 +790,10 @@ namespace TagValidators.MigratedFromWorkflow
             return (f) ? true : false;
         }
 
-        public static bool IsPositiveValue(double? value)
-        {
-            return (value >= 0) ? true : false;
-        }
-
-        public static bool IsValueMaxTenDigit(double? value)
-        {
-            return (value <= 9999999999) ? true : false;
-        }
-
         /// <returns>Checks if the string length does not exceed 300</returns>
         public static bool IsLengthMaxThreeHundred(string value)
         {
             return (value != null && value.Length <= 300 ) ? true : false;
-        }
-
-        /// <returns>Checks if the string length does not exceed 1000</returns>
-        public static bool IsLengthMaxOneThousand(string value)
-        {
-            return (value != null && value.Length <= 1000 ) ? true : false;
         }
 
         public static bool IsTextLength200(string value)
