@@ -3,6 +3,8 @@ using FluentValidation.Results;
 using Selise.Ecap.Entities.PrimaryEntities.PlatformDataService;
 using Selise.Ecap.GraphQL.TagValidator;
 using Selise.Ecap.Infrastructure;
+using TagValidators.MigratedFromWorkflow;
+using System.Linq;
 
 namespace TagValidators.TagBasedValidators.PRIVALIO
 {

@@ -3,6 +3,9 @@ using FluentValidation.Results;
 using Selise.Ecap.Entities.PrimaryEntities.PRIVALIO.Task;
 using Selise.Ecap.GraphQL.TagValidator;
 using Selise.Ecap.Infrastructure;
+using System.Collections.Generic;
+using TagValidators.MigratedFromWorkflow;
+using System.Linq;
 
 namespace TagValidators.TagBasedValidators.PRIVALIO
 {

@@ -4,6 +4,9 @@ using Selise.Ecap.Entities.PrimaryEntities.PRIVALIO;
 using Selise.Ecap.GraphQL.Entity;
 using Selise.Ecap.GraphQL.TagValidator;
 using Selise.Ecap.Infrastructure;
+using System.Collections.Generic;
+using TagValidators.MigratedFromWorkflow;
+using System.Linq;
 
 namespace TagValidators.TagBasedValidators.PRIVALIO
 {

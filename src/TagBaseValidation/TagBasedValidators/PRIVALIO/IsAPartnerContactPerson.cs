@@ -5,6 +5,10 @@ using Selise.Ecap.Entities.PrimaryEntities.PRIVALIO;
 using Selise.Ecap.GraphQL.Entity;
 using Selise.Ecap.GraphQL.TagValidator;
 using Selise.Ecap.Infrastructure;
+using System.Collections.Generic;
+using System;
+using TagValidators.MigratedFromWorkflow;
+using System.Linq;
 
 namespace TagValidators.TagBasedValidators.PRIVALIO
 {

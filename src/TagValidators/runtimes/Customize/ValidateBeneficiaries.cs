@@ -3,6 +3,7 @@ using Selise.Ecap.GraphQL.Entity;
 using Selise.Ecap.GraphQL.TagValidator;
 using System;
 using System.Collections.Generic;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {

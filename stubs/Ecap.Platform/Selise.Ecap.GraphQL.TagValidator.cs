@@ -1,0 +1,41 @@
+// Stand-in for the platform namespace Selise.Ecap.GraphQL.TagValidator (framework family SG): the validator base classes,
+// the validation repository contract (answered here by Ecap.Platform.InMemoryValidationStore) and the provider of the
+// signed-in user's context (Ecap.Platform.SeliseGraphQLSecurityContextProvider).
+using System;
+using System.Linq;
+using System.Linq.Expressions;
+using FluentValidation;
+using FluentValidation.Results;
+using Selise.Ecap.GraphQL.Entity;
+using Selise.Ecap.Infrastructure;
+
+namespace Selise.Ecap.GraphQL.TagValidator
+{
+    public abstract class ITagSpecificValidator : AbstractValidator<EntityBase>
+    {
+        public abstract ValidationResult IsSatisfiedby(EntityBase entity);
+    }
+
+    public abstract class ITagSpecificValidator<T> : AbstractValidator<T>
+    {
+        public abstract ValidationResult IsSatisfiedby(T entity);
+    }
+
+    public interface IValidationRepository
+    {
+        object GetFullItemById(string itemId, string entityName, Type type);
+
+        bool IsConnectionExists(string parentEntityName, string parentEntityId, string childEntityName, string childEntityId);
+
+        bool IsConnectionWithTagsExists(string parentEntityName, string parentEntityId, string childEntityName, string childEntityId, string[] tags);
+
+        bool HasAParent(string childEntityName, string childEntityId, string parentEntityName, string[] tags);
+
+        IQueryable<T> GetItems<T>(Expression<Func<T, bool>> dataFilters);
+    }
+
+    public interface ISecurityContextProvider
+    {
+        SecurityContext GetSecurityContext();
+    }
+}
