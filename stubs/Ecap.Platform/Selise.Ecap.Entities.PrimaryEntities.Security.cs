@@ -1,0 +1,16 @@
+// Stand-in for the platform namespace Selise.Ecap.Entities.PrimaryEntities.Security: its entity classes, with only the properties the
+// built validators read or write.
+using System;
+using System.Collections.Generic;
+using Selise.Ecap.GraphQL.Entity;
+
+namespace Selise.Ecap.Entities.PrimaryEntities.Security
+{
+    public class User : EntityBase
+    {
+    }
+
+    public class FinEcapBank : EntityBase
+    {
+    }
+}
