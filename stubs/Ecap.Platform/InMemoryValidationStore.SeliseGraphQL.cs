@@ -1,5 +1,5 @@
-// The in-memory store's part for the Selise GraphQL repository contract (Selise.Ecap.GraphQL.TagValidator.IValidationRepository):
-// the generic GetFullItemById; IsConnectionExists is the store's own.
+// The in-memory store's part for family SG: joins its repository contract; the calls it shares with family D are
+// answered by the same public methods (InMemoryValidationStore.cs); the generic GetFullItemById is its own.
 namespace Ecap.Platform
 {
     public partial class InMemoryValidationStore : Selise.Ecap.GraphQL.TagValidator.IValidationRepository

@@ -21,4 +21,20 @@ namespace Selise.Ecap.Entities.PrimaryEntities.SLSN
     public class SOLTEDEXProduct : EntityBase
     {
     }
+
+    public class SnBusinessOppurtunity : EntityBase
+    {
+    }
+
+    public class SnProductWorkflowDocument : EntityBase
+    {
+    }
+
+    public class SnProductWorkflowPath : EntityBase
+    {
+    }
+
+    public class SnTask : EntityBase
+    {
+    }
 }

@@ -5,6 +5,12 @@ namespace Selise.Ecap.GraphQL.Entity
     public class EntityBase
     {
         public string ItemId { get; set; }
+
+        public string CreatedBy { get; set; }
+
+        public string Language { get; set; }
+
+        public string[] Tags { get; set; }
     }
 
     public class Connection : EntityBase

@@ -1,12 +1,14 @@
 // Stand-in for the platform namespace Selise.Ecap.Infrastructure: the signed-in user's context and its provider
-// (given here by Ecap.Platform.SeliseSecurityContextProvider).
+// (Ecap.Platform.SeliseGraphQLSecurityContextProvider; the SG validators name it Selise.Ecap.Infrastructure.ISecurityContextProvider).
+using System.Collections.Generic;
+
 namespace Selise.Ecap.Infrastructure
 {
     public class SecurityContext
     {
         public string UserId { get; set; }
 
-        public string[] Roles { get; set; }
+        public List<string> Roles { get; set; }
     }
 
     public interface ISecurityContextProvider

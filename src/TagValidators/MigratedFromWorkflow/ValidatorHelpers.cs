@@ -137,6 +137,11 @@ namespace TagValidators.MigratedFromWorkflow
             return (value <= 99999999) ? true : false;
         }
 
+        public static bool IsValueMaxTenDigit(double? value)
+        {
+            return (value <= 9999999999) ? true : false;
+        }
+
         public static bool IsValueMaxEighteenDigit(this double value)
         {
             return (value <= 1000000000000000000) ? true : false;
@@ -391,6 +396,11 @@ namespace TagValidators.MigratedFromWorkflow
             return (value >= 0) ? true : false;
         }
 
+        public static bool IsPositiveValue(double? value)
+        {
+            return (value >= 0) ? true : false;
+        }
+
         public static bool IsValidDoubleArray_IsPositive(double[] value)
         {
             if (value.Length >= 0)
@@ -533,6 +543,11 @@ namespace TagValidators.MigratedFromWorkflow
         
         public static bool IsLengthMaxTwentyFiveHundred(this string value) {
             return (value != null && value.Length <= 2500) ? true : false;
+        }
+
+        public static bool IsLengthMaxOneThousand(string value)
+        {
+            return (value != null && value.Length <= 1000) ? true : false;
         }
 
         /// <returns>Checks if the string length does not exceed 100</returns>
@@ -784,26 +799,10 @@ namespace TagValidators.MigratedFromWorkflow
             return (f) ? true : false;
         }
 
-        public static bool IsPositiveValue(double? value)
-        {
-            return (value >= 0) ? true : false;
-        }
-
-        public static bool IsValueMaxTenDigit(double? value)
-        {
-            return (value <= 9999999999) ? true : false;
-        }
-
         /// <returns>Checks if the string length does not exceed 300</returns>
         public static bool IsLengthMaxThreeHundred(string value)
         {
             return (value != null && value.Length <= 300 ) ? true : false;
-        }
-
-        /// <returns>Checks if the string length does not exceed 1000</returns>
-        public static bool IsLengthMaxOneThousand(string value)
-        {
-            return (value != null && value.Length <= 1000 ) ? true : false;
         }
 
         public static bool IsTextLength200(string value)
