@@ -10,12 +10,33 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.PELROMEX
     {
     }
 
+    public class Game : EntityBase
+    {
+    }
+
     public class GameTeam : EntityBase
     {
+        public string TeamName { get; set; }
+    }
+
+    public class Location : EntityBase
+    {
+        public string Name { get; set; }
+    }
+
+    public class Official : EntityBase
+    {
+        public string OfficialId { get; set; }
+    }
+
+    public class Scene : EntityBase
+    {
+        public string Name { get; set; }
     }
 
     public class Tournament : EntityBase
     {
+        public string Name { get; set; }
     }
 
     public class Verdict : EntityBase
