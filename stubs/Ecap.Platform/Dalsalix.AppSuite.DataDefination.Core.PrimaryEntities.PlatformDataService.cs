@@ -16,6 +16,7 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataServ
 
     public class Person : EntityBase
     {
+        public string[] Roles { get; set; }
     }
 
     public class Post : EntityBase

@@ -8,14 +8,43 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity
 {
     public class Client : EntityBase
     {
+        public string Address { get; set; }
+
+        public string City { get; set; }
+
+        public string ClientIdentifier { get; set; }
+
+        public string ClientName { get; set; }
+
+        public string Street { get; set; }
+
+        public string Zip { get; set; }
     }
 
     public class ClientSite : EntityBase
     {
+        public string SiteName { get; set; }
+    }
+
+    public class Equipment : EntityBase
+    {
+        public string SiteId { get; set; }
+    }
+
+    public class EquipmentAnnual : EntityBase
+    {
+        public string SiteId { get; set; }
     }
 
     public class LeanCard : EntityBase
     {
+    }
+
+    public class Material : EntityBase
+    {
+        public string MaterialName { get; set; }
+
+        public string MaterialUnit { get; set; }
     }
 
     public class Project : EntityBase
@@ -70,10 +99,22 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity
 
     public class ShipmentMaterial : EntityBase
     {
+        public string MaterialName { get; set; }
+    }
+
+    public class SiteManager : EntityBase
+    {
+        public string ManagerName { get; set; }
+    }
+
+    public class SiteVendor : EntityBase
+    {
+        public string OrganizationName { get; set; }
     }
 
     public class TeamMember : EntityBase
     {
+        public string Name { get; set; }
     }
 
     public class UserSetting : EntityBase

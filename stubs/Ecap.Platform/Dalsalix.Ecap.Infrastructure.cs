@@ -22,5 +22,7 @@ namespace Dalsalix.Ecap.Infrastructure
         bool HasAParent(string childEntityName, string childEntityId, string parentEntityName, string[] tags);
 
         bool HasAChild(string parentEntityName, string parentEntityId, string childEntityName, string[] tags);
+
+        object GetFullItemByPropertyName(string propertyValue, string schemaName, Type entityType, string propertyName);
     }
 }

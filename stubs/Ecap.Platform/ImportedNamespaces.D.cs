@@ -55,3 +55,31 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.WF
     {
     }
 }
+
+namespace Dalsalix.Ecap.Contracts.ORM.Repositories
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Dalsalix.Ecap.Contracts.Services.SiteSetting
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Dalsalix.Ecap.Framework.Domain.ValueObjects
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Dalsalix.Ecap.Infrastructure.Exceptions
+{
+    internal static class NamespaceMarker
+    {
+    }
+}

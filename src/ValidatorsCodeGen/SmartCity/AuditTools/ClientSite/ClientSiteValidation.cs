@@ -4,6 +4,7 @@ using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.Entity;
 using FluentValidation;
 using System;
+using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.SmartCity.AuditTools.ClientSite
 {

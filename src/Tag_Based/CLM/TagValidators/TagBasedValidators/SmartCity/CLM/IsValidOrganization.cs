@@ -11,6 +11,7 @@ using Dalsalix.Ecap.Entity;
 using Microsoft.CSharp.RuntimeBinder;
 using Dalsalix.Ecap.Infrastructure;
 using FluentValidation.Results;
+using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.SmartCity.CLM
 {
