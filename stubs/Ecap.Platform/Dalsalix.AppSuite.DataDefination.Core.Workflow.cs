@@ -49,51 +49,92 @@ namespace Dalsalix.AppSuite.DataDefination.Core.Workflow
         public string SuperProductType { get; set; }
     }
 
+    public class SgSurrender : EntityBase
+    {
+        public string IdentifyContactNumber { get; set; }
+
+        public string IdentifyFirstPolicyHolderTitle { get; set; }
+
+        public string IdentifyfirstPolicyHolderCorporateName { get; set; }
+
+        public string IdentifyfirstPolicyHolderFirstName { get; set; }
+
+        public string IdentifyfirstPolicyHolderTaxIdentification { get; set; }
+
+        public string IdentifyfirstPolicyHolderUniqueNo { get; set; }
+
+        public string IdentifysecondPolicyHolderCorporateName { get; set; }
+
+        public string IdentifysecondPolicyHolderFirstName { get; set; }
+
+        public string IdentifysecondPolicyHolderTaxIdentification { get; set; }
+
+        public string IdentifysecondPolicyHolderTitle { get; set; }
+
+        public string IdentifysecondPolicyHolderUniqueNo { get; set; }
+    }
+
     public class SupplementaryFormH : EntityBase
     {
-        public string FirstNomineeName { get; set; }
+        public string AdditionalCopyValue { get; set; }
+
+        public string FirstNomineeAddress { get; set; }
 
         public string FirstNomineeNRIC { get; set; }
 
-        public string FirstNomineeAddress { get; set; }
+        public string FirstNomineeName { get; set; }
 
         public string FirstNomineeRelation { get; set; }
 
         public string FirstNomineeShare { get; set; }
 
-        public string SecondNomineeName { get; set; }
+        public string FirstWitnesTelephone { get; set; }
 
-        public string SecondNomineeNRIC { get; set; }
+        public string FirstWitnessAddress { get; set; }
 
-        public string SecondNomineeAddress { get; set; }
+        public string FirstWitnessNRIC { get; set; }
 
-        public string SecondNomineeRelation { get; set; }
+        public string FirstWitnessName { get; set; }
 
-        public string SecondNomineeShare { get; set; }
-
-        public string ThirdNomineeName { get; set; }
-
-        public string ThirdNomineeNRIC { get; set; }
-
-        public string ThirdNomineeAddress { get; set; }
-
-        public string ThirdNomineeRelation { get; set; }
-
-        public string ThirdNomineeShare { get; set; }
-
-        public string FourthNomineeName { get; set; }
+        public string FourthNomineeAddress { get; set; }
 
         public string FourthNomineeNRIC { get; set; }
 
-        public string FourthNomineeAddress { get; set; }
+        public string FourthNomineeName { get; set; }
 
         public string FourthNomineeRelation { get; set; }
 
         public string FourthNomineeShare { get; set; }
 
-        public string TotalShare { get; set; }
+        public string SecondNomineeAddress { get; set; }
 
-        public string AdditionalCopyValue { get; set; }
+        public string SecondNomineeNRIC { get; set; }
+
+        public string SecondNomineeName { get; set; }
+
+        public string SecondNomineeRelation { get; set; }
+
+        public string SecondNomineeShare { get; set; }
+
+        public string SecondWitnesTelephone { get; set; }
+
+        public string SecondWitnessAddress { get; set; }
+
+        public string SecondtWitnessNRIC { get; set; }
+
+        public string SecondtWitnessName { get; set; }
+
+        public string ThirdNomineeAddress { get; set; }
+
+        public string ThirdNomineeNRIC { get; set; }
+
+        public string ThirdNomineeName { get; set; }
+
+        public string ThirdNomineeRelation { get; set; }
+
+        public string ThirdNomineeShare { get; set; }
+
+        public string TotalShare { get; set; }
     }
 
     public class SupplementaryFormI : EntityBase
@@ -175,5 +216,10 @@ namespace Dalsalix.AppSuite.DataDefination.Core.Workflow
         public string NomineeThirdNomineeNotIndividualUniqueEntity { get; set; }
 
         public string NomineeTotalShare { get; set; }
+    }
+
+    public class WorkflowPathDefined : EntityBase
+    {
+        public string CountryName { get; set; }
     }
 }

@@ -83,3 +83,10 @@ namespace Dalsalix.Ecap.Infrastructure.Exceptions
     {
     }
 }
+
+namespace Dalsalix.Ecap.Entity.MetaDataStructures
+{
+    internal static class NamespaceMarker
+    {
+    }
+}

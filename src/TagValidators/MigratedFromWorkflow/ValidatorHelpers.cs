@@ -621,6 +621,12 @@ namespace TagValidators.MigratedFromWorkflow
             return true;
         }
 
+        // The same rule for callers that import this class with `using static` (which does not bring in extension methods).
+        public static bool IsTextLengthValid(object value)
+        {
+            return IsTextLengthValid(value as string);
+        }
+
         public static bool IsNumberLengthValid(string value)
         {
             if (value != null && value.Length > 15)

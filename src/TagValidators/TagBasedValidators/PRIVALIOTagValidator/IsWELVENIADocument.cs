@@ -2,6 +2,7 @@ using FluentValidation;
 using Dalsalix.Ecap.Entity;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
+using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.PRIVALIO
 {
