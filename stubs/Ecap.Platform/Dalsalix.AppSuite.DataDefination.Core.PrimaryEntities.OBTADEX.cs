@@ -8,6 +8,13 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX
 {
     public class AdvisoryResource : EntityBase
     {
+        public string Description { get; set; }
+
+        public string ProductId { get; set; }
+
+        public string Type { get; set; }
+
+        public string Url { get; set; }
     }
 
     public class BankAccount : EntityBase
@@ -81,6 +88,10 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX
         public string StartYear { get; set; }
     }
 
+    public class EntityBasedChat : EntityBase
+    {
+    }
+
     public class FixedAsset : EntityBase
     {
     }
@@ -99,6 +110,35 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX
 
     public class Loan : EntityBase
     {
+    }
+
+    public class Partner : EntityBase
+    {
+        public string Description { get; set; }
+
+        public string HelplineEmail { get; set; }
+
+        public string HelplinePhone { get; set; }
+
+        public string Icon { get; set; }
+
+        public string KeyAccountManagerDesignation { get; set; }
+
+        public string KeyAccountManagerEmail { get; set; }
+
+        public string KeyAccountManagerName { get; set; }
+
+        public string KeyAccountManagerNumber { get; set; }
+
+        public string Logo { get; set; }
+
+        public string MarketName { get; set; }
+
+        public string Name { get; set; }
+
+        public string PartnerUrl { get; set; }
+
+        public int TotalProducts { get; set; }
     }
 
     public class PersonIdentification : EntityBase
@@ -139,6 +179,19 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX
 
     public class Resource : EntityBase
     {
+        public string Category { get; set; }
+
+        public string FileId { get; set; }
+
+        public string Link { get; set; }
+
+        public string Name { get; set; }
+
+        public string ProductId { get; set; }
+
+        public string Size { get; set; }
+
+        public string Type { get; set; }
     }
 
     public class Retirement : EntityBase
@@ -182,19 +235,250 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX
         public string Type { get; set; }
     }
 
+    public class SNAdvisorPromotionStatus : EntityBase
+    {
+        public string AdvisorPersonId { get; set; }
+
+        public string SNAdvisorPromotionId { get; set; }
+
+        public string Status { get; set; }
+    }
+
     public class SOLTEDEXProduct : EntityBase
+    {
+    }
+
+    public class ServiceCheck : EntityBase
     {
     }
 
     public class SnApplication : EntityBase
     {
+        public string AdvisorName { get; set; }
+
+        public string Customer { get; set; }
+
+        public string CustomerId { get; set; }
+
+        public string Status { get; set; }
+
+        public string Title { get; set; }
+    }
+
+    public class SnApplicationBasket : EntityBase
+    {
+    }
+
+    public class SnPlanning : EntityBase
+    {
+    }
+
+    public class SnProductLicense : EntityBase
+    {
+        public string LicenseKey { get; set; }
+
+        public string LicenseName { get; set; }
+    }
+
+    public class SnProductWorkflowDocument : EntityBase
+    {
+        public string FileId { get; set; }
+
+        public string ProductId { get; set; }
+
+        public string SnApplicationId { get; set; }
+
+        public string Title { get; set; }
+
+        public string WorkflowPathId { get; set; }
     }
 
     public class SnProductWorkflowPath : EntityBase
     {
+        public string Category { get; set; }
+
+        public string ProductId { get; set; }
+
+        public string ProductName { get; set; }
+
+        public string SnApplicationId { get; set; }
+
+        public string SubCategory { get; set; }
+
+        public string WorkflowId { get; set; }
+    }
+
+    public class SnSurvey : EntityBase
+    {
+        public string FinSecChildInitailLifeCurrentFinMethod { get; set; }
+
+        public string FinSecChildInitailLifeImplementationDate { get; set; }
+
+        public string FinSecChildInitailLifeName { get; set; }
+
+        public string FinSecChildInitailLifeSupportForm { get; set; }
+
+        public double FinSecChildStudyAmountRequired { get; set; }
+
+        public string FinSecChildStudyCurrentFinMethod { get; set; }
+
+        public string FinSecChildStudyImplementationDate { get; set; }
+
+        public string FinSecChildStudyName { get; set; }
+
+        public double[] FinSecDreamAmountRequired { get; set; }
+
+        public string[] FinSecDreamCurrentFinMethod { get; set; }
+
+        public string[] FinSecDreamImplementationDate { get; set; }
+
+        public string[] FinSecDreamIntention { get; set; }
+
+        public double FinSecVehicleEMI { get; set; }
+
+        public double FinSecVehicleForeignSources { get; set; }
+
+        public int FinSecVehicleMaturityLen { get; set; }
+
+        public double FinSecVehicleOwnResources { get; set; }
+
+        public string FinSecVehicleOwnership { get; set; }
+
+        public double FinSecVehiclePrice { get; set; }
+
+        public DateTime? FinSecVehicleRealizationDate { get; set; }
+
+        public string FinSecVehicleType { get; set; }
+
+        public string HealthQuesEightDescription { get; set; }
+
+        public DateTime? HealthQuesEightTime { get; set; }
+
+        public string HealthQuesElevenHeight { get; set; }
+
+        public string HealthQuesElevenWeight { get; set; }
+
+        public string HealthQuesFiveDescription { get; set; }
+
+        public DateTime? HealthQuesFiveTime { get; set; }
+
+        public string HealthQuesFourDescription { get; set; }
+
+        public string HealthQuesFourDuration { get; set; }
+
+        public string HealthQuesNineDescription { get; set; }
+
+        public DateTime? HealthQuesNineTime { get; set; }
+
+        public string HealthQuesOneDescription { get; set; }
+
+        public DateTime? HealthQuesOneTime { get; set; }
+
+        public string HealthQuesSevenDescription { get; set; }
+
+        public DateTime? HealthQuesSevenTime { get; set; }
+
+        public string HealthQuesSixDescription { get; set; }
+
+        public DateTime? HealthQuesSixTime { get; set; }
+
+        public int HealthQuesTenDaily { get; set; }
+
+        public int HealthQuesTenMonthly { get; set; }
+
+        public string HealthQuesThreeDescription { get; set; }
+
+        public DateTime? HealthQuesThreeTime { get; set; }
+
+        public string HealthQuesTwoDescription { get; set; }
+
+        public DateTime? HealthQuesTwoTime { get; set; }
+
+        public double HouseFinBuyHomeCost { get; set; }
+
+        public string HouseFinBuyHomeDate { get; set; }
+
+        public double HouseFinBuyHomeOwnFund { get; set; }
+
+        public double HouseFinBuyNewPropertyCost { get; set; }
+
+        public string HouseFinBuyNewPropertyDate { get; set; }
+
+        public double HouseFinBuyNewPropertyOwnFund { get; set; }
+
+        public int HouseFinHomeLoanDuration { get; set; }
+
+        public double HouseFinHomeLoanTotalEMI { get; set; }
+
+        public double HouseFinRenovateHomeCost { get; set; }
+
+        public string HouseFinRenovateHomeDate { get; set; }
+
+        public double HouseFinRenovateHomeOwnFund { get; set; }
+
+        public double HouseFinRentalHomeMarketValue { get; set; }
+
+        public string HouseFinRentalHomeRent { get; set; }
+
+        public string InvestQuesOneAns { get; set; }
+
+        public string InvestQuesSevenAns { get; set; }
+
+        public string InvestQuesSixAns { get; set; }
+
+        public string InvestQuesThreeAns { get; set; }
+
+        public string InvestQuesTwoAns { get; set; }
+
+        public double PenSecMonthlyIncome { get; set; }
+
+        public double PenSecMonthlyPension { get; set; }
+
+        public int PenSecRetireAge { get; set; }
+
+        public int PenSecRetireDuration { get; set; }
+
+        public double PenSecRetireIncomeAmount { get; set; }
+
+        public string PersonId { get; set; }
+
+        public string SurveyType { get; set; }
     }
 
     public class WorkflowDocument : EntityBase
     {
+        public string Category { get; set; }
+
+        public DateTime? DocumentExpirationDateTime { get; set; }
+
+        public string DocumentId { get; set; }
+
+        public string DocumentName { get; set; }
+
+        public string DocumentSource { get; set; }
+
+        public string DocumentType { get; set; }
+
+        public string DocumentUrl { get; set; }
+
+        public string FormType { get; set; }
+
+        public bool IsApprovalRequirement { get; set; }
+
+        public bool IsPrimaryPolicyholder { get; set; }
+
+        public bool IsSecondPolicyholder { get; set; }
+
+        public bool IsSignatureRequirement { get; set; }
+
+        public string MarketName { get; set; }
+
+        public string ProcessingId { get; set; }
+
+        public string StorageFileId { get; set; }
+
+        public string SubCategory { get; set; }
+
+        public string Type { get; set; }
     }
 }

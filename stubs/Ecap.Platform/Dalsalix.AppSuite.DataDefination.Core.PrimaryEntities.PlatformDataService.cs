@@ -16,7 +16,27 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataServ
 
     public class Person : EntityBase
     {
+        public string CustomerId { get; set; }
+
+        public string DisplayName { get; set; }
+
+        public string Email { get; set; }
+
+        public string FirstName { get; set; }
+
+        public string LastName { get; set; }
+
+        public string ManagerNr { get; set; }
+
+        public string MarketName { get; set; }
+
+        public string PhoneNumber { get; set; }
+
+        public string ProposedUserId { get; set; }
+
         public string[] Roles { get; set; }
+
+        public string Salutation { get; set; }
     }
 
     public class Post : EntityBase

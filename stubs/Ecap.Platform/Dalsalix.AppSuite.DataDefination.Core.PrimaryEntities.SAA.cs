@@ -10,6 +10,10 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SAA
     {
     }
 
+    public class NetworkPartner : EntityBase
+    {
+    }
+
     public class ProjectBenifit : EntityBase
     {
     }

@@ -27,9 +27,17 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SLSN
         public string WorkflowInstanceId { get; set; }
     }
 
+    public class Category : EntityBase
+    {
+    }
+
     public class CoverageScope : EntityBase
     {
         public string Name { get; set; }
+    }
+
+    public class CustomerLegalInfoDenormalized : EntityBase
+    {
     }
 
     public class KeyBenefit : EntityBase
@@ -37,8 +45,49 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SLSN
         public string Name { get; set; }
     }
 
+    public class Resource : EntityBase
+    {
+    }
+
+    public class Retirement : EntityBase
+    {
+    }
+
+    public class SOLTEDEXProduct : EntityBase
+    {
+    }
+
     public class SnApplicationBasket : EntityBase
     {
+    }
+
+    public class SnMeeting : EntityBase
+    {
+        public string AdvisorId { get; set; }
+
+        public string AdvisorName { get; set; }
+
+        public string[] Contracts { get; set; }
+
+        public string CustomerName { get; set; }
+
+        public DateTime Date { get; set; }
+
+        public string Description { get; set; }
+
+        public string Email { get; set; }
+
+        public string[] FileIds { get; set; }
+
+        public string MeetingHeld { get; set; }
+
+        public string MeetingNote { get; set; }
+
+        public string Status { get; set; }
+
+        public string Time { get; set; }
+
+        public string Type { get; set; }
     }
 
     public class SnProductWorkflowDocument : EntityBase

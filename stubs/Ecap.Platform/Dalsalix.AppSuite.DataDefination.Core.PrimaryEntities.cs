@@ -6,6 +6,15 @@ using Dalsalix.Ecap.Entity;
 
 namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities
 {
+    public class ProductCard : EntityBase, IEntity
+    {
+        public string Name { get; set; }
+
+        public string ProductCardId { get; set; }
+
+        public int? ProductCardTypeId { get; set; }
+    }
+
     public class ProjectSite : EntityBase, IEntity
     {
     }

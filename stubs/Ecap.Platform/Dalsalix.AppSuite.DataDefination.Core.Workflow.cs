@@ -6,6 +6,41 @@ using Dalsalix.Ecap.Entity;
 
 namespace Dalsalix.AppSuite.DataDefination.Core.Workflow
 {
+    public class ProductOfNLIVehicle : EntityBase
+    {
+        public string Citizenship { get; set; }
+
+        public DateTime DateOfBirth { get; set; }
+
+        public string FATCAUSCoverType { get; set; }
+
+        public string FirstName { get; set; }
+
+        public string FirstTimePassword { get; set; }
+
+        public string LastName { get; set; }
+
+        public string PEPRelation { get; set; }
+
+        public string PersonalEmail { get; set; }
+
+        public DateTime RepresentativeDateOfBirth { get; set; }
+
+        public string RepresentativeEmail { get; set; }
+
+        public string RepresentativeFirstName { get; set; }
+
+        public string RepresentativeLastName { get; set; }
+
+        public string RepresentativePhoneNumber { get; set; }
+
+        public string RepresentativePlace { get; set; }
+
+        public string RepresentativePostalCode { get; set; }
+
+        public string RepresentativeStreet { get; set; }
+    }
+
     public class SNAdvisorPromotion : EntityBase
     {
         public string[] CityFilters { get; set; }

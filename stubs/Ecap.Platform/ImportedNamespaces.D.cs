@@ -90,3 +90,38 @@ namespace Dalsalix.Ecap.Entity.MetaDataStructures
     {
     }
 }
+
+namespace Dalsalix.Ecap.Entity.FormsAndPatterns
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Dalsalix.Ecap.Entity.SerializableClasses
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Dalsalix.Ecap.Framework.FluentValidatorLib
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Dalsalix.Ecap.Framework.Static
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Dalsalix.Ecap.TagValidator.Infrastructure
+{
+    internal static class NamespaceMarker
+    {
+    }
+}

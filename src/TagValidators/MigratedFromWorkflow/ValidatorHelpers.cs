@@ -33,6 +33,11 @@ namespace TagValidators.MigratedFromWorkflow
             return (value >= 0) ? true : false;
         }
 
+        public static bool IsValidPositiveInt(int? value)
+        {
+            return (value >= 0) ? true : false;
+        }
+
         public static bool IsValueMinOne(double value)
         {
             return (value >= 1) ? true : false;

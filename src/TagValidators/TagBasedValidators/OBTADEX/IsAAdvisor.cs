@@ -5,6 +5,7 @@ using Dalsalix.Ecap.Entity;
 using FluentValidation;
 using FluentValidation.Results;
 using TagValidators.MigratedFromWorkflow;
+using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {

@@ -1,3 +1,4 @@
+using Dalsalix.Ecap.SimpleLogger.Contracts;
 namespace TagValidators.TagBasedValidators.OBTADEX
 {
     using FluentValidation;

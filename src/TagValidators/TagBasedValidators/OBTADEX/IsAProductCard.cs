@@ -4,6 +4,7 @@ using Dalsalix.AppSuite.DataDefination.Core;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {

@@ -5,6 +5,7 @@ using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
 using System;
 using TagValidators.MigratedFromWorkflow;
+using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {
