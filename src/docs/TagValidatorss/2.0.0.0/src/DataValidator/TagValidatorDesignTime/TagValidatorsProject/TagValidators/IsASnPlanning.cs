@@ -2,6 +2,8 @@ using Dalsalix.Ecap.TagValidator;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities;
 using Dalsalix.Ecap.Infrastructure;
 using FluentValidation;
+using Dalsalix.Ecap.SimpleLogger.Contracts;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {
