@@ -25,4 +25,12 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.GermanRailway
     public class Protocol : EntityBase
     {
     }
+
+    public class Measure : EntityBase
+    {
+    }
+
+    public class TechnicalFacility : EntityBase
+    {
+    }
 }

@@ -33,6 +33,11 @@ namespace TagValidators.MigratedFromWorkflow
             return (value >= 0) ? true : false;
         }
 
+        public static bool IsValidPositiveInt(int? value)
+        {
+            return (value >= 0) ? true : false;
+        }
+
         public static bool IsValueMinOne(double value)
         {
             return (value >= 1) ? true : false;
@@ -665,6 +670,12 @@ namespace TagValidators.MigratedFromWorkflow
             return true;
         }
 
+        // The same rule for callers that import this class with `using static` (which does not bring in extension methods).
+        public static bool IsTextLengthValid(object value)
+        {
+            return IsTextLengthValid(value as string);
+        }
+
         public static bool IsNumberLengthValid(string value)
         {
             if (value != null && value.Length > 15)
@@ -763,11 +774,6 @@ namespace TagValidators.MigratedFromWorkflow
         public static bool IsPositiveIntValue(int? value)
         {
             return (value >= 0) ? true : false;
-        }
-
-        public static bool IsValidPositiveInt(int? value)
-        {
-            return (value.HasValue && value.Value >= 0) ? true : false;
         }
 
         public static bool IsValueMaxEightDigit(int? value)
