@@ -5,6 +5,7 @@ using Selise.Ecap.Entities.PrimaryEntities.Security;
 using Selise.Ecap.GraphQL.Entity;
 using Selise.Ecap.GraphQL.TagValidator;
 using Selise.Ecap.Infrastructure;
+using System.Linq;
 
 namespace TagValidators
 {

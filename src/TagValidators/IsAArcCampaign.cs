@@ -5,6 +5,7 @@ using Selise.Ecap.Entities.PrimaryEntities.Arc;
 using Selise.Ecap.GraphQL.Entity;
 using Selise.Ecap.Infrastructure;
 using Selise.Ecap.Entities.PrimaryEntities.UltimateCampaign;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {

@@ -7,7 +7,7 @@ using Selise.Ecap.Infrastructure;
 
 namespace TagValidators
 {
-   public class IsAnActivityLog : ITagSpecificValidator<ActivityLog>
+   public partial class IsAnActivityLog : ITagSpecificValidator<ActivityLog>
    {
        private readonly IValidationRepository validationRepository;
        private readonly ISecurityContextProvider siteToken;

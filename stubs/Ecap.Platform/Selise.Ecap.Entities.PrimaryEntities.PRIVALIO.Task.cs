@@ -10,4 +10,27 @@ namespace Selise.Ecap.Entities.PrimaryEntities.PRIVALIO.Task
     {
         public string Title { get; set; }
     }
+
+    public class PRIVALIOTask : EntityBase
+    {
+        public string Title { get; set; }
+
+        public string Status { get; set; }
+
+        public string[] IdsAllowedToUpdate { get; set; }
+
+        public DateTime? StartDate { get; set; }
+
+        public DateTime? EndDate { get; set; }
+
+        public string Partner { get; set; }
+
+        public string RelatedToCategory { get; set; }
+
+        public string Priority { get; set; }
+
+        public string[] CompetenceCenterList { get; set; }
+
+        public string Description { get; set; }
+    }
 }

@@ -9,5 +9,21 @@ namespace Selise.Ecap.Entities.PrimaryEntities.PRIVALIO
     public class PRIVALIOOrganization : EntityBase
     {
         public string Name { get; set; }
+
+        public string[] CompetencyCenterList { get; set; }
+    }
+
+    public class PRIVALIOSalesCaseStageDetail : EntityBase
+    {
+        public string StageName { get; set; }
+
+        public DateTime? StartDate { get; set; }
+
+        public DateTime? EndDate { get; set; }
+    }
+
+    public class PRIVALIOSalesCaseStage : EntityBase
+    {
+        public string StageName { get; set; }
     }
 }

@@ -11,6 +11,8 @@ namespace Selise.Ecap.Entities.PrimaryEntities.PlatformDataService
         public string Code { get; set; }
 
         public string DialingCode { get; set; }
+
+        public string Name { get; set; }
     }
 
     public class Person : EntityBase
@@ -44,5 +46,13 @@ namespace Selise.Ecap.Entities.PrimaryEntities.PlatformDataService
         public string Organization { get; set; }
 
         public string OrganizationId { get; set; }
+    }
+
+    public class WorkflowActivityTemporarySavedData : EntityBase
+    {
+    }
+
+    public class BusinessFile : EntityBase
+    {
     }
 }

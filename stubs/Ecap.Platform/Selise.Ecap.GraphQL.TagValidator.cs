@@ -1,5 +1,5 @@
 // Stand-in for the platform namespace Selise.Ecap.GraphQL.TagValidator (framework family SG): the validator base classes,
-// the validation repository contract (answered here by Ecap.Platform.InMemoryValidationStore) and the provider of the
+// the repository contracts (answered here by Ecap.Platform.InMemoryValidationStore) and the provider of the
 // signed-in user's context (Ecap.Platform.SeliseGraphQLSecurityContextProvider).
 using System;
 using System.Linq;
@@ -21,6 +21,13 @@ namespace Selise.Ecap.GraphQL.TagValidator
         public abstract ValidationResult IsSatisfiedby(T entity);
     }
 
+    public enum ErrorCode
+    {
+        Mandatory,
+        System,
+        Unauthorized
+    }
+
     public interface IValidationRepository
     {
         object GetFullItemById(string itemId, string entityName, Type type);
@@ -32,6 +39,13 @@ namespace Selise.Ecap.GraphQL.TagValidator
         bool HasAParent(string childEntityName, string childEntityId, string parentEntityName, string[] tags);
 
         IQueryable<T> GetItems<T>(Expression<Func<T, bool>> dataFilters);
+
+        object GetFullItemByPropertyName(string propertyValue, string schemaName, Type entityType, string propertyName);
+    }
+
+    public interface IRepository
+    {
+        T GetItem<T>(Expression<Func<T, bool>> dataFilters);
     }
 
     public interface ISecurityContextProvider

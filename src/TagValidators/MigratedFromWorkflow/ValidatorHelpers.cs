@@ -436,6 +436,11 @@ namespace TagValidators.MigratedFromWorkflow
             return true;
         }
 
+        public static bool IsValidStringArrayOfLengthTen(string[] value)
+        {
+            return (IsValidStringArray(value) && value.Length <= 10) ? true : false;
+        }
+
 
         /// <returns>Checks if the string length does not exceed 50</returns>
         public static bool IsLengthMaxFifty(string value)

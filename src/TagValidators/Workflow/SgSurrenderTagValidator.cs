@@ -2,6 +2,7 @@ using FluentValidation;
 using Selise.Ecap.Entities.Workflow;
 using Selise.Ecap.GraphQL.TagValidator;
 using FluentValidation.Results;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {

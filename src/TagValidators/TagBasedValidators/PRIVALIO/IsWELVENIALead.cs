@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.Design;
 using System.Linq;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators.TagBasedValidators.PRIVALIO
 {
@@ -45,7 +46,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
 				var IsValidFirstName = IsValidName(leadModel.FirstName);
 				var IsValidLastName = IsValidName(leadModel.LastName);
 				var IscheckEmail = ValidatorHelpers.isValidEmail(leadModel.Email);
-				var IsValidCountryCode = IsValidCountryCode(leadModel.PhoneNumberCountryCode);
+				var IsValidCountryCode = this.IsValidCountryCode(leadModel.PhoneNumberCountryCode);
 				var IscheckPhoneNumber = IsValidPhoneNumber(leadModel.PhoneNumber);
 				var isValidPartner = IsValidPartner(leadModel);
 

@@ -184,7 +184,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
 				var IsValidPremiumAmount = IsValidNumberOfDigit(SalesCase.PremiumAmount);
 				var IsValidCurrency = IsAValidCurrency(SalesCase.Currency);
 				var IsValidCountry = IsAValidCountry(SalesCase.Country);
-				var IsValidSpecialAsset = IsValidSpecialAsset(SalesCase.IsSpecialAsset);				
+				var IsValidSpecialAsset = this.IsValidSpecialAsset(SalesCase.IsSpecialAsset);				
 				var IsValidIsCaseCompleted = IsValidBoolean(SalesCase.IsCaseCompleted);
 				var IsValidInterSalesPersonId = IsValidISPerson(SalesCase.InternalSalesPersonId);
 
@@ -209,7 +209,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
 					var IsValidPremiumAmount = SalesCase.PremiumAmount == existedSalesCase.PremiumAmount || IsValidNumberOfDigit(SalesCase.PremiumAmount);
 					var IsValidCurrency = SalesCase.Currency == existedSalesCase.Currency || IsAValidCurrency(SalesCase.Currency);
 					var IsValidCountry = SalesCase.Country == existedSalesCase.Country || IsAValidCountry(SalesCase.Country);
-					var IsValidSpecialAsset = SalesCase.IsSpecialAsset == existedSalesCase.IsSpecialAsset || IsValidSpecialAsset(SalesCase.IsSpecialAsset);
+					var IsValidSpecialAsset = SalesCase.IsSpecialAsset == existedSalesCase.IsSpecialAsset || this.IsValidSpecialAsset(SalesCase.IsSpecialAsset);
 					var IsValidIsCaseCompleted = SalesCase.IsCaseCompleted == existedSalesCase.IsCaseCompleted || IsValidBoolean(SalesCase.IsCaseCompleted);
 					var IsValidInterSalesPersonId = SalesCase.InternalSalesPersonId == existedSalesCase.InternalSalesPersonId;
 					var IsValidCurrentCaseStage = SalesCase.CurrentCaseStage == existedSalesCase.CurrentCaseStage || IsAValidStage(SalesCase);

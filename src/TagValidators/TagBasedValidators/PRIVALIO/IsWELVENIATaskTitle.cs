@@ -7,6 +7,7 @@ using FluentValidation;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using TagValidators.MigratedFromWorkflow;
 
 
 namespace TagValidators.TagBasedValidators.PRIVALIO

@@ -1,0 +1,13 @@
+// Stand-in for the platform namespace Selise.Ecap.Entities.PrimaryEntities.SmartCity.KonsHub: its entity classes, with only the properties the
+// built validators read or write.
+using System;
+using System.Collections.Generic;
+using Selise.Ecap.GraphQL.Entity;
+
+namespace Selise.Ecap.Entities.PrimaryEntities.SmartCity.KonsHub
+{
+    public class KonsHubCommissionTransport : EntityBase
+    {
+        public string IdName { get; set; }
+    }
+}
