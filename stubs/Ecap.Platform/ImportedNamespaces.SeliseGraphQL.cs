@@ -1,5 +1,33 @@
 // Stand-in for platform namespaces that the built validators of family SG import but take no member from: each holds
 // only an internal marker type, so that their using directives resolve.
+namespace Selise.AppSuite.DataDefination.Core.Constants
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.AppSuite.DataDefination.Core.Helpers
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Entities.JobPortal
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
 namespace Selise.Ecap.Entities.PrimaryEntities.ALFRED.Security
 {
     internal static class NamespaceMarker
@@ -8,6 +36,48 @@ namespace Selise.Ecap.Entities.PrimaryEntities.ALFRED.Security
 }
 
 namespace Selise.Ecap.Entities.PrimaryEntities.Arc.ArcCommon
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Entities.PrimaryEntities.BAS
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Entities.PrimaryEntities.DMS
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Entities.PrimaryEntities.GeoLocation
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Entities.PrimaryEntities.JobPortal.Common
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Entities.PrimaryEntities.JobPortal.project_management
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Entities.PrimaryEntities.PACT
 {
     internal static class NamespaceMarker
     {
@@ -35,6 +105,20 @@ namespace Selise.Ecap.Entities.PrimaryEntities.PositionPartner
     }
 }
 
+namespace Selise.Ecap.Entities.PrimaryEntities.QA
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Entities.PrimaryEntities.SCM
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
 namespace Selise.Ecap.Entities.PrimaryEntities.SCORM
 {
     internal static class NamespaceMarker
@@ -49,7 +133,28 @@ namespace Selise.Ecap.Entities.PrimaryEntities.SalesPartner
     }
 }
 
+namespace Selise.Ecap.Entities.PrimaryEntities.SmartCity.QA.Cdp
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Entities.PrimaryEntities.SmartCity.QC
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
 namespace Selise.Ecap.Entities.PrimaryEntities.UltimateCampaign
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Entities.PrimaryEntities.Users
 {
     internal static class NamespaceMarker
     {
@@ -63,6 +168,41 @@ namespace Selise.Ecap.Entities.PrimaryEntities.WPS
     }
 }
 
+namespace Selise.Ecap.Entities.SystemEntities.ContentHistoryReport
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Entities.SystemEntities.ContentPermission
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Entities.SystemEntities.ContentReport
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Framework.ApplicationHelpers
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Framework.Applications.MongoDB
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
 namespace Selise.Ecap.Framework.Services.Services.TagValidator
 {
     internal static class NamespaceMarker
@@ -70,7 +210,28 @@ namespace Selise.Ecap.Framework.Services.Services.TagValidator
     }
 }
 
-namespace SeliseBlocks.Genesis.Framework
+namespace Selise.Ecap.SC.Hr.ToolKit.Models
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.SC.PPM.ToolKit.Constants.Common
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.SC.PPM.ToolKit.Constants.Enums
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Utilities
 {
     internal static class NamespaceMarker
     {
@@ -78,6 +239,13 @@ namespace SeliseBlocks.Genesis.Framework
 }
 
 namespace SeliseBlocks.Genesis.Framework.Utilities
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Dalsalix.Ecap.GraphQL.Entity
 {
     internal static class NamespaceMarker
     {

@@ -6,8 +6,13 @@ using System.Linq.Expressions;
 
 namespace Ecap.Platform
 {
-    public partial class InMemoryValidationStore : Selise.Ecap.GraphQL.TagValidator.IValidationRepository, Selise.Ecap.GraphQL.TagValidator.IRepository
+    public partial class InMemoryValidationStore : Selise.Ecap.GraphQL.TagValidator.IValidationRepository, Selise.Ecap.Infrastructure.IRepository
     {
+        public object GetItemById(string itemId, string entityName)
+        {
+            return GetFullItemById(itemId, entityName, typeof(Selise.Ecap.GraphQL.Entity.EntityBase));
+        }
+
         public object GetFullItemByPropertyName(string propertyValue, string schemaName, Type entityType, string propertyName)
         {
             return Items(schemaName).FirstOrDefault(item => (string)item[propertyName] == propertyValue)?.ToObject(entityType);

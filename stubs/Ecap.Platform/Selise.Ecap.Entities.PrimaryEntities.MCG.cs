@@ -20,4 +20,38 @@ namespace Selise.Ecap.Entities.PrimaryEntities.MCG
 
         public string LastName { get; set; }
     }
+
+    public class McgJob : EntityBase
+    {
+        public string Title { get; set; }
+
+        public string Description { get; set; }
+
+        public McgJobOrganization Organization { get; set; }
+    }
+
+    public class McgOrganization : EntityBase
+    {
+        public string Name { get; set; }
+
+        public string OrganizationId { get; set; }
+
+        public McgContactPerson ContactPerson { get; set; }
+    }
+
+    public class McgContactPerson
+    {
+        public string FirstName { get; set; }
+
+        public string LastName { get; set; }
+
+        public string Email { get; set; }
+    }
+
+    public class McgJobOrganization
+    {
+        public string Name { get; set; }
+
+        public string OrganizationId { get; set; }
+    }
 }

@@ -46,6 +46,10 @@ namespace Selise.Ecap.Entities.PrimaryEntities.PlatformDataService
         public string Organization { get; set; }
 
         public string OrganizationId { get; set; }
+
+        public string CompanyId { get; set; }
+
+        public bool IsPrimaryContact { get; set; }
     }
 
     public class WorkflowActivityTemporarySavedData : EntityBase
@@ -53,6 +57,35 @@ namespace Selise.Ecap.Entities.PrimaryEntities.PlatformDataService
     }
 
     public class BusinessFile : EntityBase
+    {
+    }
+
+    public class ContactInfo : EntityBase
+    {
+        public string PersonId { get; set; }
+
+        public string Street { get; set; }
+
+        public string City { get; set; }
+
+        public string ZipCode { get; set; }
+
+        public string Country { get; set; }
+
+        public string Phone { get; set; }
+
+        public string PhoneType { get; set; }
+
+        public string Email { get; set; }
+
+        public string EmailType { get; set; }
+
+        public string Fax { get; set; }
+
+        public string FaxType { get; set; }
+    }
+
+    public class Product : EntityBase
     {
     }
 }

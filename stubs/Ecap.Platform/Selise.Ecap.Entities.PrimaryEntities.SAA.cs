@@ -10,4 +10,14 @@ namespace Selise.Ecap.Entities.PrimaryEntities.SAA
     {
         public string Name { get; set; }
     }
+
+    public class CreditRequest : EntityBase
+    {
+        public string RequestStatus { get; set; }
+    }
+
+    public class Course : EntityBase
+    {
+        public string CourseCategory { get; set; }
+    }
 }

@@ -69,6 +69,22 @@ namespace Selise.Ecap.Entities.PrimaryEntities.SLPC
     public class SLPCOrganization : EntityBase
     {
         public string OrgID { get; set; }
+
+        public string Name { get; set; }
+
+        public string[] CompetencyCenterList { get; set; }
+
+        public string Email { get; set; }
+
+        public string Phone { get; set; }
+
+        public string Address { get; set; }
+
+        public string PostalCode { get; set; }
+
+        public string City { get; set; }
+
+        public string Country { get; set; }
     }
 
     public class SLPCSalesCaseStage : EntityBase
@@ -80,5 +96,15 @@ namespace Selise.Ecap.Entities.PrimaryEntities.SLPC
 
     public class Organization : EntityBase
     {
+    }
+
+    public class SLPCComment : EntityBase
+    {
+        public string EntityItemId { get; set; }
+    }
+
+    public class SLPCCalendarEvent : EntityBase
+    {
+        public string[] IdsAllowedToRead { get; set; }
     }
 }

@@ -8,6 +8,7 @@ namespace Selise.Ecap.Entities.PrimaryEntities.Security
 {
     public class User : EntityBase
     {
+        public string Email { get; set; }
     }
 
     public class FinEcapBank : EntityBase

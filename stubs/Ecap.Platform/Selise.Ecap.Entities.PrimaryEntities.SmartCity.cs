@@ -26,6 +26,9 @@ namespace Selise.Ecap.Entities.PrimaryEntities.SmartCity
 
     public class Client : EntityBase
     {
+        public string ClientName { get; set; }
+
+        public string[] ClientModules { get; set; }
     }
 
     public class Project : EntityBase
@@ -33,6 +36,10 @@ namespace Selise.Ecap.Entities.PrimaryEntities.SmartCity
         public DateTime StartDate { get; set; }
 
         public DateTime EndDate { get; set; }
+
+        public string ProjectName { get; set; }
+
+        public string ClientName { get; set; }
     }
 
     public class Shipment : EntityBase
@@ -77,5 +84,39 @@ namespace Selise.Ecap.Entities.PrimaryEntities.SmartCity
     public class Audit : EntityBase
     {
         public string AuditName { get; set; }
+    }
+
+    public class ProjectManager : EntityBase
+    {
+        public string ManagerName { get; set; }
+    }
+
+    public class ShipmentLeanCard : EntityBase
+    {
+        public string ActivityId { get; set; }
+
+        public string ProjectId { get; set; }
+
+        public string SiteId { get; set; }
+
+        public string ShipmentId { get; set; }
+    }
+
+    public class SiteEquipment : EntityBase
+    {
+        public string NameDe { get; set; }
+
+        public string SiteId { get; set; }
+
+        public string SiteName { get; set; }
+
+        public DateTime StartDate { get; set; }
+
+        public DateTime EndDate { get; set; }
+    }
+
+    public class SiteInstruction : EntityBase
+    {
+        public string SiteId { get; set; }
     }
 }

@@ -2,12 +2,15 @@
 // connection entity, with only the members the built validators, the store and the host use.
 namespace Selise.Ecap.GraphQL.Entity
 {
-    public class EntityBase
+    public class EcapRootEntityBase
     {
         public string ItemId { get; set; }
 
         public string CreatedBy { get; set; }
+    }
 
+    public class EntityBase : EcapRootEntityBase
+    {
         public string Language { get; set; }
 
         public string[] Tags { get; set; }

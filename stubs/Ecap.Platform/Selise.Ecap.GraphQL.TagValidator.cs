@@ -1,13 +1,11 @@
 // Stand-in for the platform namespace Selise.Ecap.GraphQL.TagValidator (framework family SG): the validator base classes,
-// the repository contracts (answered here by Ecap.Platform.InMemoryValidationStore) and the provider of the
-// signed-in user's context (Ecap.Platform.SeliseGraphQLSecurityContextProvider).
+// their error codes and the validation repository contract (answered here by Ecap.Platform.InMemoryValidationStore).
 using System;
 using System.Linq;
 using System.Linq.Expressions;
 using FluentValidation;
 using FluentValidation.Results;
 using Selise.Ecap.GraphQL.Entity;
-using Selise.Ecap.Infrastructure;
 
 namespace Selise.Ecap.GraphQL.TagValidator
 {
@@ -40,16 +38,9 @@ namespace Selise.Ecap.GraphQL.TagValidator
 
         IQueryable<T> GetItems<T>(Expression<Func<T, bool>> dataFilters);
 
+        object GetItemById(string itemId, string entityName);
+
         object GetFullItemByPropertyName(string propertyValue, string schemaName, Type entityType, string propertyName);
     }
 
-    public interface IRepository
-    {
-        T GetItem<T>(Expression<Func<T, bool>> dataFilters);
-    }
-
-    public interface ISecurityContextProvider
-    {
-        SecurityContext GetSecurityContext();
-    }
 }

@@ -1,5 +1,10 @@
-// Stand-in for the platform namespace Selise.Ecap.Infrastructure: the signed-in user's context.
+// Stand-in for the platform namespace Selise.Ecap.Infrastructure: the signed-in user's context and its provider
+// (Ecap.Platform.SeliseGraphQLSecurityContextProvider), and the repository contract (answered here by
+// Ecap.Platform.InMemoryValidationStore).
+using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
 
 namespace Selise.Ecap.Infrastructure
 {
@@ -8,5 +13,17 @@ namespace Selise.Ecap.Infrastructure
         public string UserId { get; set; }
 
         public List<string> Roles { get; set; }
+    }
+
+    public interface ISecurityContextProvider
+    {
+        SecurityContext GetSecurityContext();
+    }
+
+    public interface IRepository
+    {
+        T GetItem<T>(Expression<Func<T, bool>> dataFilters);
+
+        IQueryable<T> GetItems<T>(Expression<Func<T, bool>> dataFilters);
     }
 }

@@ -1,6 +1,5 @@
 // Stand-in for the platform's provider of the signed-in user's context (family SG): the host builds it with --user.
 using System.Collections.Generic;
-using Selise.Ecap.GraphQL.TagValidator;
 using Selise.Ecap.Infrastructure;
 
 namespace Ecap.Platform

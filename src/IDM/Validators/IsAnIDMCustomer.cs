@@ -4,6 +4,7 @@ using Selise.Ecap.GraphQL.TagValidator;
 using Selise.Ecap.Infrastructure;
 using System.Collections.Generic;
 using System.Linq;
+using TagValidators.MigratedFromWorkflow;
 
 
 namespace TagValidators

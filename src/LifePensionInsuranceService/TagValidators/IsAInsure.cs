@@ -1,3 +1,4 @@
+using TagValidators.MigratedFromWorkflow;
 namespace TagValidators
 {
     using FluentValidation;

@@ -117,12 +117,37 @@ namespace TagValidators.MigratedFromWorkflow
             return (value <= 999999) ? true : false;
         }
 
+        public static bool IsValueMaxSixDigit(double? value)
+        {
+            return (value <= 999999) ? true : false;
+        }
+
         public static bool IsValueMaxEightDigit(double value)
         {
             return (value <= 99999999) ? true : false;
         }
 
+        public static bool IsValueMaxTenDigit(double value)
+        {
+            return (value <= 9999999999) ? true : false;
+        }
+
+        public static bool IsValueMaxEightDigit(double? value)
+        {
+            return (value <= 99999999) ? true : false;
+        }
+
+        public static bool IsValueMaxTenDigit(double? value)
+        {
+            return (value <= 9999999999) ? true : false;
+        }
+
         public static bool IsValueMaxEighteenDigit(double value)
+        {
+            return (value <= 1000000000000000000) ? true : false;
+        }
+
+        public static bool IsValueMaxEighteenDigit(double? value)
         {
             return (value <= 1000000000000000000) ? true : false;
         }
@@ -371,6 +396,11 @@ namespace TagValidators.MigratedFromWorkflow
             return (value >= 0) ? true : false;
         }
 
+        public static bool IsPositiveValue(double? value)
+        {
+            return (value >= 0) ? true : false;
+        }
+
         public static bool IsValidDoubleArray_IsPositive(double[] value)
         {
             if (value.Length >= 0)
@@ -526,6 +556,16 @@ namespace TagValidators.MigratedFromWorkflow
             return (value != null && value.Length <= 100 ) ? true : false;
         }
 
+        public static bool IsLengthMaxFiveHundred(string value)
+        {
+            return (value != null && value.Length <= 500 ) ? true : false;
+        }
+
+        public static bool IsLengthMaxOneThousand(string value)
+        {
+            return (value != null && value.Length <= 1000 ) ? true : false;
+        }
+
         /// <returns>Checks if the string length does not exceed 30</returns>
         public static bool IsLengthMaxThirty(string value)
         {
@@ -620,6 +660,33 @@ namespace TagValidators.MigratedFromWorkflow
         public static bool IsTextLengthValid(this string value)
         {
             if (value != null && value.Length > 250)
+            {
+                return false;
+            }
+            return true;
+        }
+
+        public static bool IsTextLength40(string value)
+        {
+            if (value != null && value.Length > 40)
+            {
+                return false;
+            }
+            return true;
+        }
+
+        public static bool IsTextLength100(string value)
+        {
+            if (value != null && value.Length > 100)
+            {
+                return false;
+            }
+            return true;
+        }
+
+        public static bool IsTextLength200(string value)
+        {
+            if (value != null && value.Length > 200)
             {
                 return false;
             }

@@ -3,6 +3,7 @@ using Selise.Ecap.Entities.PrimaryEntities.SLSN;
 using Selise.Ecap.GraphQL.TagValidator;
 using Selise.Ecap.GraphQL.Entity;
 using Selise.Ecap.Infrastructure;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {

@@ -4,6 +4,7 @@ using Selise.Ecap.Framework.Applications.MongoDB;
 using Selise.Ecap.GraphQL.TagValidator;
 using Selise.Ecap.GraphQL.Entity;
 using Selise.Ecap.Infrastructure;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {

@@ -11,6 +11,7 @@ using Selise.AppSuite.DataDefination.Core.PrimaryEntities;
 using Selise.Ecap.Entities.PrimaryEntities.PlatformDataService;
 using Selise.Ecap.Framework;
 using Microsoft.Extensions.Logging;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {

@@ -5,6 +5,7 @@ using Selise.Ecap.GraphQL.Entity;
 using Selise.Ecap.GraphQL.TagValidator;
 using Selise.Ecap.Infrastructure;
 using System.Text.Json;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {

@@ -3,6 +3,7 @@ using Selise.Ecap.GraphQL.Entity;
 using Selise.Ecap.Infrastructure;
 using Selise.Ecap.GraphQL.TagValidator;
 using Selise.Ecap.Entities.PrimaryEntities.SLSN;
+using FluentValidation;
 
 namespace TagValidators
 {

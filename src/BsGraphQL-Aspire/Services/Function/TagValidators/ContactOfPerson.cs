@@ -4,6 +4,7 @@ using Selise.Ecap.Infrastructure;
 using Selise.Ecap.GraphQL.TagValidator;
 using Selise.Ecap.Entities.PrimaryEntities.SLSN;
 using Selise.Ecap.Entities.PrimaryEntities.PlatformDataService;
+using FluentValidation;
 
 namespace TagValidators
 {

@@ -5,6 +5,7 @@ using Selise.Ecap.GraphQL.TagValidator;
 using Selise.Ecap.Entities.PrimaryEntities.SLSN;
 using Selise.Ecap.Entities.PrimaryEntities.PlatformDataService;
 using FluentValidation.Validators;
+using FluentValidation;
 
 namespace TagValidators
 {

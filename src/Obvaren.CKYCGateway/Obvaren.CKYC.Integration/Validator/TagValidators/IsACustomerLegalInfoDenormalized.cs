@@ -7,6 +7,7 @@ using Selise.Ecap.Entities.SystemEntities.ContentReport;
 using Selise.Ecap.GraphQL.Entity;
 using Selise.Ecap.GraphQL.TagValidator;
 using Selise.Ecap.Infrastructure;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {

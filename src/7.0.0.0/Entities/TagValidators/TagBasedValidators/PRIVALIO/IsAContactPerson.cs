@@ -9,6 +9,7 @@ using Selise.Ecap.Infrastructure;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators.TagBasedValidators.PRIVALIO
 {

@@ -5,6 +5,7 @@ using Selise.Ecap.Entities.PrimaryEntities.SLPC;
 using Selise.Ecap.GraphQL.Entity;
 using Selise.Ecap.GraphQL.TagValidator;
 using Selise.Ecap.Infrastructure;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators.TagBasedValidators.PRIVALIO;
 public class IsASubsidiary : ITagSpecificValidator<SLPCOrganization>
