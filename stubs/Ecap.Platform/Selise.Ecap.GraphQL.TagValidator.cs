@@ -1,5 +1,5 @@
-// Stand-in for the platform namespace Selise.Ecap.GraphQL.TagValidator (framework family SG): the validator base classes
-// and the validation repository contract (answered here by Ecap.Platform.InMemoryValidationStore).
+// Stand-in for the platform namespace Selise.Ecap.GraphQL.TagValidator (framework family SG): the validator base classes,
+// their error codes and the validation repository contract (answered here by Ecap.Platform.InMemoryValidationStore).
 using System;
 using System.Linq;
 using System.Linq.Expressions;
@@ -19,6 +19,13 @@ namespace Selise.Ecap.GraphQL.TagValidator
         public abstract ValidationResult IsSatisfiedby(T entity);
     }
 
+    public enum ErrorCode
+    {
+        Mandatory,
+        System,
+        Unauthorized
+    }
+
     public interface IValidationRepository
     {
         object GetFullItemById(string itemId, string entityName, Type type);
@@ -32,5 +39,10 @@ namespace Selise.Ecap.GraphQL.TagValidator
         bool HasAParent(string childEntityName, string childEntityId, string parentEntityName, string[] tags);
 
         IQueryable<T> GetItems<T>(Expression<Func<T, bool>> dataFilters);
+
+        object GetItemById(string itemId, string entityName);
+
+        object GetFullItemByPropertyName(string propertyValue, string schemaName, Type entityType, string propertyName);
     }
+
 }

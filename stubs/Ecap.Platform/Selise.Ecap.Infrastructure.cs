@@ -1,6 +1,11 @@
 // Stand-in for the platform namespace Selise.Ecap.Infrastructure: the signed-in user's context and its provider
-// (Ecap.Platform.SeliseGraphQLSecurityContextProvider; the SG validators name it Selise.Ecap.Infrastructure.ISecurityContextProvider).
+// (Ecap.Platform.SeliseGraphQLSecurityContextProvider; the SG validators name it
+// Selise.Ecap.Infrastructure.ISecurityContextProvider), and the repository contract (answered here by
+// Ecap.Platform.InMemoryValidationStore).
+using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
 
 namespace Selise.Ecap.Infrastructure
 {
@@ -14,5 +19,12 @@ namespace Selise.Ecap.Infrastructure
     public interface ISecurityContextProvider
     {
         SecurityContext GetSecurityContext();
+    }
+
+    public interface IRepository
+    {
+        T GetItem<T>(Expression<Func<T, bool>> dataFilters);
+
+        IQueryable<T> GetItems<T>(Expression<Func<T, bool>> dataFilters);
     }
 }

@@ -132,9 +132,19 @@ namespace TagValidators.MigratedFromWorkflow
             return (value <= 999999) ? true : false;
         }
 
+        public static bool IsValueMaxSixDigit(double? value)
+        {
+            return (value <= 999999) ? true : false;
+        }
+
         public static bool IsValueMaxEightDigit(this double value)
         {
             return (value <= 99999999) ? true : false;
+        }
+
+        public static bool IsValueMaxTenDigit(double value)
+        {
+            return (value <= 9999999999) ? true : false;
         }
 
         public static bool IsValueMaxEightDigit(double? value)
@@ -471,6 +481,11 @@ namespace TagValidators.MigratedFromWorkflow
             return true;
         }
 
+        public static bool IsValidStringArrayOfLengthTen(string[] value)
+        {
+            return (IsValidStringArray(value) && value.Length <= 10) ? true : false;
+        }
+
 
         /// <returns>Checks if the string length does not exceed 50</returns>
         public static bool IsLengthMaxFifty(this string value)
@@ -559,6 +574,11 @@ namespace TagValidators.MigratedFromWorkflow
         public static bool IsLengthMaxHundred(string value)
         {
             return (value != null && value.Length <= 100 ) ? true : false;
+        }
+
+        public static bool IsLengthMaxFiveHundred(string value)
+        {
+            return (value != null && value.Length <= 500 ) ? true : false;
         }
 
         /// <returns>Checks if the string length does not exceed 30</returns>
@@ -674,6 +694,24 @@ namespace TagValidators.MigratedFromWorkflow
         public static bool IsTextLengthValid(object value)
         {
             return IsTextLengthValid(value as string);
+        }
+
+        public static bool IsTextLength100(string value)
+        {
+            if (value != null && value.Length > 100)
+            {
+                return false;
+            }
+            return true;
+        }
+
+        public static bool IsTextLength200(string value)
+        {
+            if (value != null && value.Length > 200)
+            {
+                return false;
+            }
+            return true;
         }
 
         public static bool IsNumberLengthValid(string value)
@@ -811,15 +849,6 @@ namespace TagValidators.MigratedFromWorkflow
             return (value != null && value.Length <= 300 ) ? true : false;
         }
 
-        public static bool IsTextLength200(string value)
-        {
-            if (value != null && value.Length > 200)
-            {
-                return false;
-            }
-            return true;
-        }
-
         public static bool isValidTextLength40(string value)
         {
             return (!string.IsNullOrEmpty(value) && value.Length <= 40) ? true : false;
@@ -843,12 +872,6 @@ namespace TagValidators.MigratedFromWorkflow
         public static bool isValidNumberOfDigit(double value)
         {
             return (value >= 0 && value <= 9999999999) ? true : false;
-        }
-
-        /// <returns>Checks that the string array has no more than ten items</returns>
-        public static bool IsValidStringArrayOfLengthTen(string[] value)
-        {
-            return (value != null && value.Length <= 10) ? true : false;
         }
     }
 }
