@@ -6,7 +6,15 @@ using Dalsalix.Ecap.Entity;
 
 namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.GermanRailway
 {
-    public class Measure : EntityBase
+    public class Chapter : EntityBase
+    {
+    }
+
+    public class Event : EntityBase
+    {
+    }
+
+    public class EventCategory : EntityBase
     {
     }
 
@@ -15,6 +23,10 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.GermanRailway
     }
 
     public class Protocol : EntityBase
+    {
+    }
+
+    public class Measure : EntityBase
     {
     }
 

@@ -88,10 +88,6 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX
         public string StartYear { get; set; }
     }
 
-    public class EntityBasedChat : EntityBase
-    {
-    }
-
     public class FixedAsset : EntityBase
     {
     }
@@ -112,33 +108,42 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX
     {
     }
 
-    public class Partner : EntityBase
+    public class Employment : EntityBase
     {
-        public string Description { get; set; }
+        public string CompanyName { get; set; }
 
-        public string HelplineEmail { get; set; }
+        public string Designation { get; set; }
 
-        public string HelplinePhone { get; set; }
+        public DateTime? EmployedSince { get; set; }
 
-        public string Icon { get; set; }
+        public DateTime? EmployedTill { get; set; }
 
-        public string KeyAccountManagerDesignation { get; set; }
+        public string Industry { get; set; }
 
-        public string KeyAccountManagerEmail { get; set; }
+        public bool IsStillWorking { get; set; }
 
-        public string KeyAccountManagerName { get; set; }
+        public string PersonId { get; set; }
 
-        public string KeyAccountManagerNumber { get; set; }
+        public string Type { get; set; }
+    }
 
-        public string Logo { get; set; }
+    public class EntityBasedChat : EntityBase
+    {
+        public string[] Recipients { get; set; }
 
-        public string MarketName { get; set; }
+        public string TopicEntityName { get; set; }
 
-        public string Name { get; set; }
+        public string TopicId { get; set; }
 
-        public string PartnerUrl { get; set; }
+        public string TopicName { get; set; }
+    }
 
-        public int TotalProducts { get; set; }
+    public class FinancialBudget : EntityBase
+    {
+    }
+
+    public class FinancialFlow : EntityBase
+    {
     }
 
     public class PersonIdentification : EntityBase
@@ -235,20 +240,7 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX
         public string Type { get; set; }
     }
 
-    public class SNAdvisorPromotionStatus : EntityBase
-    {
-        public string AdvisorPersonId { get; set; }
-
-        public string SNAdvisorPromotionId { get; set; }
-
-        public string Status { get; set; }
-    }
-
     public class SOLTEDEXProduct : EntityBase
-    {
-    }
-
-    public class ServiceCheck : EntityBase
     {
     }
 
@@ -263,6 +255,100 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX
         public string Status { get; set; }
 
         public string Title { get; set; }
+    }
+
+    public class SnProductWorkflowPath : EntityBase
+    {
+        public string Category { get; set; }
+
+        public string ProductId { get; set; }
+
+        public string ProductName { get; set; }
+
+        public string SnApplicationId { get; set; }
+
+        public string SubCategory { get; set; }
+
+        public string WorkflowId { get; set; }
+    }
+
+    public class WorkflowDocument : EntityBase
+    {
+        public string Category { get; set; }
+
+        public DateTime? DocumentExpirationDateTime { get; set; }
+
+        public string DocumentId { get; set; }
+
+        public string DocumentName { get; set; }
+
+        public string DocumentSource { get; set; }
+
+        public string DocumentType { get; set; }
+
+        public string DocumentUrl { get; set; }
+
+        public string FormType { get; set; }
+
+        public bool IsApprovalRequirement { get; set; }
+
+        public bool IsPrimaryPolicyholder { get; set; }
+
+        public bool IsSecondPolicyholder { get; set; }
+
+        public bool IsSignatureRequirement { get; set; }
+
+        public string MarketName { get; set; }
+
+        public string ProcessingId { get; set; }
+
+        public string StorageFileId { get; set; }
+
+        public string SubCategory { get; set; }
+
+        public string Type { get; set; }
+    }
+
+    public class Partner : EntityBase
+    {
+        public string Description { get; set; }
+
+        public string HelplineEmail { get; set; }
+
+        public string HelplinePhone { get; set; }
+
+        public string Icon { get; set; }
+
+        public string KeyAccountManagerDesignation { get; set; }
+
+        public string KeyAccountManagerEmail { get; set; }
+
+        public string KeyAccountManagerName { get; set; }
+
+        public string KeyAccountManagerNumber { get; set; }
+
+        public string Logo { get; set; }
+
+        public string MarketName { get; set; }
+
+        public string Name { get; set; }
+
+        public string PartnerUrl { get; set; }
+
+        public int TotalProducts { get; set; }
+    }
+
+    public class SNAdvisorPromotionStatus : EntityBase
+    {
+        public string AdvisorPersonId { get; set; }
+
+        public string SNAdvisorPromotionId { get; set; }
+
+        public string Status { get; set; }
+    }
+
+    public class ServiceCheck : EntityBase
+    {
     }
 
     public class SnApplicationBasket : EntityBase
@@ -291,21 +377,6 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX
         public string Title { get; set; }
 
         public string WorkflowPathId { get; set; }
-    }
-
-    public class SnProductWorkflowPath : EntityBase
-    {
-        public string Category { get; set; }
-
-        public string ProductId { get; set; }
-
-        public string ProductName { get; set; }
-
-        public string SnApplicationId { get; set; }
-
-        public string SubCategory { get; set; }
-
-        public string WorkflowId { get; set; }
     }
 
     public class SnSurvey : EntityBase
@@ -443,42 +514,5 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX
         public string PersonId { get; set; }
 
         public string SurveyType { get; set; }
-    }
-
-    public class WorkflowDocument : EntityBase
-    {
-        public string Category { get; set; }
-
-        public DateTime? DocumentExpirationDateTime { get; set; }
-
-        public string DocumentId { get; set; }
-
-        public string DocumentName { get; set; }
-
-        public string DocumentSource { get; set; }
-
-        public string DocumentType { get; set; }
-
-        public string DocumentUrl { get; set; }
-
-        public string FormType { get; set; }
-
-        public bool IsApprovalRequirement { get; set; }
-
-        public bool IsPrimaryPolicyholder { get; set; }
-
-        public bool IsSecondPolicyholder { get; set; }
-
-        public bool IsSignatureRequirement { get; set; }
-
-        public string MarketName { get; set; }
-
-        public string ProcessingId { get; set; }
-
-        public string StorageFileId { get; set; }
-
-        public string SubCategory { get; set; }
-
-        public string Type { get; set; }
     }
 }

@@ -53,6 +53,11 @@ namespace TagValidators.MigratedFromWorkflow
             return (value <= 25) ? true : false;
         }
 
+        public static bool IsValueMaxTwentyFive(double? value)
+        {
+            return (value <= 25) ? true : false;
+        }
+
         public static bool IsValueMinZeroPointOne(this double value)
         {
             return (value >= 0.1) ? true : false;
@@ -112,6 +117,11 @@ namespace TagValidators.MigratedFromWorkflow
         {
             return (value >= -99999999) ? true : false;
         }
+
+        public static bool IsValueMinMinusEightDigit(double? value)
+        {
+            return (value >= -99999999) ? true : false;
+        }
         
         public static bool IsValueMinThreeDigit(double value) {
             return (value >= 100) ? true : false;
@@ -127,7 +137,22 @@ namespace TagValidators.MigratedFromWorkflow
             return (value <= 99999999) ? true : false;
         }
 
+        public static bool IsValueMaxEightDigit(double? value)
+        {
+            return (value <= 99999999) ? true : false;
+        }
+
+        public static bool IsValueMaxTenDigit(double? value)
+        {
+            return (value <= 9999999999) ? true : false;
+        }
+
         public static bool IsValueMaxEighteenDigit(this double value)
+        {
+            return (value <= 1000000000000000000) ? true : false;
+        }
+
+        public static bool IsValueMaxEighteenDigit(double? value)
         {
             return (value <= 1000000000000000000) ? true : false;
         }
@@ -376,6 +401,11 @@ namespace TagValidators.MigratedFromWorkflow
             return (value >= 0) ? true : false;
         }
 
+        public static bool IsPositiveValue(double? value)
+        {
+            return (value >= 0) ? true : false;
+        }
+
         public static bool IsValidDoubleArray_IsPositive(double[] value)
         {
             if (value.Length >= 0)
@@ -520,6 +550,11 @@ namespace TagValidators.MigratedFromWorkflow
             return (value != null && value.Length <= 2500) ? true : false;
         }
 
+        public static bool IsLengthMaxOneThousand(string value)
+        {
+            return (value != null && value.Length <= 1000) ? true : false;
+        }
+
         /// <returns>Checks if the string length does not exceed 100</returns>
         public static bool IsLengthMaxHundred(string value)
         {
@@ -542,7 +577,7 @@ namespace TagValidators.MigratedFromWorkflow
             return Regex.Match(number, @"^[\w\.]+@\w+\.\w+$").Success;
         }
 
-        public static bool isValidEmail(string emailaddress)
+        public static bool isValidEmail(this string emailaddress)
         {
             try
             {
@@ -585,7 +620,7 @@ namespace TagValidators.MigratedFromWorkflow
             return Regex.Match(telephoneNumber, @"^[+#*\(\)\[\]]*([0-9][ ext+-pw#*\(\)\[\]]*){6,50}$").Success;
         }
 
-        public static bool IsValidPhoneNumber(string number)
+        public static bool IsValidPhoneNumber(this string number)
         {
             return Regex.Match(number, @"^[+]?\d+[-]?\d+$").Success;
         }
@@ -620,6 +655,15 @@ namespace TagValidators.MigratedFromWorkflow
         public static bool IsTextLengthValid(this string value)
         {
             if (value != null && value.Length > 250)
+            {
+                return false;
+            }
+            return true;
+        }
+
+        public static bool IsTextLength40(string value)
+        {
+            if (value != null && value.Length > 40)
             {
                 return false;
             }
@@ -720,5 +764,91 @@ namespace TagValidators.MigratedFromWorkflow
             return (value > DateTime.Today || value < minDate) ? false : true;
         }
 
+        public static bool IsValidInt(int? value)
+        {
+            int result;
+            var f = value.HasValue && int.TryParse(value.Value.ToString(), out result);
+            return (f) ? true : false;
+        }
+
+        public static bool IsPositiveIntValue(int? value)
+        {
+            return (value >= 0) ? true : false;
+        }
+
+        public static bool IsValueMaxEightDigit(int? value)
+        {
+            return (value > 99999999) ? false : true;
+        }
+
+        public static bool IsValidLong(long? value)
+        {
+            long result;
+            var f = value.HasValue && long.TryParse(value.Value.ToString(), out result);
+            return (f) ? true : false;
+        }
+
+        public static bool IsPositiveLongValue(long? value)
+        {
+            return (value >= 0) ? true : false;
+        }
+
+        public static bool IsValueMaxEightDigit(long? value)
+        {
+            return (value > 99999999) ? false : true;
+        }
+
+        public static bool IsValidDouble(double? value)
+        {
+            double result;
+            var f = value.HasValue && double.TryParse(value.Value.ToString(), out result);
+            return (f) ? true : false;
+        }
+
+        /// <returns>Checks if the string length does not exceed 300</returns>
+        public static bool IsLengthMaxThreeHundred(string value)
+        {
+            return (value != null && value.Length <= 300 ) ? true : false;
+        }
+
+        public static bool IsTextLength200(string value)
+        {
+            if (value != null && value.Length > 200)
+            {
+                return false;
+            }
+            return true;
+        }
+
+        public static bool isValidTextLength40(string value)
+        {
+            return (!string.IsNullOrEmpty(value) && value.Length <= 40) ? true : false;
+        }
+
+        public static bool isValidTextLength50(string value)
+        {
+            return (!string.IsNullOrEmpty(value) && value.Length <= 50) ? true : false;
+        }
+
+        public static bool isValidTextLength200(string value)
+        {
+            return (!string.IsNullOrEmpty(value) && value.Length <= 200) ? true : false;
+        }
+
+        public static bool isValidMaxTextLength1000(string value)
+        {
+            return (!string.IsNullOrEmpty(value) && value.Length <= 1000) ? true : false;
+        }
+
+        public static bool isValidNumberOfDigit(double value)
+        {
+            return (value >= 0 && value <= 9999999999) ? true : false;
+        }
+
+        /// <returns>Checks that the string array has no more than ten items</returns>
+        public static bool IsValidStringArrayOfLengthTen(string[] value)
+        {
+            return (value != null && value.Length <= 10) ? true : false;
+        }
     }
 }
