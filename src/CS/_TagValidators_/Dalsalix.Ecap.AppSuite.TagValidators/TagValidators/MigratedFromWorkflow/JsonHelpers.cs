@@ -7,7 +7,7 @@ using Dalsalix.Ecap.TagValidator;
 
 namespace TagValidators.MigratedFromWorkflow
 {
-    public class JsonHelpers
+    public partial class JsonHelpers
     {
         public static T GetValue<T>(EntityBase entity, string propertyName)
         {
