@@ -3,6 +3,7 @@ using Selise.AppSuite.DataDefination.Core;
 using Selise.AppSuite.DataDefination.Core.PrimaryEntities;
 using Selise.Ecap.Infrastructure;
 using Selise.Ecap.TagValidator;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {

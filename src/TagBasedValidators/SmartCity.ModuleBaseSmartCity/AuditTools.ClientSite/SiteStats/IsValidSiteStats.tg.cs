@@ -4,6 +4,7 @@ using Selise.Ecap.Entity;
 using Selise.Ecap.Framework.Contracts.Entities;
 using Selise.Ecap.Infrastructure;
 using Selise.Ecap.TagValidator;
+using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.SmartCity.AuditTools.ClientSite
 {
