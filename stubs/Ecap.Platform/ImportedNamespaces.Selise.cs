@@ -1,13 +1,6 @@
 // Stand-in for Selise.* platform namespaces (framework family S) that the built validators import but take no member from:
 // each holds only an internal marker type, so that their using directives resolve.
-namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.SLPP
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.StorageService
+namespace Selise.AppSuite.DataDefination.Core.SecurityEntities
 {
     internal static class NamespaceMarker
     {
@@ -15,6 +8,27 @@ namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.StorageService
 }
 
 namespace Selise.Ecap.DAL.DataContext
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Entity.AppData
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Entity.Contracts
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Entity.MessageContracts
 {
     internal static class NamespaceMarker
     {
@@ -35,7 +49,21 @@ namespace Selise.Ecap.Entity.Models
     }
 }
 
+namespace Selise.Ecap.Entity.Tags
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
 namespace Selise.Ecap.Framework
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Framework.Applications.Messaging
 {
     internal static class NamespaceMarker
     {
@@ -56,6 +84,13 @@ namespace Selise.Ecap.Framework.Repositories.Contracts
     }
 }
 
+namespace Selise.Ecap.Framework.Services.JsonParser
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
 namespace Selise.Ecap.Infrastructure.Repository.Contracts
 {
     internal static class NamespaceMarker
@@ -70,7 +105,35 @@ namespace Selise.Ecap.Infrastructure.Repository.Contracts.StandardRepository
     }
 }
 
+namespace Selise.Ecap.Infrastructure.Server
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Infrastructure.Server.Messaging
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.SimpleLogger
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
 namespace Selise.Ecap.Structures.StructuredDataTypes
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Tag.TagObjects
 {
     internal static class NamespaceMarker
     {

@@ -6,6 +6,10 @@ using Selise.Ecap.Entity;
 
 namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.PELROMEX
 {
+    public class Athlete : EntityBase
+    {
+    }
+
     public class Camera : EntityBase
     {
         public string Name { get; set; }
@@ -24,5 +28,17 @@ namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.PELROMEX
     public class Game : EntityBase
     {
         public string HomeTeam { get; set; }
+    }
+
+    public class GameTeam : EntityBase
+    {
+    }
+
+    public class Scene : EntityBase
+    {
+    }
+
+    public class Tournament : EntityBase
+    {
     }
 }

@@ -6,6 +6,10 @@ using Selise.Ecap.Entity;
 
 namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService
 {
+    public class BusinessFile : EntityBase
+    {
+    }
+
     public class Person : EntityBase
     {
         public string CustomerId { get; set; }

@@ -6,6 +6,10 @@ using Selise.Ecap.Entity;
 
 namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.SAA
 {
+    public class Customer : EntityBase
+    {
+    }
+
     public class NetworkPartner : EntityBase
     {
         public int NumberOfCustomers { get; set; }

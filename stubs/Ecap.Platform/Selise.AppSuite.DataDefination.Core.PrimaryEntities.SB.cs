@@ -6,6 +6,10 @@ using Selise.Ecap.Entity;
 
 namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.SB
 {
+    public class Beneficiary : EntityBase
+    {
+    }
+
     public class ContactDetail : EntityBase
     {
     }

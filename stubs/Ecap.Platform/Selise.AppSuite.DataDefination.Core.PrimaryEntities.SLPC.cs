@@ -16,4 +16,12 @@ namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.SLPC
 
         public string ContactPersonDesignation { get; set; }
     }
+
+    public class SLPCEvent : EntityBase
+    {
+    }
+
+    public class SLPCWorkflow : EntityBase
+    {
+    }
 }

@@ -6,6 +6,10 @@ using Selise.Ecap.Entity;
 
 namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity
 {
+    public class Audit : EntityBase
+    {
+    }
+
     public class ClientPlace : EntityBase
     {
         public string ClientName { get; set; }

@@ -166,4 +166,8 @@ namespace Selise.AppSuite.DataDefination.Core.Workflow
     {
         public string DocumentTypeName { get; set; }
     }
+
+    public class WorkflowPathDefined : EntityBase
+    {
+    }
 }

@@ -6,6 +6,7 @@ using Selise.Ecap.Infrastructure;
 using Selise.Ecap.TagValidator;
 using FluentValidation;
 using FluentValidation.Internal;
+using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.PRIRERO
 {

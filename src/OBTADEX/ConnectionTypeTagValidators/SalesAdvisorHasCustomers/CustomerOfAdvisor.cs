@@ -5,6 +5,7 @@ using Selise.Ecap.Framework;
 using FluentValidation;
 using FluentValidation.Results;
 using Selise.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService;
+using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {

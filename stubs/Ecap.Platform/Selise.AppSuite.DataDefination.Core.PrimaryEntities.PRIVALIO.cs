@@ -1,0 +1,17 @@
+// Stand-in for the platform namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.PRIVALIO: its entity classes, with only the properties the
+// built validators read or write.
+using System;
+using System.Collections.Generic;
+using Selise.Ecap.Entity;
+
+namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.PRIVALIO
+{
+    public class PRIVALIOWorkflow : EntityBase
+    {
+    }
+
+    public class SignatoryInformation : EntityBase
+    {
+        public string FirstName { get; set; }
+    }
+}
