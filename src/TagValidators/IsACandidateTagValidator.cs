@@ -3,6 +3,8 @@ using Dalsalix.Ecap.Entities.PrimaryEntities.PlatformDataService;
 using Dalsalix.Ecap.GraphQL.TagValidator;
 using Dalsalix.Ecap.Infrastructure;
 using FluentValidation;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace TagValidators;
 

@@ -6,6 +6,96 @@ using Dalsalix.Ecap.Entity;
 
 namespace Dalsalix.AppSuite.DataDefination.Core.Workflow
 {
+    public class SNAdvisorPromotion : EntityBase
+    {
+        public string[] CityFilters { get; set; }
+
+        public DateTime? ContractExpiringMaxEndDate { get; set; }
+
+        public DateTime? ContractExpiringMinEndDate { get; set; }
+
+        public string Description { get; set; }
+
+        public DateTime EndDate { get; set; }
+
+        public double FinancialBudgetMaxIncome { get; set; }
+
+        public double FinancialBudgetMinExpense { get; set; }
+
+        public double FinancialBudgetMinIncome { get; set; }
+
+        public string[] Gender { get; set; }
+
+        public string Name { get; set; }
+
+        public string[] PartnerName { get; set; }
+
+        public int PersonMaxAge { get; set; }
+
+        public double PersonMaxNetWorth { get; set; }
+
+        public int PersonMinAge { get; set; }
+
+        public double PersonMinNetWorth { get; set; }
+
+        public string[] PostalCode { get; set; }
+
+        public string Priority { get; set; }
+
+        public string[] ProductType { get; set; }
+
+        public DateTime StartDate { get; set; }
+
+        public string SuperProductType { get; set; }
+    }
+
+    public class SupplementaryFormH : EntityBase
+    {
+        public string FirstNomineeName { get; set; }
+
+        public string FirstNomineeNRIC { get; set; }
+
+        public string FirstNomineeAddress { get; set; }
+
+        public string FirstNomineeRelation { get; set; }
+
+        public string FirstNomineeShare { get; set; }
+
+        public string SecondNomineeName { get; set; }
+
+        public string SecondNomineeNRIC { get; set; }
+
+        public string SecondNomineeAddress { get; set; }
+
+        public string SecondNomineeRelation { get; set; }
+
+        public string SecondNomineeShare { get; set; }
+
+        public string ThirdNomineeName { get; set; }
+
+        public string ThirdNomineeNRIC { get; set; }
+
+        public string ThirdNomineeAddress { get; set; }
+
+        public string ThirdNomineeRelation { get; set; }
+
+        public string ThirdNomineeShare { get; set; }
+
+        public string FourthNomineeName { get; set; }
+
+        public string FourthNomineeNRIC { get; set; }
+
+        public string FourthNomineeAddress { get; set; }
+
+        public string FourthNomineeRelation { get; set; }
+
+        public string FourthNomineeShare { get; set; }
+
+        public string TotalShare { get; set; }
+
+        public string AdditionalCopyValue { get; set; }
+    }
+
     public class SupplementaryFormI : EntityBase
     {
         public string NomineeAdditionalCopy { get; set; }

@@ -1,9 +1,9 @@
-// The in-memory store's part for framework family S: joins Selise.Ecap.Infrastructure.IValidationRepository, whose
+// The in-memory store's part for framework family S: joins Selise.Ecap.TagValidator.IValidationRepository, whose
 // calls (GetFullItemById, IsConnectionExists, IsConnectionWithTagsExists, HasAParent) the public methods of the
 // store's main part already answer.
 namespace Ecap.Platform
 {
-    public partial class InMemoryValidationStore : Selise.Ecap.Infrastructure.IValidationRepository
+    public partial class InMemoryValidationStore : Selise.Ecap.TagValidator.IValidationRepository
     {
     }
 }

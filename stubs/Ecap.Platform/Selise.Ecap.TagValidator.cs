@@ -1,5 +1,6 @@
-// Stand-in for the platform namespace Selise.Ecap.TagValidator (framework family S): the validator base classes and
-// the attribute that names a validator's tag.
+// Stand-in for the platform namespace Selise.Ecap.TagValidator (framework family S): the validator base classes, the
+// attribute that names a validator's tag, and the validation repository contract (answered here by
+// Ecap.Platform.InMemoryValidationStore).
 using System;
 using Selise.Ecap.Entity;
 using FluentValidation;
@@ -26,5 +27,16 @@ namespace Selise.Ecap.TagValidator
         }
 
         public string Tag { get; }
+    }
+
+    public interface IValidationRepository
+    {
+        object GetFullItemById(string id, string className, Type prototype);
+
+        bool IsConnectionExists(string parentTypeName, string parentId, string childTypeName, string childId);
+
+        bool IsConnectionWithTagsExists(string parentEntityName, string parentEntityId, string childEntityName, string childEntityId, params string[] tags);
+
+        bool HasAParent(string childEntityName, string childEntityId, string parentEntityName, string[] tags);
     }
 }

@@ -28,7 +28,7 @@ namespace TagValidators.MigratedFromWorkflow
             return (int.TryParse(value, out result) && result >= 0) ? true : false;
         }
 
-        public static bool IsPositiveIntValue(int value)
+        public static bool IsPositiveIntValue(this int value)
         {
             return (value >= 0) ? true : false;
         }
@@ -43,17 +43,22 @@ namespace TagValidators.MigratedFromWorkflow
             return (value <= 100) ? true : false;
         }
 
-        public static bool IsValueMaxTwentyFive(double value)
+        public static bool IsValueMaxTwentyFive(this double value)
         {
             return (value <= 25) ? true : false;
         }
 
-        public static bool IsValueMinZeroPointOne(double value)
+        public static bool IsValueMaxTwentyFive(double? value)
+        {
+            return (value <= 25) ? true : false;
+        }
+
+        public static bool IsValueMinZeroPointOne(this double value)
         {
             return (value >= 0.1) ? true : false;
         }
 
-        public static bool IsValueMaxSixtyFive(int value)
+        public static bool IsValueMaxSixtyFive(this int value)
         {
             return (value <= 65) ? true : false;
         }
@@ -93,7 +98,7 @@ namespace TagValidators.MigratedFromWorkflow
             return (value >= 20) ? true : false;
         }
         
-        public static bool IsValueMinTen(double value)
+        public static bool IsValueMinTen(this double value)
         {
             return (value >= 10) ? true : false;
         }
@@ -107,6 +112,11 @@ namespace TagValidators.MigratedFromWorkflow
         {
             return (value >= -99999999) ? true : false;
         }
+
+        public static bool IsValueMinMinusEightDigit(double? value)
+        {
+            return (value >= -99999999) ? true : false;
+        }
         
         public static bool IsValueMinThreeDigit(double value) {
             return (value >= 100) ? true : false;
@@ -117,23 +127,38 @@ namespace TagValidators.MigratedFromWorkflow
             return (value <= 999999) ? true : false;
         }
 
-        public static bool IsValueMaxEightDigit(double value)
+        public static bool IsValueMaxEightDigit(this double value)
         {
             return (value <= 99999999) ? true : false;
         }
 
-        public static bool IsValueMaxEighteenDigit(double value)
+        public static bool IsValueMaxEightDigit(double? value)
+        {
+            return (value <= 99999999) ? true : false;
+        }
+
+        public static bool IsValueMaxTenDigit(double? value)
+        {
+            return (value <= 9999999999) ? true : false;
+        }
+
+        public static bool IsValueMaxEighteenDigit(this double value)
         {
             return (value <= 1000000000000000000) ? true : false;
         }
 
-        public static bool IsValueMaxEightDigit(int value)
+        public static bool IsValueMaxEighteenDigit(double? value)
+        {
+            return (value <= 1000000000000000000) ? true : false;
+        }
+
+        public static bool IsValueMaxEightDigit(this int value)
         {
             return (value > 99999999) ? false : true;
         }
         
 
-        public static bool IsValid(double value)
+        public static bool IsValid(this double value)
         {
             return !(double.IsNaN(value));
         }
@@ -155,7 +180,7 @@ namespace TagValidators.MigratedFromWorkflow
             return true;
         }
 
-        public static bool IsValid(string arg)
+        public static bool IsValid(this string arg)
         {
             return !(String.IsNullOrEmpty(arg));
         }
@@ -165,7 +190,7 @@ namespace TagValidators.MigratedFromWorkflow
             return Regex.Match(value, @"^(http:\/\/www\.|https:\/\/www\.|http:\/\/|https:\/\/)?[a-z0-9]+([\-\.]{1}[a-z0-9]+)*\.[a-z]{2,5}(:[0-9]{1,5})?(\/.*)?$").Success;
         }
 
-        public static bool IsValidGuid(string value)
+        public static bool IsValidGuid(this string value)
         {
             if (string.IsNullOrEmpty(value))
             {
@@ -252,7 +277,7 @@ namespace TagValidators.MigratedFromWorkflow
             return false;
         }
 
-        public static bool IsValidRetirementPlan(string value)
+        public static bool IsValidRetirementPlan(this string value)
         {
             if (value == "PENSION_WITHOUT_INTEREST" ||
                 value == "PENSION_WITH_INTEREST" ||
@@ -366,7 +391,12 @@ namespace TagValidators.MigratedFromWorkflow
             return true;
         }
 
-        public static bool IsPositiveValue(double value)
+        public static bool IsPositiveValue(this double value)
+        {
+            return (value >= 0) ? true : false;
+        }
+
+        public static bool IsPositiveValue(double? value)
         {
             return (value >= 0) ? true : false;
         }
@@ -438,7 +468,7 @@ namespace TagValidators.MigratedFromWorkflow
 
 
         /// <returns>Checks if the string length does not exceed 50</returns>
-        public static bool IsLengthMaxFifty(string value)
+        public static bool IsLengthMaxFifty(this string value)
         {
             return (value != null && value.Length <= 50 ) ? true : false;
         }
@@ -463,7 +493,7 @@ namespace TagValidators.MigratedFromWorkflow
             return (value != null && value.Length == 4) ? true : false;
         }
 
-        public static bool IsLengthMinOne(string value)
+        public static bool IsLengthMinOne(this string value)
         {
             return (value == null || value.Length < 1) ? false : true;
         }
@@ -484,7 +514,7 @@ namespace TagValidators.MigratedFromWorkflow
             return (value == null || value.Length < 5) ? false : true;            
         }
 
-        public static bool IsLengthMinTen(string value)
+        public static bool IsLengthMinTen(this string value)
         {
             return (value != null && value.Length < 10) ? false : true;
         }
@@ -506,13 +536,18 @@ namespace TagValidators.MigratedFromWorkflow
         }
 
         /// <returns>Checks if the string length does not exceed 250</returns>
-        public static bool IsLengthMaxTwoFifty(string value)
+        public static bool IsLengthMaxTwoFifty(this string value)
         {
             return (value != null && value.Length <= 250 ) ? true : false;
         }
         
-        public static bool IsLengthMaxTwentyFiveHundred(string value) {
+        public static bool IsLengthMaxTwentyFiveHundred(this string value) {
             return (value != null && value.Length <= 2500) ? true : false;
+        }
+
+        public static bool IsLengthMaxOneThousand(string value)
+        {
+            return (value != null && value.Length <= 1000) ? true : false;
         }
 
         /// <returns>Checks if the string length does not exceed 100</returns>
@@ -522,7 +557,7 @@ namespace TagValidators.MigratedFromWorkflow
         }
 
         /// <returns>Checks if the string length does not exceed 30</returns>
-        public static bool IsLengthMaxThirty(string value)
+        public static bool IsLengthMaxThirty(this string value)
         {
             return (value != null && value.Length <= 30 ) ? true : false;
         }
@@ -537,7 +572,7 @@ namespace TagValidators.MigratedFromWorkflow
             return Regex.Match(number, @"^[\w\.]+@\w+\.\w+$").Success;
         }
 
-        public static bool isValidEmail(string emailaddress)
+        public static bool isValidEmail(this string emailaddress)
         {
             try
             {
@@ -580,7 +615,7 @@ namespace TagValidators.MigratedFromWorkflow
             return Regex.Match(telephoneNumber, @"^[+#*\(\)\[\]]*([0-9][ ext+-pw#*\(\)\[\]]*){6,50}$").Success;
         }
 
-        public static bool IsValidPhoneNumber(string number)
+        public static bool IsValidPhoneNumber(this string number)
         {
             return Regex.Match(number, @"^[+]?\d+[-]?\d+$").Success;
         }
@@ -650,7 +685,7 @@ namespace TagValidators.MigratedFromWorkflow
             return (value >= minDate) ? true : false;
         }
 
-        public static bool IsValidDateTime(DateTime? value)
+        public static bool IsValidDateTime(this DateTime? value)
         {
             var minDate = new DateTime(1900, 12, DateTime.Today.Day);
             return (value >= minDate) ? true : false;
@@ -709,5 +744,96 @@ namespace TagValidators.MigratedFromWorkflow
             return (value > DateTime.Today || value < minDate) ? false : true;
         }
 
+        public static bool IsValidInt(int? value)
+        {
+            int result;
+            var f = value.HasValue && int.TryParse(value.Value.ToString(), out result);
+            return (f) ? true : false;
+        }
+
+        public static bool IsPositiveIntValue(int? value)
+        {
+            return (value >= 0) ? true : false;
+        }
+
+        public static bool IsValidPositiveInt(int? value)
+        {
+            return (value.HasValue && value.Value >= 0) ? true : false;
+        }
+
+        public static bool IsValueMaxEightDigit(int? value)
+        {
+            return (value > 99999999) ? false : true;
+        }
+
+        public static bool IsValidLong(long? value)
+        {
+            long result;
+            var f = value.HasValue && long.TryParse(value.Value.ToString(), out result);
+            return (f) ? true : false;
+        }
+
+        public static bool IsPositiveLongValue(long? value)
+        {
+            return (value >= 0) ? true : false;
+        }
+
+        public static bool IsValueMaxEightDigit(long? value)
+        {
+            return (value > 99999999) ? false : true;
+        }
+
+        public static bool IsValidDouble(double? value)
+        {
+            double result;
+            var f = value.HasValue && double.TryParse(value.Value.ToString(), out result);
+            return (f) ? true : false;
+        }
+
+        /// <returns>Checks if the string length does not exceed 300</returns>
+        public static bool IsLengthMaxThreeHundred(string value)
+        {
+            return (value != null && value.Length <= 300 ) ? true : false;
+        }
+
+        public static bool IsTextLength200(string value)
+        {
+            if (value != null && value.Length > 200)
+            {
+                return false;
+            }
+            return true;
+        }
+
+        public static bool isValidTextLength40(string value)
+        {
+            return (!string.IsNullOrEmpty(value) && value.Length <= 40) ? true : false;
+        }
+
+        public static bool isValidTextLength50(string value)
+        {
+            return (!string.IsNullOrEmpty(value) && value.Length <= 50) ? true : false;
+        }
+
+        public static bool isValidTextLength200(string value)
+        {
+            return (!string.IsNullOrEmpty(value) && value.Length <= 200) ? true : false;
+        }
+
+        public static bool isValidMaxTextLength1000(string value)
+        {
+            return (!string.IsNullOrEmpty(value) && value.Length <= 1000) ? true : false;
+        }
+
+        public static bool isValidNumberOfDigit(double value)
+        {
+            return (value >= 0 && value <= 9999999999) ? true : false;
+        }
+
+        /// <returns>Checks that the string array has no more than ten items</returns>
+        public static bool IsValidStringArrayOfLengthTen(string[] value)
+        {
+            return (value != null && value.Length <= 10) ? true : false;
+        }
     }
 }
