@@ -126,6 +126,13 @@ namespace Selise.Ecap.SimpleLogger
     }
 }
 
+namespace Selise.Ecap.SimpleLogger.Contracts
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
 namespace Selise.Ecap.Structures.StructuredDataTypes
 {
     internal static class NamespaceMarker

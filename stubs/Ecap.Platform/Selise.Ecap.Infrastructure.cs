@@ -1,4 +1,5 @@
-// Stand-in for the platform namespace Selise.Ecap.Infrastructure: the signed-in user's context.
+// Stand-in for the platform namespace Selise.Ecap.Infrastructure: the signed-in user's context, and family S's logger
+// contract (written to the console by Ecap.Platform.ConsoleLogger).
 using System.Collections.Generic;
 
 namespace Selise.Ecap.Infrastructure
@@ -8,5 +9,16 @@ namespace Selise.Ecap.Infrastructure
         public string UserId { get; set; }
 
         public List<string> Roles { get; set; }
+    }
+
+    public interface ISimpleLogger
+    {
+    }
+}
+
+namespace Ecap.Platform
+{
+    public partial class ConsoleLogger : Selise.Ecap.Infrastructure.ISimpleLogger
+    {
     }
 }

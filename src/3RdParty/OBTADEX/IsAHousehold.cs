@@ -5,7 +5,6 @@ using Selise.Ecap.Entity;
 using TagValidators.MigratedFromWorkflow;
 using Selise.Ecap.Infrastructure;
 using Selise.Ecap.TagValidator;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {

@@ -10,7 +10,6 @@ using Selise.Ecap.Infrastructure.Repository.Contracts;
 using Selise.Ecap.SimpleLogger;
 using Selise.Ecap.TagValidator;
 using System.Linq.Expressions;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {

@@ -11,7 +11,6 @@ using Selise.Ecap.Entity.Tags;
 using Selise.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using AppSuitePerson = Selise.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService.Person;
 using Selise.AppSuite.DataDefination.Core.PrimaryEntities.SLSN;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {

@@ -10,7 +10,6 @@ using FluentValidation;
 using Selise.Ecap.Entity.Tags;
 using Selise.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Selise.AppSuite.DataDefination.Core.PrimaryEntities.SLSN;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {

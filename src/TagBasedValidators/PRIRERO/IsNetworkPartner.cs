@@ -5,7 +5,6 @@ using Selise.Ecap.Infrastructure;
 using Selise.Ecap.TagValidator;
 using FluentValidation;
 using FluentValidation.Internal;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.PRIRERO
 {

@@ -3,7 +3,6 @@ using Selise.AppSuite.DataDefination.Core.PrimaryEntities.SB;
 using Selise.Ecap.Entity;
 using Selise.Ecap.Infrastructure;
 using Selise.Ecap.TagValidator;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.SB
 {

@@ -4,7 +4,6 @@ using Selise.Ecap.Entity;
 using Selise.Ecap.Infrastructure;
 using Selise.Ecap.TagValidator;
 using Selise.AppSuite.DataDefination.Core.PrimaryEntities.CreditWorld;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.LorraNo
 {

@@ -8,7 +8,6 @@ using Selise.Ecap.Infrastructure;
 
 using Selise.AppSuite.DataDefination.Core.PrimaryEntities.Security;
 using Selise.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.Template
 {

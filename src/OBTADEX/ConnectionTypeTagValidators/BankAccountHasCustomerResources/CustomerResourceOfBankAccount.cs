@@ -5,7 +5,6 @@ using Selise.Ecap.Framework;
 using Selise.Ecap.Infrastructure;
 using Selise.Ecap.TagValidator;
 using Selise.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {

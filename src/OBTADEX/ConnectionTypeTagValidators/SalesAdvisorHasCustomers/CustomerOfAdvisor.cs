@@ -5,7 +5,6 @@ using Selise.Ecap.Framework;
 using FluentValidation;
 using FluentValidation.Results;
 using Selise.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {

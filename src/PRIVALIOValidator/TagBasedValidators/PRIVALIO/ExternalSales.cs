@@ -3,7 +3,6 @@ using Selise.AppSuite.DataDefination.Core.PrimaryEntities.StorageService;
 using Selise.Ecap.Entity;
 using Selise.Ecap.Infrastructure;
 using Selise.Ecap.TagValidator;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.PRIVALIO
 {

@@ -5,7 +5,6 @@ using Selise.Ecap.TagValidator;
 using Selise.AppSuite.DataDefination.Core.PrimaryEntities.SLPC;
 using Selise.AppSuite.DataDefination.Core.Workflow;
 using Selise.Ecap.Entity;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.PRIVALIO
 {

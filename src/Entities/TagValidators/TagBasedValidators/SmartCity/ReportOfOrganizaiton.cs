@@ -6,7 +6,6 @@ using Selise.Ecap.Entity;
 using Selise.Ecap.Infrastructure;
 using Selise.Ecap.Infrastructure.Repository.Contracts;
 using Selise.Ecap.TagValidator;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.SmartCity
 {

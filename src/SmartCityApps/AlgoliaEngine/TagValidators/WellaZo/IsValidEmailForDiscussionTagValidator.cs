@@ -5,7 +5,6 @@ using FluentValidation.Results;
 using Selise.Ecap.Entity;
 using Selise.Ecap.TagValidator;
 using Selise.Ecap.Infrastructure;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 
 // Namespace should be changed according to your validator name

@@ -12,7 +12,6 @@ using Selise.AppSuite.DataDefination.Core.PrimaryEntities.Security;
 using System.Linq;
 using Selise.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Selise.AppSuite.DataDefination.Core.PrimaryEntities.SAA;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 
 // Namespace should be changed according to your validator name

@@ -4,7 +4,6 @@ using Selise.Ecap.Entity;
 using Selise.Ecap.Framework.Contracts.Entities;
 using Selise.Ecap.Infrastructure;
 using Selise.Ecap.TagValidator;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.SmartCity.AuditTools.ClientSite
 {

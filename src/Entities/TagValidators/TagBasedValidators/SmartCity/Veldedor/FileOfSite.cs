@@ -7,7 +7,6 @@ using Selise.Ecap.TagValidator;
 using Selise.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity;
 using Selise.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Selise.AppSuite.DataDefination.Core.PrimaryEntities.StorageService;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.SmartCity.Veldedor
 {

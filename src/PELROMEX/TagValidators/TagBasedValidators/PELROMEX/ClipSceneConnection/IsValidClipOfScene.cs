@@ -5,7 +5,6 @@ using Selise.Ecap.Entity;
 using Selise.Ecap.Infrastructure;
 using Selise.Ecap.TagValidator;
 using System.Linq;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.PELROMEX
 {

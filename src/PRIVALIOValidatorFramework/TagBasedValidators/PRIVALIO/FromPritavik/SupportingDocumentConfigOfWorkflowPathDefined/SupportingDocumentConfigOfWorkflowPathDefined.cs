@@ -5,7 +5,6 @@ using FluentValidation;
 using FluentValidation.Results;
 using Selise.AppSuite.DataDefination.Core.Workflow;
 using Selise.Ecap.Infrastructure.Repository.Contracts.StandardRepository;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.PRIVALIO.FromPritavik
 {

@@ -6,7 +6,6 @@ using FluentValidation.Results;
 using Selise.AppSuite.DataDefination.Core.Workflow;
 using Selise.AppSuite.DataDefination.Core.PrimaryEntities.PRIVALIO;
 using Selise.Ecap.Infrastructure.Repository.Contracts.StandardRepository;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.PRIVALIO.FromPritavik
 {

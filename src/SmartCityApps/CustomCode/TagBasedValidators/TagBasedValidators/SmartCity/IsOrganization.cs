@@ -4,7 +4,6 @@ using Selise.Ecap.Entity;
 using FluentValidation;
 using FluentValidation.Results;
 using Selise.AppSuite.DataDefination.Core.PrimaryEntities.SLPC;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.SmartCity
 {/// <summary> Validator for IsOrganization</summary>

@@ -10,7 +10,6 @@ using Selise.AppSuite.DataDefination.Core.PrimaryEntities.Security;
 
 using System.Linq;
 using Selise.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 // Namespace should be changed according to your validator name
 namespace TagValidators.TagBasedValidators.SmartCity

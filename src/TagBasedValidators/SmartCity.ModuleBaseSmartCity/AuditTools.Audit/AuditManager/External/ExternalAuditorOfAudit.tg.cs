@@ -5,7 +5,6 @@ using Selise.Ecap.Infrastructure;
 using Selise.Ecap.TagValidator;
 using Selise.Ecap.Entity;
 using FluentValidation;
-using Selise.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.SmartCity.AuditTools.Audit
 {
