@@ -9,9 +9,4 @@ namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.PRIVALIO
     public class PRIVALIOWorkflow : EntityBase
     {
     }
-
-    public class SignatoryInformation : EntityBase
-    {
-        public string FirstName { get; set; }
-    }
 }

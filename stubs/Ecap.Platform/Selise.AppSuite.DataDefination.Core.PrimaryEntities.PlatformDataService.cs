@@ -32,4 +32,9 @@ namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataServic
 
         public string Sex { get; set; }
     }
+
+    public class SignatoryInformation : EntityBase
+    {
+        public string FirstName { get; set; }
+    }
 }

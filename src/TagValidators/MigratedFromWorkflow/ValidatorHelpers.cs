@@ -567,7 +567,7 @@ namespace TagValidators.MigratedFromWorkflow
         {
             return (value != null && value.Length <= 10 ) ? true : false;
         }
-        public static bool IsValidEmail(string number)
+        public static bool IsValidEmail(this string number)
         {
             return Regex.Match(number, @"^[\w\.]+@\w+\.\w+$").Success;
         }
@@ -633,14 +633,14 @@ namespace TagValidators.MigratedFromWorkflow
             return true;
         }
 
-        public static bool IsPercentValue(string value)
+        public static bool IsPercentValue(this string value)
         {
             double result;
             var f = double.TryParse(value, out result);
             return (result >= 0 && result <= 100 && f) ? true : false;
         }
 
-        public static bool IsPositiveValue(string value)
+        public static bool IsPositiveValue(this string value)
         {
             double result;
             var f = double.TryParse(value, out result);
@@ -656,7 +656,7 @@ namespace TagValidators.MigratedFromWorkflow
             return true;
         }
 
-        public static bool IsNumberLengthValid(string value)
+        public static bool IsNumberLengthValid(this string value)
         {
             if (value != null && value.Length > 15)
             {
@@ -665,7 +665,7 @@ namespace TagValidators.MigratedFromWorkflow
             return true;
         }
 
-        public static bool IsLengthValid(string value)
+        public static bool IsLengthValid(this string value)
         {
             if (value != null && value.Length > 50)
             {
@@ -727,7 +727,7 @@ namespace TagValidators.MigratedFromWorkflow
                 return false;
         }
 
-        public static bool IsValidDate(string value)
+        public static bool IsValidDate(this string value)
         {
             var date = (value != null) ? Convert.ToDateTime(value).Date : DateTime.Today;
             return (date >= DateTime.Today) ? false : true;
