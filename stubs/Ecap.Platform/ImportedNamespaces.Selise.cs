@@ -1,6 +1,20 @@
 // Stand-in for Selise.* platform namespaces (framework family S) that the built validators import but take no member from:
 // each holds only an internal marker type, so that their using directives resolve.
+namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.Taxonomy
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
 namespace Selise.AppSuite.DataDefination.Core.SecurityEntities
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.AppSuite.DataDefination.Core.SessionEntities
 {
     internal static class NamespaceMarker
     {
@@ -22,6 +36,13 @@ namespace Selise.Ecap.Entity.AppData
 }
 
 namespace Selise.Ecap.Entity.Contracts
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Entity.ManipulatedFields
 {
     internal static class NamespaceMarker
     {
@@ -50,6 +71,20 @@ namespace Selise.Ecap.Entity.Models
 }
 
 namespace Selise.Ecap.Entity.Tags
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Entity.ValidationResources.Attributes
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Entity.ValidationResources.Exceptions
 {
     internal static class NamespaceMarker
     {
@@ -91,6 +126,13 @@ namespace Selise.Ecap.Framework.Services.JsonParser
     }
 }
 
+namespace Selise.Ecap.Framework.Services.SchemaManager.Services.TagValidator
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
 namespace Selise.Ecap.Infrastructure.Repository.Contracts
 {
     internal static class NamespaceMarker
@@ -119,6 +161,13 @@ namespace Selise.Ecap.Infrastructure.Server.Messaging
     }
 }
 
+namespace Selise.Ecap.Infrastructure.Services.Infrastructure.Contracts
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
 namespace Selise.Ecap.SimpleLogger
 {
     internal static class NamespaceMarker
@@ -141,6 +190,20 @@ namespace Selise.Ecap.Structures.StructuredDataTypes
 }
 
 namespace Selise.Ecap.Tag.TagObjects
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.TagValidator.Exceptions
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Framework.DataService.Entity.Contracts
 {
     internal static class NamespaceMarker
     {

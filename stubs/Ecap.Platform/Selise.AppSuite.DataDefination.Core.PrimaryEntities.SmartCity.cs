@@ -15,10 +15,55 @@ namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity
         public string ClientName { get; set; }
 
         public string Address { get; set; }
+
+        public string PlaceName { get; set; }
+
+        public string PlaceTypeKey { get; set; }
+
+        public string PlaceTypeValue { get; set; }
     }
 
     public class ClientSite : EntityBase
     {
+    }
+
+    public class ProfileQuestion : EntityBase
+    {
+        public string QuestionTitle { get; set; }
+    }
+
+    public class ProfileQuestionSection : EntityBase
+    {
+        public string SetName { get; set; }
+    }
+
+    public class ProfileQuestionSet : EntityBase
+    {
+        public string SetName { get; set; }
+    }
+
+    public class ProfileQuestionsAnswer : EntityBase
+    {
+        public string AuditId { get; set; }
+    }
+
+    public class Project : EntityBase
+    {
+        public string SiteId { get; set; }
+
+        public string SiteName { get; set; }
+
+        public string CertificationTypeKey { get; set; }
+
+        public string CertificationTypeName { get; set; }
+
+        public string ProductCategoryKey { get; set; }
+
+        public string ProductCategoryName { get; set; }
+
+        public string ConstructionProductId { get; set; }
+
+        public string ConstructionProductName { get; set; }
     }
 
     public class ReportInformation : EntityBase
@@ -30,6 +75,11 @@ namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity
         public string Legend { get; set; }
 
         public string QueryInfo { get; set; }
+    }
+
+    public class SiteMap : EntityBase
+    {
+        public string ClientSiteId { get; set; }
     }
 
     public class SiteStats : EntityBase

@@ -111,6 +111,56 @@ namespace Selise.AppSuite.DataDefination.Core.Workflow
         public string IdentificationSecondPolicyHolderUniqueIdentityNumber { get; set; }
     }
 
+    public class LossInsurancePolicy : EntityBase
+    {
+        public string LossInsuranceFirstPolicyHolderPolicyNo { get; set; }
+
+        public string LossInsuranceFirstPolicyHolderLastName { get; set; }
+
+        public string LossInsuranceFirstPolicyHolderFirstName { get; set; }
+
+        public string LossInsuranceFirstPolicyHolderNumberAndStreetName { get; set; }
+
+        public string LossInsuranceFirstPolicyHolderPostcode { get; set; }
+
+        public string LossInsuranceFirstPolicyHolderPlaceOfBirth { get; set; }
+
+        public string LossInsuranceSecondPolicyHolderLastName { get; set; }
+
+        public string LossInsuranceSecondPolicyHolderFirstName { get; set; }
+
+        public string LossInsuranceSecondPolicyHolderNumberAndStreetName { get; set; }
+
+        public string LossInsuranceSecondPolicyHolderPostcode { get; set; }
+
+        public string LossInsuranceSecondPolicyHolderPlaceOfBirth { get; set; }
+    }
+
+    public class SgChangeOfInvestmentStrategy : EntityBase
+    {
+        public string ContractNumber { get; set; }
+
+        public string FirstPolicyholderSalutation { get; set; }
+
+        public string FirstPolicyholderNameOrCorporateName { get; set; }
+
+        public string FirstPolicyholderFirstName { get; set; }
+
+        public string FirstPolicyholderUniqueIdentityNumber { get; set; }
+
+        public string SecondPolicyholderSalutation { get; set; }
+
+        public string SecondPolicyholderNameOrCorporateName { get; set; }
+
+        public string SecondPolicyholderFirstName { get; set; }
+
+        public string SecondPolicyholderUniqueIdentityNumber { get; set; }
+
+        public string ProposedInvestmentStrategyOption { get; set; }
+
+        public string ProposedInvestmentStrategyOptionDetails { get; set; }
+    }
+
     public class SgSurrender : EntityBase
     {
         public string SurrSurrenderType { get; set; }
@@ -144,6 +194,70 @@ namespace Selise.AppSuite.DataDefination.Core.Workflow
         public string SurrReasonForSurrender { get; set; }
     }
 
+    public class SupplementaryFormG : EntityBase
+    {
+        public string PolicyNumber { get; set; }
+
+        public string InsuredPersonFullName { get; set; }
+
+        public string InsuredPersonGivenDoc { get; set; }
+
+        public string PolicyholderFullName { get; set; }
+
+        public string PolicyholderUniqueIdNo { get; set; }
+
+        public string AmendedDetails { get; set; }
+    }
+
+    public class SupplementaryFormH : EntityBase
+    {
+        public string FirstTrusteeName { get; set; }
+
+        public string FirstTrusteeNRIC { get; set; }
+
+        public string FirstTrusteeDOB { get; set; }
+
+        public string FirstTrusteeUniqueEntity { get; set; }
+
+        public string FirstTrusteeDateOfIncorporation { get; set; }
+
+        public string FirstTrusteeAddress { get; set; }
+
+        public string FirstTrusteeTelephone { get; set; }
+
+        public string FirstTrusteeCompanyName { get; set; }
+
+        public string FirstTrusteeCompanyDesignation { get; set; }
+
+        public string SecondTrusteeName { get; set; }
+
+        public string SecondTrusteeNRIC { get; set; }
+
+        public string SecondTrusteeDOB { get; set; }
+
+        public string SecondTrusteeUniqueEntity { get; set; }
+
+        public string SecondTrusteeDateOfIncorporation { get; set; }
+
+        public string SecondTrusteeAddress { get; set; }
+
+        public string SecondTrusteeTelephone { get; set; }
+
+        public string SecondTrusteeCompanyName { get; set; }
+
+        public string SecondTrusteeCompanyDesignation { get; set; }
+
+        public string PlanName { get; set; }
+
+        public string SumAssured { get; set; }
+
+        public string InsurerName { get; set; }
+
+        public string PolicyholderName { get; set; }
+
+        public string Nric { get; set; }
+    }
+
     public class SupplementaryFormI : EntityBase
     {
         public string InsInsurerName { get; set; }
@@ -155,6 +269,22 @@ namespace Selise.AppSuite.DataDefination.Core.Workflow
         public string InsPolicyholderName { get; set; }
 
         public string InsSumAssured { get; set; }
+
+        public string WitnessFirstWitnessName { get; set; }
+
+        public string WitnessFirstWitnessNRIC { get; set; }
+
+        public string WitnessFirstWitnessAddress { get; set; }
+
+        public string WitnessFirstWitnesTelephone { get; set; }
+
+        public string WitnessSecondtWitnessName { get; set; }
+
+        public string WitnessSecondtWitnessNRIC { get; set; }
+
+        public string WitnessSecondWitnessAddress { get; set; }
+
+        public string WitnessSecondWitnesTelephone { get; set; }
     }
 
     public class SupportingDocument : EntityBase

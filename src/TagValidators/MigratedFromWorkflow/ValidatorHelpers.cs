@@ -38,6 +38,11 @@ namespace TagValidators.MigratedFromWorkflow
             return (value >= 1) ? true : false;
         }
 
+        public static bool IsValueMinZero(double value)
+        {
+            return (value >= 0) ? true : false;
+        }
+
         public static bool IsValueMaxOneHundred(double value)
         {
             return (value <= 100) ? true : false;

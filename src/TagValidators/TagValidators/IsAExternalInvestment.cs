@@ -17,6 +17,7 @@ using System.Net.Mail;
 
 using FluentValidation;
 using FluentValidation.Results;
+using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
 {
