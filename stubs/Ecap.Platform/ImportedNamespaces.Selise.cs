@@ -1,5 +1,19 @@
 // Stand-in for Selise.* platform namespaces (framework family S) that the built validators import but take no member from:
 // each holds only an internal marker type, so that their using directives resolve.
+namespace Selise.AppSuite.DataDefination.Core.Common
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.IoT
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
 namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.Taxonomy
 {
     internal static class NamespaceMarker
@@ -70,6 +84,13 @@ namespace Selise.Ecap.Entity.Models
     }
 }
 
+namespace Selise.Ecap.Entity.Models.System
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
 namespace Selise.Ecap.Entity.Tags
 {
     internal static class NamespaceMarker
@@ -127,6 +148,13 @@ namespace Selise.Ecap.Framework.Services.JsonParser
 }
 
 namespace Selise.Ecap.Framework.Services.SchemaManager.Services.TagValidator
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.Infrastructure.Repository
 {
     internal static class NamespaceMarker
     {
@@ -197,6 +225,13 @@ namespace Selise.Ecap.Tag.TagObjects
 }
 
 namespace Selise.Ecap.TagValidator.Exceptions
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Selise.Ecap.TagValidator.Model
 {
     internal static class NamespaceMarker
     {

@@ -33,6 +33,10 @@ namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataServic
         public string Sex { get; set; }
     }
 
+    public class Post : EntityBase
+    {
+    }
+
     public class SignatoryInformation : EntityBase
     {
         public string FirstName { get; set; }

@@ -6,6 +6,13 @@ using Selise.Ecap.Entity;
 
 namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.SAA
 {
+    public class CourseRating : EntityBase
+    {
+        public string UserCount { get; set; }
+
+        public int RatingCount { get; set; }
+    }
+
     public class Customer : EntityBase
     {
     }

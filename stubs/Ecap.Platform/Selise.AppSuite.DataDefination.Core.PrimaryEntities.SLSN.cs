@@ -6,6 +6,10 @@ using Selise.Ecap.Entity;
 
 namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.SLSN
 {
+    public class AdvisorDenormalized : EntityBase
+    {
+    }
+
     public class Employment : EntityBase
     {
     }
@@ -19,6 +23,14 @@ namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.SLSN
     }
 
     public class Goals : EntityBase
+    {
+    }
+
+    public class Insure : EntityBase
+    {
+    }
+
+    public class InvestInsure : EntityBase
     {
     }
 

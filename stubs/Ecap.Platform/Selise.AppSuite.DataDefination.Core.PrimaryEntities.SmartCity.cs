@@ -10,6 +10,10 @@ namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity
     {
     }
 
+    public class Client : EntityBase
+    {
+    }
+
     public class ClientPlace : EntityBase
     {
         public string ClientName { get; set; }
@@ -24,6 +28,10 @@ namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity
     }
 
     public class ClientSite : EntityBase
+    {
+    }
+
+    public class Observation : EntityBase
     {
     }
 
@@ -66,6 +74,10 @@ namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity
         public string ConstructionProductName { get; set; }
     }
 
+    public class ProjectSite : EntityBase
+    {
+    }
+
     public class ReportInformation : EntityBase
     {
         public string ReportName { get; set; }
@@ -77,6 +89,14 @@ namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity
         public string QueryInfo { get; set; }
     }
 
+    public class Shipment : EntityBase
+    {
+    }
+
+    public class SiteManager : EntityBase
+    {
+    }
+
     public class SiteMap : EntityBase
     {
         public string ClientSiteId { get; set; }
@@ -85,5 +105,9 @@ namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity
     public class SiteStats : EntityBase
     {
         public string SiteId { get; set; }
+    }
+
+    public class SiteVendor : EntityBase
+    {
     }
 }

@@ -111,6 +111,10 @@ namespace Selise.AppSuite.DataDefination.Core.Workflow
         public string IdentificationSecondPolicyHolderUniqueIdentityNumber { get; set; }
     }
 
+    public class ChangeOfAddress : EntityBase
+    {
+    }
+
     public class LossInsurancePolicy : EntityBase
     {
         public string LossInsuranceFirstPolicyHolderPolicyNo { get; set; }
@@ -297,7 +301,15 @@ namespace Selise.AppSuite.DataDefination.Core.Workflow
         public string DocumentTypeName { get; set; }
     }
 
+    public class WorkflowInstence : EntityBase
+    {
+    }
+
     public class WorkflowPathDefined : EntityBase
+    {
+    }
+
+    public class WorkflowPathDefinedInstance : EntityBase
     {
     }
 }

@@ -40,5 +40,7 @@ namespace Selise.Ecap.Entity
         public string ChildEntityName { get; set; }
 
         public string ChildEntityID { get; set; }
+
+        public string[] EmbededInfo { get; set; }
     }
 }

@@ -2,6 +2,7 @@
 // attribute that names a validator's tag, and the validation repository contract (answered here by
 // Ecap.Platform.InMemoryValidationStore).
 using System;
+using System.Collections.Generic;
 using Selise.Ecap.Entity;
 using FluentValidation;
 using FluentValidation.Results;
@@ -33,10 +34,14 @@ namespace Selise.Ecap.TagValidator
     {
         object GetFullItemById(string id, string className, Type prototype);
 
+        object GetFullItemByPropertyName(string propertyValue, string entityName, Type type, string propertyName);
+
         bool IsConnectionExists(string parentTypeName, string parentId, string childTypeName, string childId);
 
         bool IsConnectionWithTagsExists(string parentEntityName, string parentEntityId, string childEntityName, string childEntityId, params string[] tags);
 
         bool HasAParent(string childEntityName, string childEntityId, string parentEntityName, string[] tags);
+
+        IEnumerable<object> GetChildren(string parentEntityName, string parentEntityId, string childEntityName, string[] tags, Type type);
     }
 }

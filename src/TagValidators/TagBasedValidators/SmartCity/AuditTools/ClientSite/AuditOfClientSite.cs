@@ -7,6 +7,7 @@ using Selise.Ecap.TagValidator;
 
 namespace TagValidators.TagBasedValidators.SmartCity.AuditTools.ClientSite
 {
+    using Audit = Selise.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity.Audit;
     [ValidationTag("AuditOfClientSite")]
     public class AuditOfClientSite : ITagSpecificValidator<Connection>
     {

@@ -6,6 +6,7 @@ using Selise.Ecap.TagValidator;
 
 namespace TagValidators.TagBasedValidators.SmartCity.AuditTools.Audit
 {
+    using SiteMap = Selise.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity.SiteMap;
     public class SiteMapOfAudit : ITagSpecificValidator<Connection>
     {
         private readonly IValidationRepository _validationRepository;
