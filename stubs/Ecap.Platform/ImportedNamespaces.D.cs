@@ -55,3 +55,73 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.WF
     {
     }
 }
+
+namespace Dalsalix.Ecap.Contracts.ORM.Repositories
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Dalsalix.Ecap.Contracts.Services.SiteSetting
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Dalsalix.Ecap.Framework.Domain.ValueObjects
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Dalsalix.Ecap.Infrastructure.Exceptions
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Dalsalix.Ecap.Entity.MetaDataStructures
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Dalsalix.Ecap.Entity.FormsAndPatterns
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Dalsalix.Ecap.Entity.SerializableClasses
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Dalsalix.Ecap.Framework.FluentValidatorLib
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Dalsalix.Ecap.Framework.Static
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Dalsalix.Ecap.TagValidator.Infrastructure
+{
+    internal static class NamespaceMarker
+    {
+    }
+}

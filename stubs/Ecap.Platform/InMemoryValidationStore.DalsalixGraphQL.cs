@@ -1,5 +1,6 @@
 // The in-memory store joined to the repository contracts of framework family DG (Dalsalix.Ecap.GraphQL.TagValidator):
-// its IRepository, and the calls its validators make on Dalsalix.Ecap.Infrastructure.IValidationRepository.
+// its IRepository, and the calls of Dalsalix.Ecap.Infrastructure.IValidationRepository (families D and DG) that the
+// store's main part does not answer.
 using System;
 using System.Linq;
 using System.Linq.Expressions;

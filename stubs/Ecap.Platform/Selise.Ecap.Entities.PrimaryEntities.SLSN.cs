@@ -6,6 +6,22 @@ using Selise.Ecap.GraphQL.Entity;
 
 namespace Selise.Ecap.Entities.PrimaryEntities.SLSN
 {
+    public class ProductCard : EntityBase
+    {
+    }
+
+    public class ProductSharedData : EntityBase
+    {
+    }
+
+    public class Retirement : EntityBase
+    {
+    }
+
+    public class SOLTEDEXProduct : EntityBase
+    {
+    }
+
     public class SnBusinessOppurtunity : EntityBase
     {
     }

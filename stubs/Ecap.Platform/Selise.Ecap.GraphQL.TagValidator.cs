@@ -1,13 +1,11 @@
-// Stand-in for the platform namespace Selise.Ecap.GraphQL.TagValidator (framework family SG): the validator base classes,
-// the validation repository contract (answered here by Ecap.Platform.InMemoryValidationStore) and the provider of the
-// signed-in user's context (Ecap.Platform.SeliseGraphQLSecurityContextProvider).
+// Stand-in for the platform namespace Selise.Ecap.GraphQL.TagValidator (framework family SG): the validator base classes
+// and the validation repository contract (answered here by Ecap.Platform.InMemoryValidationStore).
 using System;
 using System.Linq;
 using System.Linq.Expressions;
 using FluentValidation;
 using FluentValidation.Results;
 using Selise.Ecap.GraphQL.Entity;
-using Selise.Ecap.Infrastructure;
 
 namespace Selise.Ecap.GraphQL.TagValidator
 {
@@ -25,6 +23,8 @@ namespace Selise.Ecap.GraphQL.TagValidator
     {
         object GetFullItemById(string itemId, string entityName, Type type);
 
+        T GetFullItemById<T>(string itemId, string entityName);
+
         bool IsConnectionExists(string parentEntityName, string parentEntityId, string childEntityName, string childEntityId);
 
         bool IsConnectionWithTagsExists(string parentEntityName, string parentEntityId, string childEntityName, string childEntityId, string[] tags);
@@ -32,10 +32,5 @@ namespace Selise.Ecap.GraphQL.TagValidator
         bool HasAParent(string childEntityName, string childEntityId, string parentEntityName, string[] tags);
 
         IQueryable<T> GetItems<T>(Expression<Func<T, bool>> dataFilters);
-    }
-
-    public interface ISecurityContextProvider
-    {
-        SecurityContext GetSecurityContext();
     }
 }
