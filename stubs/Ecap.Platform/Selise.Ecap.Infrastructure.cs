@@ -1,7 +1,7 @@
 // Stand-in for the platform namespace Selise.Ecap.Infrastructure: the signed-in user's context and its provider
 // (Ecap.Platform.SeliseGraphQLSecurityContextProvider; the SG validators name it
-// Selise.Ecap.Infrastructure.ISecurityContextProvider), and the repository contract (answered here by
-// Ecap.Platform.InMemoryValidationStore).
+// Selise.Ecap.Infrastructure.ISecurityContextProvider), the repository contract (answered here by
+// Ecap.Platform.InMemoryValidationStore) and family S's logger contract (written to the console by Ecap.Platform.ConsoleLogger).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -26,5 +26,16 @@ namespace Selise.Ecap.Infrastructure
         T GetItem<T>(Expression<Func<T, bool>> dataFilters);
 
         IQueryable<T> GetItems<T>(Expression<Func<T, bool>> dataFilters);
+    }
+
+    public interface ISimpleLogger
+    {
+    }
+}
+
+namespace Ecap.Platform
+{
+    public partial class ConsoleLogger : Selise.Ecap.Infrastructure.ISimpleLogger
+    {
     }
 }
