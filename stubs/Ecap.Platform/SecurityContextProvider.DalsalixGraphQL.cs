@@ -1,5 +1,5 @@
 // Stand-in for the platform's provider of the signed-in user's context (Dalsalix.Ecap.Infrastructure.ISecurityContextProvider,
-// taken by the validators of framework family DG): the host builds it with the --user value.
+// taken by the validators of framework family DG): the host builds it with --user and the store, which holds the user's roles.
 using Dalsalix.Ecap.Infrastructure;
 
 namespace Ecap.Platform
@@ -8,15 +8,17 @@ namespace Ecap.Platform
     {
         private readonly string userId;
 
-        public DalsalixGraphQLSecurityContextProvider(string userId)
+        private readonly InMemoryValidationStore store;
+
+        public DalsalixGraphQLSecurityContextProvider(string userId, InMemoryValidationStore store)
         {
             this.userId = userId;
+            this.store = store;
         }
 
-        // The host knows the user only, not the user's roles.
         public SecurityContext GetSecurityContext()
         {
-            return new SecurityContext { UserId = userId, Roles = new string[0] };
+            return new SecurityContext { UserId = userId, Roles = store.UserRoles(userId) };
         }
     }
 }
