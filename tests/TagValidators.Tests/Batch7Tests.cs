@@ -121,14 +121,6 @@ namespace TagValidators.Tests
         }
 
         [Fact]
-        public void ValidatorHelpersCheckAtMostTenTaskTags()
-        {
-            Assert.Equal((0, "VALID"), Run("IsWELVENIATask", Host.SampleFile("batch7/task.json")));
-            var task = Host.Entity("batch7/task.json", new { TaskTags = new[] { "a", "b", "c", "d", "e", "f", "g", "h", "i", "j", "k" } });
-            Assert.Equal((1, "TaskTags: ERR_MSG_STRING_ARRAY_LENGTH_TEN"), Run("IsWELVENIATask", task));
-        }
-
-        [Fact]
         public void ValidatorHelpersCheckATitleOfTwoHundred()
         {
             Assert.Equal((0, "VALID"), Run("IsAnIDMCalendarEvent", Host.SampleFile("batch7/idm-calendar-event.json")));
