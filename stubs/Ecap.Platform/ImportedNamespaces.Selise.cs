@@ -244,3 +244,10 @@ namespace Selise.Framework.DataService.Entity.Contracts
     {
     }
 }
+
+namespace DataAccess.DataRepository.SLPP
+{
+    internal static class NamespaceMarker
+    {
+    }
+}

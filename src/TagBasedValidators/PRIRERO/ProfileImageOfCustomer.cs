@@ -8,6 +8,7 @@ using Selise.Ecap.SimpleLogger.Contracts;
 using Selise.Ecap.TagValidator;
 using FluentValidation;
 using FluentValidation.Internal;
+using DataAccess.DataRepository.SLPP;
 
 namespace TagValidators.TagBasedValidators.PRIRERO
 {
