@@ -3,7 +3,6 @@ using FluentValidation;
 using Dalsalix.Ecap.TagValidator;
 using Dalsalix.Ecap.Infrastructure;
 using FluentValidation.Results;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators
 {

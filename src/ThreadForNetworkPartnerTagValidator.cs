@@ -6,7 +6,6 @@ using Dalsalix.Ecap.TagValidator;
 using Dalsalix.Ecap.Infrastructure;
 
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SAA;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators
 {

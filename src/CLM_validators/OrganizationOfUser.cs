@@ -5,7 +5,6 @@ using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.Security;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity;
 using Dalsalix.Ecap.Entity;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.SmartCity.CLM
 {

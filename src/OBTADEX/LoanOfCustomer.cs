@@ -10,7 +10,6 @@ using FluentValidation.Results;
 using Dalsalix.Ecap.Entity.BuiltInEntity;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using System.Collections.Generic;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 using Args = System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<string>>;
 
 

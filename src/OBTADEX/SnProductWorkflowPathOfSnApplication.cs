@@ -11,7 +11,6 @@ using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.WF;
 #endregion
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {

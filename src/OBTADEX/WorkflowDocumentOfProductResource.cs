@@ -8,7 +8,6 @@ using Dalsalix.Ecap.Infrastructure;
 
 
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {

@@ -1,6 +1,7 @@
-// Stand-in for the platform namespace Dalsalix.Ecap.GraphQL.TagValidator (framework family DG): the validator base classes and the
-// MongoDB repository contract that validators take (answered here by Ecap.Platform.InMemoryValidationStore).
+// Stand-in for the platform namespace Dalsalix.Ecap.GraphQL.TagValidator (framework family DG): the validator base classes, the
+// validation repository contract and the MongoDB repository contract that validators take (answered here by Ecap.Platform.InMemoryValidationStore).
 using System;
+using System.Linq;
 using System.Linq.Expressions;
 using Dalsalix.Ecap.GraphQL.Entity;
 using FluentValidation;
@@ -21,5 +22,16 @@ namespace Dalsalix.Ecap.GraphQL.TagValidator
     public interface IRepository
     {
         T GetItem<T>(Expression<Func<T, bool>> dataFilters);
+    }
+
+    public interface IValidationRepository
+    {
+        object GetFullItemById(string itemId, string schemaName, Type entityType);
+
+        bool IsConnectionExists(string parentEntityName, string parentEntityId, string childEntityName, string childEntityId);
+
+        IQueryable<T> GetItems<T>(Expression<Func<T, bool>> dataFilters);
+
+        object GetFullItemByPropertyName(string propertyValue, string schemaName, Type entityType, string propertyName);
     }
 }

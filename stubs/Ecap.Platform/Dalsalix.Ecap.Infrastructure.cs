@@ -1,8 +1,6 @@
 // Stand-in for the platform namespace Dalsalix.Ecap.Infrastructure: the signed-in user's context (and its provider) and the
-// validation repository contract (answered here by Ecap.Platform.InMemoryValidationStore).
+// logger contract (written to the console by Ecap.Platform.ConsoleLogger).
 using System;
-using System.Linq;
-using System.Linq.Expressions;
 
 namespace Dalsalix.Ecap.Infrastructure
 {
@@ -18,22 +16,19 @@ namespace Dalsalix.Ecap.Infrastructure
         SecurityContext GetSecurityContext();
     }
 
-    public interface IValidationRepository
+    public interface ISimpleLogger
     {
-        object GetFullItemById(string itemId, string schemaName, Type entityType);
+        void LogError(string message, Exception exception);
+    }
+}
 
-        bool IsConnectionExists(string parentEntityName, string parentEntityId, string childEntityName, string childEntityId);
-
-        bool IsConnectionWithTagsExists(string parentEntityName, string parentEntityId, string childEntityName, string childEntityId, string[] tags);
-
-        object GetParent(string childEntityName, string childEntityId, string parentEntityName, string[] tags, Type type);
-
-        bool HasAParent(string childEntityName, string childEntityId, string parentEntityName, string[] tags);
-
-        bool HasAChild(string parentEntityName, string parentEntityId, string childEntityName, string[] tags);
-
-        IQueryable<T> GetItems<T>(Expression<Func<T, bool>> dataFilters);
-
-        object GetFullItemByPropertyName(string propertyValue, string schemaName, Type entityType, string propertyName);
+namespace Ecap.Platform
+{
+    public partial class ConsoleLogger
+    {
+        void Dalsalix.Ecap.Infrastructure.ISimpleLogger.LogError(string message, Exception exception)
+        {
+            Console.Error.WriteLine($"error: {message}");
+        }
     }
 }

@@ -1,22 +1,8 @@
-// Stand-in for the platform namespace Dalsalix.Ecap.SimpleLogger.Contracts: the logger contract
-// (written to the console by Ecap.Platform.ConsoleLogger).
-using System;
-
+// Stand-in for the platform namespace Dalsalix.Ecap.SimpleLogger.Contracts, which the built validators import but take no
+// member from (their logger contract is Dalsalix.Ecap.Infrastructure.ISimpleLogger): an internal marker type only.
 namespace Dalsalix.Ecap.SimpleLogger.Contracts
 {
-    public interface ISimpleLogger
+    internal static class NamespaceMarker
     {
-        void LogError(string message, Exception exception);
-    }
-}
-
-namespace Ecap.Platform
-{
-    public partial class ConsoleLogger
-    {
-        void Dalsalix.Ecap.SimpleLogger.Contracts.ISimpleLogger.LogError(string message, Exception exception)
-        {
-            Console.Error.WriteLine($"error: {message}");
-        }
     }
 }

@@ -1,5 +1,5 @@
 // The in-memory store joined to the repository contracts of framework family DG (Dalsalix.Ecap.GraphQL.TagValidator):
-// its IRepository, and the calls of Dalsalix.Ecap.Infrastructure.IValidationRepository (families D and DG) that the
+// its IRepository and IValidationRepository, with the calls of these and of family D's IValidationRepository that the
 // store's main part does not answer.
 using System;
 using System.Linq;
@@ -8,7 +8,7 @@ using Newtonsoft.Json.Linq;
 
 namespace Ecap.Platform
 {
-    public partial class InMemoryValidationStore : Dalsalix.Ecap.GraphQL.TagValidator.IRepository
+    public partial class InMemoryValidationStore : Dalsalix.Ecap.GraphQL.TagValidator.IRepository, Dalsalix.Ecap.GraphQL.TagValidator.IValidationRepository
     {
         public T GetItem<T>(Expression<Func<T, bool>> dataFilters)
         {

@@ -7,7 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
 using Dalsalix.Ecap.Entity;
-using Dalsalix.Ecap.Infrastructure;
+using Dalsalix.Ecap.TagValidator;
 using Dalsalix.Ecap.Infrastructure.Repository.Contracts;
 using Newtonsoft.Json.Linq;
 

@@ -5,7 +5,6 @@ using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
 using FluentValidation;
 using FluentValidation.Results;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {

@@ -6,7 +6,6 @@ using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX;
 using TagValidators.MigratedFromWorkflow;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 namespace TagValidators.TagBasedValidators.OBTADEX
 {
     public class IsABankAccount : ITagSpecificValidator<BankAccount>

@@ -6,7 +6,6 @@ using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.AppSuite.DataDefination.Core;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using TagValidators.MigratedFromWorkflow;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {

@@ -6,7 +6,6 @@ using Dalsalix.AppSuite.DataDefination.Core;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX;
 using TagValidators.MigratedFromWorkflow;
 using Dalsalix.Ecap.Entity;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {

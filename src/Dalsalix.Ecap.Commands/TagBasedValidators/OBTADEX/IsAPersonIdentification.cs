@@ -4,7 +4,6 @@ using FluentValidation;
 using Dalsalix.Ecap.TagValidator;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX;
 using TagValidators.MigratedFromWorkflow;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {

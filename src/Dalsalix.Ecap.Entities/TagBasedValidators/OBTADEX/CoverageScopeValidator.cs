@@ -18,7 +18,6 @@ using Dalsalix.Ecap.SecurityManagement.Contracts.Models.UserManagement;
 using Dalsalix.Ecap.Framework.Contracts;
 using Dalsalix.Ecap.Entity.Models.RegularQueries;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SLSN;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 
 

@@ -3,7 +3,6 @@ using Dalsalix.Ecap.Entity;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
 using System;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 using SupportTicket = Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SAA.SupportTicket;
 using MessageThread = Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SAA.MessageThread;
 

@@ -9,7 +9,6 @@ using Dalsalix.Ecap.Infrastructure.Repository.Contracts;
 using Dalsalix.Ecap.Framework;
 using System.Linq.Expressions;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SLSN;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 
 namespace TagValidators.TagBasedValidators.OBTADEX {

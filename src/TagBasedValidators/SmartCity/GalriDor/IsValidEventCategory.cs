@@ -3,7 +3,6 @@ using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.GalriDor;
 using Dalsalix.Ecap.Entity;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.SmartCity.GalriDor
 {

@@ -4,7 +4,6 @@ using Dalsalix.Ecap.Entity;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
 using Dalsalix.AppSuite.DataDefination.Core.Generic;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.PRIVALIO
 {

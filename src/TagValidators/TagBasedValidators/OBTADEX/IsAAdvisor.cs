@@ -5,7 +5,6 @@ using Dalsalix.Ecap.Entity;
 using FluentValidation;
 using FluentValidation.Results;
 using TagValidators.MigratedFromWorkflow;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {

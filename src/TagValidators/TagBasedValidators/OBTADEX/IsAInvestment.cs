@@ -1,4 +1,3 @@
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 namespace TagValidators.TagBasedValidators.OBTADEX
 {
     using FluentValidation;

@@ -3,7 +3,6 @@ using Dalsalix.Ecap.Entity;
 using Dalsalix.Ecap.TagValidator;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SLSN;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 
 namespace TagValidators.TagBasedValidators.OBTADEX

@@ -5,7 +5,6 @@ using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.PELROMEX;
 using Dalsalix.Ecap.Entity;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.PELROMEX
 {

@@ -2,7 +2,6 @@ using FluentValidation;
 using Dalsalix.Ecap.Entity;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.PRIVALIO
 {

@@ -6,7 +6,6 @@ using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.PrineRia;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.Prineria
 {

@@ -6,7 +6,6 @@ using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.Security;
 using Dalsalix.Ecap.Entity;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.Prineria
 {

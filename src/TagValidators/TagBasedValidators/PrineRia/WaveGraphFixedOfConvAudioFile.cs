@@ -6,7 +6,6 @@ using Dalsalix.Ecap.Entity;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
 using System.Linq;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 
 namespace TagValidators.TagBasedValidators.Prineria

@@ -5,7 +5,6 @@ using FluentValidation;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Dalsalix.Ecap.TagValidator;
 using Dalsalix.Ecap.Infrastructure;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators
 {

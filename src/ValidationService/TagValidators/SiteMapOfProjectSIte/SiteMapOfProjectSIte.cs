@@ -4,7 +4,6 @@ using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities;
 using Dalsalix.AppSuite.DataDefination.Core;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators
 {

@@ -4,7 +4,6 @@ using Dalsalix.Ecap.TagValidator;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SLSN;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 
 namespace TagValidators.TagBasedValidators.OBTADEX

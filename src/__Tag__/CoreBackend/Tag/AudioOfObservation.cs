@@ -12,9 +12,9 @@ namespace TagValidators
 {
     public class AudioOfObservation : ITagSpecificValidator<Dalsalix.Ecap.GraphQL.Entity.Connection>
     {
-        private readonly Dalsalix.Ecap.Infrastructure.IValidationRepository _validationRepository;
+        private readonly Dalsalix.Ecap.GraphQL.TagValidator.IValidationRepository _validationRepository;
         private readonly Dalsalix.Ecap.Infrastructure.ISecurityContextProvider _siteToken;
-        public AudioOfObservation(Dalsalix.Ecap.Infrastructure.IValidationRepository validationRepository,
+        public AudioOfObservation(Dalsalix.Ecap.GraphQL.TagValidator.IValidationRepository validationRepository,
                                            Dalsalix.Ecap.Infrastructure.ISecurityContextProvider siteToken)
         {
             _validationRepository = validationRepository;

@@ -12,9 +12,9 @@ namespace TagValidators
 {
     public class ClientModuleOfClient : ITagSpecificValidator<Dalsalix.Ecap.GraphQL.Entity.Connection>
     {
-        private readonly Dalsalix.Ecap.Infrastructure.IValidationRepository _validationRepository;
+        private readonly Dalsalix.Ecap.GraphQL.TagValidator.IValidationRepository _validationRepository;
         private readonly Dalsalix.Ecap.Infrastructure.ISecurityContextProvider _siteToken;
-        public ClientModuleOfClient(Dalsalix.Ecap.Infrastructure.IValidationRepository validationRepository,
+        public ClientModuleOfClient(Dalsalix.Ecap.GraphQL.TagValidator.IValidationRepository validationRepository,
                                            Dalsalix.Ecap.Infrastructure.ISecurityContextProvider siteToken)
         {
             _validationRepository = validationRepository;

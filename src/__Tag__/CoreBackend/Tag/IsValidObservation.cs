@@ -12,9 +12,9 @@ namespace TagValidators
 {
     public class IsValidObservation : ITagSpecificValidator<Dalsalix.Ecap.Entities.PrimaryEntities.SmartCity.Observation>
     {
-        private readonly Dalsalix.Ecap.Infrastructure.IValidationRepository _validationRepository;
+        private readonly Dalsalix.Ecap.GraphQL.TagValidator.IValidationRepository _validationRepository;
         private readonly Dalsalix.Ecap.Infrastructure.ISecurityContextProvider _siteToken;
-        public IsValidObservation(Dalsalix.Ecap.Infrastructure.IValidationRepository validationRepository,
+        public IsValidObservation(Dalsalix.Ecap.GraphQL.TagValidator.IValidationRepository validationRepository,
                                            Dalsalix.Ecap.Infrastructure.ISecurityContextProvider siteToken)
         {
             _validationRepository = validationRepository;

@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using FluentValidation;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SLSN;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 namespace TagValidators.TagBasedValidators.OBTADEX
 {
     public class CategoryOfSOLTEDEXProduct : ITagSpecificValidator

@@ -6,7 +6,6 @@ using FluentValidation;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SLSN;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 namespace TagValidators.TagBasedValidators.OBTADEX
 {
     public class CustomerLegalInfoDenormalizedOfPerson : ITagSpecificValidator

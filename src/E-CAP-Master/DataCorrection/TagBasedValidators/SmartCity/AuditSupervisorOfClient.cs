@@ -4,7 +4,6 @@ using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity;
 using Dalsalix.Ecap.Entity;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.SmartCity
 {

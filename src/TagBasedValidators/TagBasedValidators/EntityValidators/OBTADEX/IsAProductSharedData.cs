@@ -5,7 +5,6 @@ using Dalsalix.Ecap.TagValidator;
 using FluentValidation.Results;
 using TagValidators.MigratedFromWorkflow;
 using FluentValidation;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {

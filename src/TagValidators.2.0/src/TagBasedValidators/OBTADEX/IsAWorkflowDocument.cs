@@ -5,7 +5,6 @@ using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.Entity;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX;
 using TagValidators.MigratedFromWorkflow;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {

@@ -5,7 +5,7 @@ namespace TagValidators.TagBasedValidators.OBTADEX
 {
     public class IsAEmployment : Dalsalix.Ecap.TagValidator.ITagSpecificValidator<Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX.Employment>
     {
-        public IsAEmployment(Dalsalix.Ecap.Infrastructure.IValidationRepository validationRepository, Dalsalix.Ecap.SimpleLogger.Contracts.ISimpleLogger ecapLogger, Dalsalix.Ecap.Infrastructure.SecurityContext siteToken)
+        public IsAEmployment(Dalsalix.Ecap.TagValidator.IValidationRepository validationRepository, Dalsalix.Ecap.Infrastructure.ISimpleLogger ecapLogger, Dalsalix.Ecap.Infrastructure.SecurityContext siteToken)
         {
             this.validationRepository = validationRepository;
             this.ecapLogger = ecapLogger;
@@ -85,8 +85,8 @@ namespace TagValidators.TagBasedValidators.OBTADEX
 
         #region Fields & Fluentvalidation Methods
 
-        private readonly Dalsalix.Ecap.Infrastructure.IValidationRepository validationRepository;
-        private readonly Dalsalix.Ecap.SimpleLogger.Contracts.ISimpleLogger ecapLogger;
+        private readonly Dalsalix.Ecap.TagValidator.IValidationRepository validationRepository;
+        private readonly Dalsalix.Ecap.Infrastructure.ISimpleLogger ecapLogger;
         private readonly Dalsalix.Ecap.Infrastructure.SecurityContext siteToken;
 
         #endregion

@@ -5,7 +5,7 @@ namespace TagValidators.TagBasedValidators.OBTADEX
 {
     public class IsAEntityBasedChat : Dalsalix.Ecap.TagValidator.ITagSpecificValidator<Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX.EntityBasedChat>
     {
-        public IsAEntityBasedChat(Dalsalix.Ecap.Infrastructure.IValidationRepository validationRepository, Dalsalix.Ecap.SimpleLogger.Contracts.ISimpleLogger ecapLogger, Dalsalix.Ecap.Infrastructure.SecurityContext siteToken)
+        public IsAEntityBasedChat(Dalsalix.Ecap.TagValidator.IValidationRepository validationRepository, Dalsalix.Ecap.Infrastructure.ISimpleLogger ecapLogger, Dalsalix.Ecap.Infrastructure.SecurityContext siteToken)
         {
             this.validationRepository = validationRepository;
             this.ecapLogger = ecapLogger;
@@ -67,8 +67,8 @@ namespace TagValidators.TagBasedValidators.OBTADEX
 
         #region Fields & Fluentvalidation Methods
 
-        private readonly Dalsalix.Ecap.Infrastructure.IValidationRepository validationRepository;
-        private readonly Dalsalix.Ecap.SimpleLogger.Contracts.ISimpleLogger ecapLogger;
+        private readonly Dalsalix.Ecap.TagValidator.IValidationRepository validationRepository;
+        private readonly Dalsalix.Ecap.Infrastructure.ISimpleLogger ecapLogger;
         private readonly Dalsalix.Ecap.Infrastructure.SecurityContext siteToken;
 
         #endregion

@@ -4,7 +4,6 @@ using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.Entity;
 using FluentValidation;
 using System;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.SmartCity.AuditTools.ClientSite
 {

@@ -5,7 +5,6 @@ using FluentValidation;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.StorageService;
 using Newtonsoft.Json.Linq;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.SmartCity.AuditTools.ClientSite
 {

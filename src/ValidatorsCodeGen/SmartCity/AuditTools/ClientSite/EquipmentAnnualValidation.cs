@@ -6,7 +6,6 @@ using Dalsalix.Ecap.Entity;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.StorageService;
 using System.Security.Cryptography;
 using FluentValidation;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.SmartCity.AuditTools.ClientSite
 {

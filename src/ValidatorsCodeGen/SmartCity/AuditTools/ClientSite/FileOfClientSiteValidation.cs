@@ -4,7 +4,6 @@ using Dalsalix.Ecap.Entity;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.StorageService;
 using FluentValidation;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.SmartCity.AuditTools.ClientSite
 {

@@ -8,7 +8,6 @@ using Dalsalix.Ecap.Entity.TagEntities;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
 using System.Linq.Expressions;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.PRIVALIO
 {

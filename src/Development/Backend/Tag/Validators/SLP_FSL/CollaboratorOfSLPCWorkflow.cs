@@ -10,7 +10,6 @@ using Dalsalix.Ecap.Entity.Transaction;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
 using System.Linq.Expressions;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.PRIVALIO
 {

@@ -7,7 +7,6 @@ using Dalsalix.Ecap.Entity.SamuraiAttributes;
 using Dalsalix.Ecap.Entity.TagEntities;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.PRIVALIO
 {

@@ -9,7 +9,6 @@ using Dalsalix.Ecap.Entity;
 using Dalsalix.Ecap.TagValidator;
 using Dalsalix.Ecap.Framework;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {

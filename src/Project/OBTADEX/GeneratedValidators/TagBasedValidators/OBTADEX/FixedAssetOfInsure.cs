@@ -8,7 +8,6 @@ using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX;
 using Dalsalix.Ecap.Entity;
 using Dalsalix.Ecap.TagValidator;
 using Dalsalix.Ecap.Framework;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {

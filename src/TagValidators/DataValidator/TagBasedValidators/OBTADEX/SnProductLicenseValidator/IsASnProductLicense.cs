@@ -5,7 +5,6 @@ using Dalsalix.Ecap.Entity;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
 using TagValidators.MigratedFromWorkflow;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.OBTADEX
 {

@@ -11,7 +11,6 @@ using Dalsalix.Ecap.Entity;
 using Microsoft.CSharp.RuntimeBinder;
 using Dalsalix.Ecap.Infrastructure;
 using FluentValidation.Results;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.SmartCity.CLM
 {

@@ -8,7 +8,6 @@ using Dalsalix.Ecap.TagValidator;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 
 namespace TagValidators.TagBasedValidators.SmartCity.CLM
 {

@@ -4,7 +4,6 @@ using Dalsalix.Ecap.Entity;
 using Dalsalix.Ecap.Entity.MetaDataContext;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.TagValidator;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 namespace TagValidators.TagBasedValidators.SmartCity.CLM
 {
     public class IsValidShipmentEquipment : ITagSpecificValidator<ShipmentEquipment>

@@ -2,7 +2,6 @@ using Dalsalix.Ecap.TagValidator;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities;
 using Dalsalix.Ecap.Infrastructure;
 using FluentValidation;
-using Dalsalix.Ecap.SimpleLogger.Contracts;
 using TagValidators.MigratedFromWorkflow;
 
 namespace TagValidators
