@@ -1,7 +1,5 @@
 // Stand-in for the platform namespace Dalsalix.Ecap.Entity: the entity base class and the connection entity,
 // with only the members the built validators, the store and the host use.
-using System;
-using System.Collections.Generic;
 
 namespace Dalsalix.Ecap.Entity
 {
@@ -16,18 +14,7 @@ namespace Dalsalix.Ecap.Entity
         // Reads the property of that name from the entity's runtime type (schema-defined entities carry their fields as properties).
         public T GetValue<T>(string propertyName)
         {
-            var property = GetType().GetProperty(propertyName?.Trim() ?? string.Empty);
-            var value = property?.GetValue(this);
-            if (value == null)
-            {
-                return default(T);
-            }
-            if (value is T typed)
-            {
-                return typed;
-            }
-            var target = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
-            return (T)Convert.ChangeType(value, target);
+            return global::Ecap.Platform.EntityFields.Read<T>(this, propertyName);
         }
     }
 
