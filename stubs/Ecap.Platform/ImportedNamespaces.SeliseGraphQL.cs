@@ -14,13 +14,6 @@ namespace Selise.AppSuite.DataDefination.Core.Helpers
     }
 }
 
-namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace Selise.Ecap.Entities.JobPortal
 {
     internal static class NamespaceMarker
@@ -239,13 +232,6 @@ namespace Selise.Ecap.Utilities
 }
 
 namespace SeliseBlocks.Genesis.Framework.Utilities
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Dalsalix.Ecap.GraphQL.Entity
 {
     internal static class NamespaceMarker
     {
