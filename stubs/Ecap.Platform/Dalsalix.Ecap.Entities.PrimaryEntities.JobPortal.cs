@@ -61,10 +61,6 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.JobPortal
     {
     }
 
-    public enum Designation
-    {
-    }
-
     public class EmailTemplate : EntityBase
     {
     }

@@ -87,5 +87,6 @@ namespace Selise.Ecap.Entities.PrimaryEntities.PlatformDataService
 
     public class Product : EntityBase
     {
+        public string Title { get; set; }
     }
 }

@@ -45,6 +45,13 @@ namespace TagValidators.Tests
         }
 
         [Fact]
+        public void EntityFieldValidatorBuildingItsRuleByReflectionReadsTheTitle()
+        {
+            Assert.Equal((0, "VALID"), Run("IsWELVENIACarrier", Sample("product.json"), "--entity", "Product", "--user", "user-1"));
+            Assert.Equal((1, "Title: You are not LoggedIn user"), Run("IsWELVENIACarrier", Sample("product.json"), "--entity", "Product"));
+        }
+
+        [Fact]
         public void EntityFieldValidatorRequiresTheEmail()
         {
             var empty = Host.Entity("batch6/person.json", new { Email = "" });
