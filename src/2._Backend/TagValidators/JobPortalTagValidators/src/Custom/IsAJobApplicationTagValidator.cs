@@ -49,7 +49,7 @@ namespace TagValidators
 
         private bool IsAValidPerson(List<PersonPartial>? arg)
         {
-            var consultantsIds = arg!.Select(i => i._id).ToList();
+            var consultantsIds = (arg ?? new List<PersonPartial>()).Select(i => i._id).ToList();
             var s=validationRepository
                     .GetItems<Person>(x => consultantsIds.Contains(x.ItemId)).ToList();
             return consultantsIds.Count == s.Count;
