@@ -31,6 +31,7 @@ namespace TagValidators
 
         private bool IsValidApplicationId(List<string>? arg)
         {
+            if (arg == null) return true;
             var ss = validationRepository
                 .GetItems<JobApplication>(x => arg!.Contains(x.ItemId)).ToList();
             return arg!.Count == ss.Count;
