@@ -32,7 +32,7 @@ namespace TagValidators
             var fowIdList = new List<string>();
             if (arg.ExperienceOnFoW1 != null) { fowIdList.Add(arg.ExperienceOnFoW1.FieldOfWork.ItemId); }
             if (arg.ExperienceOnFoW2 != null) { fowIdList.Add(arg.ExperienceOnFoW2.FieldOfWork.ItemId); }
-            CheckFOWValid(fowIdList);
+            if (!CheckFOWValid(fowIdList)) { return false; }
             if(arg.ExperienceOnFoW1!=null)
             {
                 var founctionIds = arg.ExperienceOnFoW1.FunctionIds;
