@@ -213,7 +213,7 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.JobPortal
     {
         public string Data { get; set; }
 
-        public string IsActive { get; set; }
+        public bool IsActive { get; set; }
 
         public string MemoryIndex { get; set; }
 

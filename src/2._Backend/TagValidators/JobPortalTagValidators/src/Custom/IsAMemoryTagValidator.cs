@@ -22,7 +22,7 @@ namespace TagValidators
             RuleFor(m => m.MemoryIndex)
                 .NotEmpty().WithMessage("MEMORYINDEX_REQUIRED");
             RuleFor(m => m.IsActive)
-                .NotEmpty().WithMessage("ISACTIVE_REQUIRED");
+                .NotNull().WithMessage("ISACTIVE_REQUIRED");
         }
 
         public override ValidationResult IsSatisfiedby(TempMemory entity)
