@@ -62,6 +62,11 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
             }
             else
             {
+                if (!IsAllowdToUpdate(existingUser.CreatedBy))
+                {
+                    return false;
+                }
+
                 var validPartner = (person.CompanyName == existingUser.CompanyName ? true : IsAValidPartnerName(person.CompanyName));
                 var validCompanyId = (person.EpwCompanyId.ToString() == existingUser.EpwCompanyId.ToString()  ? true : IsAValidCompanyId(person));
                 var validSubsidiaryName = (person.Organization == existingUser.Organization  ? true : IsAValidSubsidiaryName(person));
@@ -104,7 +109,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
             var UserId = sec.UserId;
             var roles = sec.Roles.ToList();
 
-            if (UserId.Equals(CreatorId) || roles.Contains("admin"))
+            if (UserId?.Equals(CreatorId) == true || roles.Contains("admin"))
             {
                 return true;
             }
