@@ -56,45 +56,45 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
 
             if (IsInvestmentStrategyAssetCash)
             {
-                if (int.Parse(InvestmentStrategyAssetCashMinPercentage) > 100 || int.Parse(InvestmentStrategyAssetCashMinPercentage) < 0)
+                if (!ValidatorHelpers.IsValidInt(InvestmentStrategyAssetCashMinPercentage) || int.Parse(InvestmentStrategyAssetCashMinPercentage) > 100 || int.Parse(InvestmentStrategyAssetCashMinPercentage) < 0)
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetCashMinPercentage", "Validation failed."));
                 }
-                if (int.Parse(InvestmentStrategyAssetCashMaxPercentage) > 100  || int.Parse(InvestmentStrategyAssetCashMaxPercentage) < 0)
+                if (!ValidatorHelpers.IsValidInt(InvestmentStrategyAssetCashMaxPercentage) || int.Parse(InvestmentStrategyAssetCashMaxPercentage) > 100  || int.Parse(InvestmentStrategyAssetCashMaxPercentage) < 0)
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetCashMaxPercentage", "Validation failed."));
                 }
-                if (int.Parse(InvestmentStrategyAssetCashMinPercentage) > int.Parse(InvestmentStrategyAssetCashMaxPercentage))
+                if (ValidatorHelpers.IsValidInt(InvestmentStrategyAssetCashMinPercentage) && ValidatorHelpers.IsValidInt(InvestmentStrategyAssetCashMaxPercentage) && int.Parse(InvestmentStrategyAssetCashMinPercentage) > int.Parse(InvestmentStrategyAssetCashMaxPercentage))
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetCashMinPercentage-InvestmentStrategyAssetCashMaxPercentage", "Validation failed."));
                 }
             }
             if (IsInvestmentStrategyAssetShare)
             {
-                if (int.Parse(InvestmentStrategyAssetShareMinPercentage) > 100 || int.Parse(InvestmentStrategyAssetShareMinPercentage) < 0)
+                if (!ValidatorHelpers.IsValidInt(InvestmentStrategyAssetShareMinPercentage) || int.Parse(InvestmentStrategyAssetShareMinPercentage) > 100 || int.Parse(InvestmentStrategyAssetShareMinPercentage) < 0)
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetShareMinPercentage", "Validation failed."));
                 }
-                if (int.Parse(InvestmentStrategyAssetShareMaxPercentage) > 100 || int.Parse(InvestmentStrategyAssetShareMaxPercentage) < 0)
+                if (!ValidatorHelpers.IsValidInt(InvestmentStrategyAssetShareMaxPercentage) || int.Parse(InvestmentStrategyAssetShareMaxPercentage) > 100 || int.Parse(InvestmentStrategyAssetShareMaxPercentage) < 0)
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetShareMaxPercentage", "Validation failed."));
                 }
-                if (int.Parse(InvestmentStrategyAssetShareMinPercentage) > int.Parse(InvestmentStrategyAssetShareMaxPercentage))
+                if (ValidatorHelpers.IsValidInt(InvestmentStrategyAssetShareMinPercentage) && ValidatorHelpers.IsValidInt(InvestmentStrategyAssetShareMaxPercentage) && int.Parse(InvestmentStrategyAssetShareMinPercentage) > int.Parse(InvestmentStrategyAssetShareMaxPercentage))
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetShareMinPercentage-InvestmentStrategyAssetShareMaxPercentage", "Validation failed."));
                 }
             }
             if (IsInvestmentStrategyAssetBond)
             {
-                if (int.Parse(InvestmentStrategyAssetBondMinPercentage) > 100 || int.Parse(InvestmentStrategyAssetBondMinPercentage) < 0)
+                if (!ValidatorHelpers.IsValidInt(InvestmentStrategyAssetBondMinPercentage) || int.Parse(InvestmentStrategyAssetBondMinPercentage) > 100 || int.Parse(InvestmentStrategyAssetBondMinPercentage) < 0)
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetBondMinPercentage", "Validation failed."));
                 }
-                if (int.Parse(InvestmentStrategyAssetBondMaxPercentage) > 100 || int.Parse(InvestmentStrategyAssetBondMaxPercentage) < 0)
+                if (!ValidatorHelpers.IsValidInt(InvestmentStrategyAssetBondMaxPercentage) || int.Parse(InvestmentStrategyAssetBondMaxPercentage) > 100 || int.Parse(InvestmentStrategyAssetBondMaxPercentage) < 0)
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetBondMaxPercentage", "Validation failed."));
                 }
-                if (int.Parse(InvestmentStrategyAssetBondMinPercentage) > int.Parse(InvestmentStrategyAssetBondMaxPercentage))
+                if (ValidatorHelpers.IsValidInt(InvestmentStrategyAssetBondMinPercentage) && ValidatorHelpers.IsValidInt(InvestmentStrategyAssetBondMaxPercentage) && int.Parse(InvestmentStrategyAssetBondMinPercentage) > int.Parse(InvestmentStrategyAssetBondMaxPercentage))
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetBondMinPercentage-InvestmentStrategyAssetBondMaxPercentage", "Validation failed."));
                 }
@@ -105,15 +105,15 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 {
                     failures.Add(new ValidationFailure("IsInvestmentStrategyAssetOtherValue", "Validation failed."));
                 }
-                if (int.Parse(InvestmentStrategyAssetOtherMinPercentage) > 100 || int.Parse(InvestmentStrategyAssetOtherMinPercentage) < 0)
+                if (!ValidatorHelpers.IsValidInt(InvestmentStrategyAssetOtherMinPercentage) || int.Parse(InvestmentStrategyAssetOtherMinPercentage) > 100 || int.Parse(InvestmentStrategyAssetOtherMinPercentage) < 0)
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetOtherMinPercentage", "Validation failed."));
                 }
-                if (int.Parse(InvestmentStrategyAssetOtherMaxPercentage) > 100 || int.Parse(InvestmentStrategyAssetOtherMaxPercentage) < 0)
+                if (!ValidatorHelpers.IsValidInt(InvestmentStrategyAssetOtherMaxPercentage) || int.Parse(InvestmentStrategyAssetOtherMaxPercentage) > 100 || int.Parse(InvestmentStrategyAssetOtherMaxPercentage) < 0)
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetOtherMaxPercentage", "Validation failed."));
                 }
-                if (int.Parse(InvestmentStrategyAssetOtherMinPercentage) > int.Parse(InvestmentStrategyAssetOtherMaxPercentage))
+                if (ValidatorHelpers.IsValidInt(InvestmentStrategyAssetOtherMinPercentage) && ValidatorHelpers.IsValidInt(InvestmentStrategyAssetOtherMaxPercentage) && int.Parse(InvestmentStrategyAssetOtherMinPercentage) > int.Parse(InvestmentStrategyAssetOtherMaxPercentage))
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetOtherMinPercentage-InvestmentStrategyAssetOtherMaxPercentage", "Validation failed."));
                 }
