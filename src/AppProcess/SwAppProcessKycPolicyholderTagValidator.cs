@@ -124,7 +124,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
 
             if (IsKYCPolicyholderOneAssetsRealEstate == true)
             {
-                if (string.IsNullOrEmpty(KYCPolicyholderOneAssetsRealEstatePercentage) || int.Parse(KYCPolicyholderOneAssetsRealEstatePercentage) > 100 || int.Parse(KYCPolicyholderOneAssetsRealEstatePercentage) < 0)
+                if (string.IsNullOrEmpty(KYCPolicyholderOneAssetsRealEstatePercentage) || !int.TryParse(KYCPolicyholderOneAssetsRealEstatePercentage, out var realEstatePercentage) || realEstatePercentage > 100 || realEstatePercentage < 0)
                 {
                     failures.Add(new ValidationFailure("KYCPolicyholderOneAssetsRealEstatePercentage", "Validation failed."));
                 }
@@ -132,7 +132,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
 
             if (IsKYCPolicyholderOneAssetsSecurities == true)
             {
-                if (string.IsNullOrEmpty(KYCPolicyholderOneAssetsSecuritiesPercentage) || int.Parse(KYCPolicyholderOneAssetsSecuritiesPercentage) > 100 || int.Parse(KYCPolicyholderOneAssetsSecuritiesPercentage) < 0)
+                if (string.IsNullOrEmpty(KYCPolicyholderOneAssetsSecuritiesPercentage) || !int.TryParse(KYCPolicyholderOneAssetsSecuritiesPercentage, out var securitiesPercentage) || securitiesPercentage > 100 || securitiesPercentage < 0)
                 {
                     failures.Add(new ValidationFailure("KYCPolicyholderOneAssetsSecuritiesPercentage", "Validation failed."));
                 }
@@ -146,7 +146,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
                 if (IsKYCPolicyholderOneAssetsOther == true)
                 {
-                    if (string.IsNullOrEmpty(KYCPolicyholderOneAssetsOtherPercentage) || int.Parse(KYCPolicyholderOneAssetsOtherPercentage) > 100 || int.Parse(KYCPolicyholderOneAssetsOtherPercentage) < 0)
+                    if (string.IsNullOrEmpty(KYCPolicyholderOneAssetsOtherPercentage) || !int.TryParse(KYCPolicyholderOneAssetsOtherPercentage, out var otherPercentage) || otherPercentage > 100 || otherPercentage < 0)
                     {
                         failures.Add(new ValidationFailure("KYCPolicyholderOneAssetsOtherPercentage", "Validation failed."));
                     }
