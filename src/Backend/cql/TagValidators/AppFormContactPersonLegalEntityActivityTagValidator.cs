@@ -91,8 +91,20 @@ namespace TagValidators
             foreach (var item in DOBValidationProperties)
             {
                 var value = JsonHelpers.GetValue<string>(entity, item);
-                var date = value != null ? (Convert.ToDateTime(value)).Date : DateTime.Today;
-                var isValidDob = date < DateTime.Today;
+                if (string.IsNullOrEmpty(value))
+                {
+                    continue;
+                }
+
+                DateTime parsedDate;
+                if (!DateTime.TryParse(value, out parsedDate))
+                {
+                    errors.Add(new ValidationFailure(item, "Invalid Date."));
+                    continue;
+                }
+
+                var date = parsedDate.Date;
+                var isValidDob = date <= DateTime.Today;
 
                 if (!isValidDob)
                 {
