@@ -35,7 +35,7 @@ namespace TagValidators.TagBasedValidators.SmartCity.CLM
             this.RuleFor(model => model.SiteName).Cascade(CascadeMode.StopOnFirstFailure).NotNull().NotEmpty().WithMessage("SiteName require (IsValidShipment)");
             this.RuleFor(model => model.SiteId).Cascade(CascadeMode.StopOnFirstFailure).NotNull().NotEmpty().WithMessage("Site Id require (IsValidShipment)");
             this.RuleFor(model => model.Slot).Cascade(CascadeMode.StopOnFirstFailure).NotNull().NotEmpty().WithMessage("Slot is required (IsValidShipment)");
-            this.RuleFor(model => model.SiteId).Must(siteId => Guid.Parse(siteId) != Guid.Empty).WithMessage("Site Id should not be empty Guid");
+            this.RuleFor(model => model.SiteId).Must(siteId => Guid.TryParse(siteId, out var parsedSiteId) && parsedSiteId != Guid.Empty).WithMessage("Site Id should not be empty Guid");
             this.RuleFor(model => model.VehicleNumber).Cascade(CascadeMode.StopOnFirstFailure).Must(IsValidVechicleNumber).WithMessage("Vehicle number length should not be greater than 50");
             this.RuleFor(model => model.UnloadingZoneId).Cascade(CascadeMode.StopOnFirstFailure).Must(IsValidUnloadingZoneId).WithMessage("UnloadingZoneId is not valid");
             this.RuleFor(model => model.UnloadingZoneName).Cascade(CascadeMode.StopOnFirstFailure).Must(IsValidUnloadingZoneName).WithMessage("UnloadingZoneName should not be empty or the lenght should not be greater than 50");
@@ -76,7 +76,7 @@ namespace TagValidators.TagBasedValidators.SmartCity.CLM
                     ).ToList();
             }
 
-            if (shipmentsExisting != null && shipmentsExisting.Count > 0)
+            if (shipmentsExisting != null && shipmentsExisting.Count > 0 && shipment.Slot != null)
             {
                 var selectedSlot = shipment.Slot.ToList();
                 foreach (var slot in selectedSlot)
@@ -86,7 +86,7 @@ namespace TagValidators.TagBasedValidators.SmartCity.CLM
                     var endString = slot.Split("-".ToCharArray())[1];
                     var scheduleStart = shipment.ScheduleStartDateTime;
 
-                    DateTime currentSlotStartDateTime = TimeZoneInfo.ConvertTime(
+                    DateTime currentSlotStartDateTime = TimeZoneInfo.ConvertTimeToUtc(
                             new DateTime(
                               scheduleStart.Year,
                               scheduleStart.Month,
@@ -94,17 +94,17 @@ namespace TagValidators.TagBasedValidators.SmartCity.CLM
                               Convert.ToInt32(startString.Split(":".ToCharArray())[0]),
                               Convert.ToInt32(startString.Split(":".ToCharArray())[1]), 0),
                               TimeZoneInfo.FindSystemTimeZoneById("Central European Standard Time")
-                              ).ToUniversalTime();
+                              );
                     DateTime currentSlotEndDateTime =
-                     TimeZoneInfo.ConvertTime(
+                     TimeZoneInfo.ConvertTimeToUtc(
                          new DateTime(
                            scheduleStart.Year,
                            scheduleStart.Month,
                            scheduleStart.Day,
                           Convert.ToInt32(endString.Split(":".ToCharArray())[0]),
-                          Convert.ToInt32(endString.Split(":".ToCharArray())[1]), 0), TimeZoneInfo.FindSystemTimeZoneById("Central European Standard Time")).ToUniversalTime();
+                          Convert.ToInt32(endString.Split(":".ToCharArray())[1]), 0), TimeZoneInfo.FindSystemTimeZoneById("Central European Standard Time"));
 
-                    var availableShipments = shipmentsExisting.Where(s => currentSlotStartDateTime >= s.ScheduleStartDateTime && currentSlotStartDateTime < s.ScheduleEndDateTime).ToList();
+                    var availableShipments = shipmentsExisting.Where(s => (currentSlotStartDateTime >= s.ScheduleStartDateTime && currentSlotStartDateTime < s.ScheduleEndDateTime) || (currentSlotStartDateTime < s.ScheduleStartDateTime && currentSlotEndDateTime > s.ScheduleEndDateTime)).ToList();
                     if (availableShipments.Count > 0)
                     {
                         return false;
