@@ -54,7 +54,7 @@ namespace TagValidators.TagBasedValidators
         private bool NotBeConnected(EntityBase arg1, string arg2)
         {
             Connection connection = arg1 as Connection;
-            return !validationRepository.IsConnectionWithTagsExists(connection.ParentEntityName, connection.ParentEntityID, connection.ChildEntityName, connection.ChildEntityID, new string[]{ "Like-Owner"});
+            return !validationRepository.IsConnectionWithTagsExists(connection.ParentEntityName, connection.ParentEntityID, connection.ChildEntityName, connection.ChildEntityID, new string[]{ "Comment-Owner"});
         }
         private bool BeLoggedIn(EntityBase arg1, string arg)
         {
