@@ -75,7 +75,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
 				{if((string.IsNullOrEmpty(OtherNationality)  || !ValidatorHelpers.IsTextLengthValid(OtherNationality))){validationFailures.Add(new ValidationFailure("OtherNationality", "Validation failed."));}
 				}
 				if((string.IsNullOrEmpty(CorrespondenceAddressCountryOfTaxResidence)  || !ValidatorHelpers.IsTextLengthValid(CorrespondenceAddressCountryOfTaxResidence))){validationFailures.Add(new ValidationFailure("CorrespondenceAddressCountryOfTaxResidence", "Validation failed."));}
-				if((string.IsNullOrEmpty(CorrespondenceAddressTaxIdentificationNumber2)  || !ValidatorHelpers.IsTextLengthValid(CorrespondenceAddressTaxIdentificationNumber2))){validationFailures.Add(new ValidationFailure("CorrespondenceAddressTaxIdentificationNumber2", "Validation failed."));}
+				if((!string.IsNullOrEmpty(CorrespondenceAddressTaxIdentificationNumber2)  && !ValidatorHelpers.IsTextLengthValid(CorrespondenceAddressTaxIdentificationNumber2))){validationFailures.Add(new ValidationFailure("CorrespondenceAddressTaxIdentificationNumber2", "Validation failed."));}
 				if(string.IsNullOrEmpty(CorrespondenceAddressTaxIdentificationNumber2))
 				{if((string.IsNullOrEmpty(CorrespondenceAddressReasonForTIN)  || !ValidatorHelpers.IsTextLengthValid(CorrespondenceAddressReasonForTIN))){validationFailures.Add(new ValidationFailure("CorrespondenceAddressReasonForTIN", "Validation failed."));}
 				}
@@ -84,21 +84,21 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
 				}
 				if(CorrespondenceAddressSoleTax == false)
 				{
-				if(string.IsNullOrEmpty(CorrespondenceAddressCountryOfTaxResidence02) && string.IsNullOrEmpty(CorrespondenceAddressTaxIdentificationNumber202))
+				if(!string.IsNullOrEmpty(CorrespondenceAddressCountryOfTaxResidence02) || !string.IsNullOrEmpty(CorrespondenceAddressTaxIdentificationNumber202))
 				{
 				if((string.IsNullOrEmpty(CorrespondenceAddressCountryOfTaxResidence02)  || !ValidatorHelpers.IsTextLengthValid(CorrespondenceAddressCountryOfTaxResidence02))){validationFailures.Add(new ValidationFailure("CorrespondenceAddressCountryOfTaxResidence02", "Validation failed."));}
-				if((string.IsNullOrEmpty(CorrespondenceAddressTaxIdentificationNumber202)  || !ValidatorHelpers.IsTextLengthValid(CorrespondenceAddressTaxIdentificationNumber202))){validationFailures.Add(new ValidationFailure("CorrespondenceAddressTaxIdentificationNumber202", "Validation failed."));}
-				if(string.IsNullOrEmpty(CorrespondenceAddressCountryOfTaxResidence02))
+				if((!string.IsNullOrEmpty(CorrespondenceAddressTaxIdentificationNumber202)  && !ValidatorHelpers.IsTextLengthValid(CorrespondenceAddressTaxIdentificationNumber202))){validationFailures.Add(new ValidationFailure("CorrespondenceAddressTaxIdentificationNumber202", "Validation failed."));}
+				if(string.IsNullOrEmpty(CorrespondenceAddressTaxIdentificationNumber202))
 				{if((string.IsNullOrEmpty(CorrespondenceAddressReasonForTIN02)  || !ValidatorHelpers.IsTextLengthValid(CorrespondenceAddressReasonForTIN02))){validationFailures.Add(new ValidationFailure("CorrespondenceAddressReasonForTIN02", "Validation failed."));}
 				}
 				if(CorrespondenceAddressReasonForTIN02 == "UNABLE_TO_OBTAIN_TIN" && string.IsNullOrEmpty(CorrespondenceAddressTaxIdentificationNumber202))
 				{if((string.IsNullOrEmpty(CorrespondenceAddressReasonForTINExplain02)  || !ValidatorHelpers.IsTextLengthValid(CorrespondenceAddressReasonForTINExplain02))){validationFailures.Add(new ValidationFailure("CorrespondenceAddressReasonForTINExplain02", "Validation failed."));}
 				}
 				}
-				if(string.IsNullOrEmpty(CorrespondenceAddressCountryOfTaxResidence03) && string.IsNullOrEmpty(CorrespondenceAddressTaxIdentificationNumber203))
+				if(!string.IsNullOrEmpty(CorrespondenceAddressCountryOfTaxResidence03) || !string.IsNullOrEmpty(CorrespondenceAddressTaxIdentificationNumber203))
 				{
 				if((string.IsNullOrEmpty(CorrespondenceAddressCountryOfTaxResidence03)  || !ValidatorHelpers.IsTextLengthValid(CorrespondenceAddressCountryOfTaxResidence03))){validationFailures.Add(new ValidationFailure("CorrespondenceAddressCountryOfTaxResidence03", "Validation failed."));}
-				if((string.IsNullOrEmpty(CorrespondenceAddressTaxIdentificationNumber203)  || !ValidatorHelpers.IsTextLengthValid(CorrespondenceAddressTaxIdentificationNumber203))){validationFailures.Add(new ValidationFailure("CorrespondenceAddressTaxIdentificationNumber203", "Validation failed."));}
+				if((!string.IsNullOrEmpty(CorrespondenceAddressTaxIdentificationNumber203)  && !ValidatorHelpers.IsTextLengthValid(CorrespondenceAddressTaxIdentificationNumber203))){validationFailures.Add(new ValidationFailure("CorrespondenceAddressTaxIdentificationNumber203", "Validation failed."));}
 				if(string.IsNullOrEmpty(CorrespondenceAddressTaxIdentificationNumber203))
 				{if((string.IsNullOrEmpty(CorrespondenceAddressReasonForTIN03)  || !ValidatorHelpers.IsTextLengthValid(CorrespondenceAddressReasonForTIN03))){validationFailures.Add(new ValidationFailure("CorrespondenceAddressReasonForTIN03", "Validation failed."));}
 				}
@@ -106,10 +106,10 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
 				{if((string.IsNullOrEmpty(CorrespondenceAddressReasonForTINExplain03)  || !ValidatorHelpers.IsTextLengthValid(CorrespondenceAddressReasonForTINExplain03))){validationFailures.Add(new ValidationFailure("CorrespondenceAddressReasonForTINExplain03", "Validation failed."));}
 				}
 				}
-				if(string.IsNullOrEmpty(CorrespondenceAddressCountryOfTaxResidence04) && string.IsNullOrEmpty(CorrespondenceAddressTaxIdentificationNumber204))
+				if(!string.IsNullOrEmpty(CorrespondenceAddressCountryOfTaxResidence04) || !string.IsNullOrEmpty(CorrespondenceAddressTaxIdentificationNumber204))
 				{
 				if((string.IsNullOrEmpty(CorrespondenceAddressCountryOfTaxResidence04)  || !ValidatorHelpers.IsTextLengthValid(CorrespondenceAddressCountryOfTaxResidence04))){validationFailures.Add(new ValidationFailure("CorrespondenceAddressCountryOfTaxResidence04", "Validation failed."));}
-				if((string.IsNullOrEmpty(CorrespondenceAddressTaxIdentificationNumber204)  || !ValidatorHelpers.IsTextLengthValid(CorrespondenceAddressTaxIdentificationNumber204))){validationFailures.Add(new ValidationFailure("CorrespondenceAddressTaxIdentificationNumber204", "Validation failed."));}
+				if((!string.IsNullOrEmpty(CorrespondenceAddressTaxIdentificationNumber204)  && !ValidatorHelpers.IsTextLengthValid(CorrespondenceAddressTaxIdentificationNumber204))){validationFailures.Add(new ValidationFailure("CorrespondenceAddressTaxIdentificationNumber204", "Validation failed."));}
 				if(string.IsNullOrEmpty(CorrespondenceAddressTaxIdentificationNumber204))
 				{if((string.IsNullOrEmpty(CorrespondenceAddressReasonForTIN04)  || !ValidatorHelpers.IsTextLengthValid(CorrespondenceAddressReasonForTIN04))){validationFailures.Add(new ValidationFailure("CorrespondenceAddressReasonForTIN04", "Validation failed."));}
 				}
@@ -120,7 +120,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
 				}
 				if((string.IsNullOrEmpty(CorrespondenceAddressMaritalStatus)  || !ValidatorHelpers.IsTextLengthValid(CorrespondenceAddressMaritalStatus))){validationFailures.Add(new ValidationFailure("CorrespondenceAddressMaritalStatus", "Validation failed."));}
 				if((string.IsNullOrEmpty(CorrespondenceAddressOccupation)  || !ValidatorHelpers.IsTextLengthValid(CorrespondenceAddressOccupation))){validationFailures.Add(new ValidationFailure("CorrespondenceAddressOccupation", "Validation failed."));}
-				if((string.IsNullOrEmpty(Telephone)  || !ValidatorHelpers.IsTextLengthValid(Telephone)))
+				if((string.IsNullOrEmpty(Telephone)  || !ValidatorHelpers.IsTextLengthValid(Telephone) || !ValidatorHelpers.IsValidTelephoneNumber(Telephone)))
 				{
 				if((!ValidatorHelpers.IsValidTelephoneNumber(Telephone)))
 				{
@@ -129,7 +129,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
 				}
 				if(IsMobileAvailable == false)
 				{
-				if((string.IsNullOrEmpty(Mobile)  || !ValidatorHelpers.IsTextLengthValid(Mobile)))
+				if((string.IsNullOrEmpty(Mobile)  || !ValidatorHelpers.IsTextLengthValid(Mobile) || !ValidatorHelpers.IsValidPhoneNumber(Mobile)))
 				{
 				if((!ValidatorHelpers.IsValidPhoneNumber(Mobile)))
 				{
@@ -139,7 +139,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
 				}
 				if(IsEmailAvailable == false)
 				{
-				if((string.IsNullOrEmpty(Email)  || !ValidatorHelpers.IsTextLengthValid(Email)))
+				if((string.IsNullOrEmpty(Email)  || !ValidatorHelpers.IsTextLengthValid(Email) || !ValidatorHelpers.IsValidEmail(Email)))
 				{
 				if((!ValidatorHelpers.IsValidEmail(Email)))
 				{
