@@ -27,7 +27,7 @@ namespace TagValidators.TagBasedValidators
                             .Must(FileExist).WithMessage("File Must exist");
                 });
         }
-        private bool IsLoginUser(EntityBase arg1, string arg2) => siteToken.UserId != null;
+        private bool IsLoginUser(EntityBase arg1, string arg2) => siteToken.UserId != null && siteToken.UserId == arg2;
         private bool FileExist(EntityBase arg1, string arg2)
         {
             var File = (File)validationRepository.GetFullItemById((arg1 as Connection).ChildEntityID, "File", typeof(File));
