@@ -20,7 +20,7 @@ namespace TagValidators
               .WithMessage("ERRORS.REQUIRED");
 
             RuleFor(model => model.IsActive)
-               .NotEmpty()
+               .NotNull()
                .WithMessage("ERRORS.REQUIRED");
 
             RuleFor(model => model.OrganizationId)
