@@ -42,18 +42,26 @@ namespace TagValidators.MigratedFromWorkflow.ConfidentialReportIndividuals
 
             var intermediaryDateTimeString = JsonHelpers.GetValue<string>(entity, "IntermediaryDateTime");
 
-            var intermediaryDateTime = intermediaryDateTimeString != null ? Convert.ToDateTime(intermediaryDateTimeString).Date : DateTime.Today;
+            var intermediaryDateTime = DateTime.Today;
+            if (!string.IsNullOrEmpty(intermediaryDateTimeString) && !DateTime.TryParse(intermediaryDateTimeString, out intermediaryDateTime))
+            {
+                validationErrors.Add(new ValidationFailure("InvalidDate", "Date is not valid"));
+            }
 
-            if(intermediaryDateTime >= DateTime.Today)
+            if(intermediaryDateTime.Date > DateTime.Today)
             {
                 validationErrors.Add(new ValidationFailure("InvalidDate", "Date should not be future date"));
             }
 
             var custodianAssetManagerDateTimeString = JsonHelpers.GetValue<string>(entity, "CustodianAssetManagerDateTime");
 
-            var custodianAssetManagerDateTime = custodianAssetManagerDateTimeString != null ? Convert.ToDateTime(custodianAssetManagerDateTimeString).Date : DateTime.Today;
+            var custodianAssetManagerDateTime = DateTime.Today;
+            if (!string.IsNullOrEmpty(custodianAssetManagerDateTimeString) && !DateTime.TryParse(custodianAssetManagerDateTimeString, out custodianAssetManagerDateTime))
+            {
+                validationErrors.Add(new ValidationFailure("InvalidDate", "Date is not valid"));
+            }
 
-            if (custodianAssetManagerDateTime >= DateTime.Today)
+            if (custodianAssetManagerDateTime.Date > DateTime.Today)
             {
                 validationErrors.Add(new ValidationFailure("InvalidDate", "Date should not be future date"));
             }
