@@ -50,9 +50,20 @@ namespace TagValidators.MigratedFromWorkflow.ConfidentialReportIndividuals
             {
                 var dateFieldString = JsonHelpers.GetValue<string>(entity, dateField);
 
-                var date = dateFieldString != null ? Convert.ToDateTime(dateFieldString).Date : DateTime.Today;
+                DateTime date;
+                if (string.IsNullOrEmpty(dateFieldString))
+                {
+                    date = DateTime.Today;
+                }
+                else if (!DateTime.TryParse(dateFieldString, out date))
+                {
+                    validationErrors.Add(new ValidationFailure(dateField, "Invalid."));
+                    continue;
+                }
 
-                if (date >= DateTime.Today)
+                date = date.Date;
+
+                if (date > DateTime.Today)
                 {
                     validationErrors.Add(new ValidationFailure("InvalidDate", "Date should not be future date"));
                 }
