@@ -40,9 +40,16 @@ namespace TagValidators.MigratedFromWorkflow.ConfidentialReportIndividuals
 
             var workingSinceString = JsonHelpers.GetValue<string>(entity, "WorkingSince");
 
-            var workingSince = workingSinceString != null ? Convert.ToDateTime(workingSinceString).Date : DateTime.Today;
+            DateTime parsedWorkingSince;
+            var isWorkingSinceValid = DateTime.TryParse(workingSinceString, out parsedWorkingSince);
+            var workingSince = isWorkingSinceValid ? parsedWorkingSince.Date : DateTime.Today;
 
-            if (workingSince >= DateTime.Today)
+            if (!isWorkingSinceValid && !string.IsNullOrEmpty(workingSinceString))
+            {
+                validationErrors.Add(new ValidationFailure("WorkingSince", "Invalid."));
+            }
+
+            if (workingSince > DateTime.Today)
             {
                 validationErrors.Add(new ValidationFailure("InvalidDate", "Date should not be future date"));
             }
