@@ -36,9 +36,13 @@ namespace TagValidators.MigratedFromWorkflow.ConfidentialReportIndividuals
 
             var datetimeForRelativeOfTheDeclarantString = JsonHelpers.GetValue<string>(entity, "DatetimeForRelativeOfTheDeclarant");
 
-            var datetimeForRelativeOfTheDeclarant = datetimeForRelativeOfTheDeclarantString != null ? Convert.ToDateTime(datetimeForRelativeOfTheDeclarantString).Date : DateTime.Today;
+            var datetimeForRelativeOfTheDeclarant = DateTime.Today;
+            if (!string.IsNullOrEmpty(datetimeForRelativeOfTheDeclarantString) && !DateTime.TryParse(datetimeForRelativeOfTheDeclarantString, out datetimeForRelativeOfTheDeclarant))
+            {
+                validationErrors.Add(new ValidationFailure("DatetimeForRelativeOfTheDeclarant", "Invalid."));
+            }
 
-            if (datetimeForRelativeOfTheDeclarant >= DateTime.Today)
+            if (datetimeForRelativeOfTheDeclarant.Date > DateTime.Today)
             {
                 validationErrors.Add(new ValidationFailure("InvalidDate", "Date should not be future date"));
             }
