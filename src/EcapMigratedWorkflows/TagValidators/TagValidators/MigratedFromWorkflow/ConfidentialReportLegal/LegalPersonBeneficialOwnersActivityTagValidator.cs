@@ -85,6 +85,10 @@ namespace TagValidators.MigratedFromWorkflow.ConfidentialReportLegal
             foreach (var dateField in this.dateFields)
             {
                 var dateFieldValue = JsonHelpers.GetValue<string>(entity, dateField);
+                if (string.IsNullOrEmpty(dateFieldValue) && addSecondBeneficialOwner != "YES" && dateField == "SecondBeneficialOwnerDateOfBirth")
+                {
+                    continue;
+                }
                 if (string.IsNullOrEmpty(dateFieldValue))
                 {
                     validationErrors.Add(new ValidationFailure(dateField, "This field is required."));
