@@ -25,11 +25,14 @@ namespace TagValidators
             RuleFor(model => model.Addition).MaximumLength(100).WithMessage("CUSTOMER_ADDITION_LENGTH_INVALID");
             RuleFor(model => model.Email).Must(IsEmailAlreadyExist).WithMessage("EMAIL_ALREADY_EXIST");
             RuleFor(model => model.Address).Cascade(CascadeMode.Stop).NotEmpty().WithMessage("ADDRESS_REQUIRED");
+            When(model => model.Address != null, () =>
+            {
             RuleFor(model => model.Address.City).NotEmpty().WithMessage("CITY_REQUIRED");
             RuleFor(model => model.Address.Country).NotEmpty().WithMessage("COUNTRY_REQUIRED");
             RuleFor(model => model.Address.State).NotEmpty().WithMessage("STATE_REQUIRED");
             RuleFor(model => model.Address.PostCode).NotEmpty().WithMessage("POST_CODE_REQUIRED");
             RuleFor(model => model.Address.FormattedAddress).NotEmpty().WithMessage("FORMATTED_ADDRESS_REQUIRED");
+            });
             RuleFor(model => model.Logo).Must(BeAnExistingFile).WithMessage("LOGO_NOT_EXIST");
             RuleFor(model => model.Documents).Must(BeExistingFiles).WithMessage("INVALID_DOCUMENTS");
             RuleFor(model => model.Consultants).Must(BeExistingPersons).WithMessage("INVALID_CONSULTANTS");
