@@ -18,7 +18,7 @@ public class IsASnApplicationBasket: ITagSpecificValidator<SnApplicationBasket>
         this.validationRepository = validationRepository;
         this.siteToken = siteToken;
 
-        When(model => model.GetType() == typeof(SnProductWorkflowPath), () =>
+        When(model => model.GetType() == typeof(SnApplicationBasket), () =>
         {
             RuleFor(model => model.SnApplicationId)
                 .Cascade(CascadeMode.StopOnFirstFailure)
