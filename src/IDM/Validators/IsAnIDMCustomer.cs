@@ -29,8 +29,9 @@ namespace TagValidators
             RuleFor(p => p.LastName).Cascade(CascadeMode.Stop).Must(ValidatorHelpers.IsValid).WithMessage("ERR_MSG_REQUIRED").Must(ValidatorHelpers.IsTextLength40).WithMessage("Number of character limit exceeded.");
             RuleFor(p => p.Designation).Cascade(CascadeMode.Stop).Must(ValidatorHelpers.IsValid).WithMessage("ERR_MSG_REQUIRED").Must(ValidatorHelpers.IsTextLength100).WithMessage("Number of character limit exceeded.");
             RuleFor(p => p.CompanyName).Cascade(CascadeMode.Stop).Must(ValidatorHelpers.IsValid).WithMessage("ERR_MSG_REQUIRED").Must(ValidatorHelpers.IsTextLength200).WithMessage("Number of character limit exceeded.");
-            RuleFor(p => p.Location.Country).Cascade(CascadeMode.Stop).Must(ValidatorHelpers.IsValid).WithMessage("ERR_MSG_REQUIRED");
-            RuleFor(p => p.Location.Address).Cascade(CascadeMode.Stop).Must(ValidatorHelpers.IsValid).WithMessage("ERR_MSG_REQUIRED");
+            RuleFor(p => p.Location).Cascade(CascadeMode.Stop).NotNull().WithMessage("ERR_MSG_REQUIRED");
+            RuleFor(p => p.Location.Country).Cascade(CascadeMode.Stop).Must(ValidatorHelpers.IsValid).WithMessage("ERR_MSG_REQUIRED").When(p => p.Location != null);
+            RuleFor(p => p.Location.Address).Cascade(CascadeMode.Stop).Must(ValidatorHelpers.IsValid).WithMessage("ERR_MSG_REQUIRED").When(p => p.Location != null);
             RuleFor(p => p.ContactEmails).Cascade(CascadeMode.Stop).Must(IsValidArrayOfEmail).WithMessage("ERR_MSG_REQUIRED_OR_CHAR_LIMIT_EXCEED");
             RuleFor(p => p.ContactMobileNumbers).Cascade(CascadeMode.Stop).Must(IsValidArrayOfMobileNumber).WithMessage("ERR_MSG_REQUIRED_OR_CHAR_LIMIT_EXCEED");
         }
