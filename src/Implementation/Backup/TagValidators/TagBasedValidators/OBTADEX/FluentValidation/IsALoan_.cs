@@ -148,7 +148,7 @@ namespace TagValidators.TagBasedValidators.OBTADEX
                     .Must(IsValueMinMinusEightDigit).WithMessage("ERR_MSG_MIN_VALUE_MINUS_EIGHT_DIGIT")
                     .Must(IsValueMaxEighteenDigit).WithMessage("ERR_MSG_MAXIMUM_VALUE_EIGHTEEN_DIGIT"));
 
-                When(p => !double.IsNaN(p.MoneyFactor), () => RuleFor(p => p.InterestOnlyPeriod)
+                When(p => !double.IsNaN(p.InterestOnlyPeriod), () => RuleFor(p => p.InterestOnlyPeriod)
                     .Cascade(CascadeMode.StopOnFirstFailure)
                     .Must(IsPositiveIntValue).WithMessage("ERR_MSG_MINIMUM_VALUE_ZERO")
                     .Must(IsValueMaxOneHundred).WithMessage("ERR_MSG_MAXIMUM_VALUE_ONE_HUNDRED"));
