@@ -164,12 +164,12 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 if (string.IsNullOrEmpty(otherSurname) || !ValidatorHelpers.IsTextLengthValid(otherSurname))
                 {
                     validationErrors.Add(new ValidationFailure("FBOOtherSurname", "Validation failed."));
+                }
                     if (!otherFirstNameApplicable)
                     {
                         if (string.IsNullOrEmpty(otherFirstName) || !ValidatorHelpers.IsTextLengthValid(otherFirstName))
                             validationErrors.Add(new ValidationFailure("FBOOtherFirstName", "Validation failed."));
                     }
-                }
 
                 if (string.IsNullOrEmpty(otherStreet) || !ValidatorHelpers.IsTextLengthValid(otherStreet))
                     validationErrors.Add(new ValidationFailure("FBOOtherStreet", "Validation failed."));
@@ -218,6 +218,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
 
 
                     }
+                }
 
                     if (!isTinConfirmed)
                     {
@@ -302,7 +303,6 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                             }
                         }
                     }
-                }
 
                 if (title == "OTHERS")
                 {
@@ -443,7 +443,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                                     validationErrors.Add(new ValidationFailure("SBOTINThree",
                                         "Validation failed."));
 
-                                if (!string.IsNullOrEmpty(sBOThreeTinValue))
+                                if (string.IsNullOrEmpty(sBOThreeTinValue))
                                 {
                                     if (string.IsNullOrEmpty(sBOThreeReason) ||
                                         !ValidatorHelpers.IsTextLengthValid(sBOThreeReason))
@@ -478,7 +478,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                                         "Validation failed."));
 
 
-                                if (!string.IsNullOrEmpty(sBOFourTinValue))
+                                if (string.IsNullOrEmpty(sBOFourTinValue))
                                 {
                                     if (string.IsNullOrEmpty(sBOFourReason) ||
                                         !ValidatorHelpers.IsTextLengthValid(sBOFourReason))
@@ -511,8 +511,9 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
 
 
                     }
+                }
 
-                    if (addSecondBeneficialOwner == "YES")
+                    if (addThirdBeneficialOwner == "YES")
                     {
                         if (string.IsNullOrEmpty(tBOTitle) || !ValidatorHelpers.IsTextLengthValid(tBOTitle))
                             validationErrors.Add(new ValidationFailure("TBOTitle", "Validation failed."));
@@ -583,11 +584,11 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                                 validationErrors.Add(new ValidationFailure("TBOTINOne",
                                     "Validation failed."));
 
-                            if (string.IsNullOrEmpty(tBOOneReason) || !ValidatorHelpers.IsTextLengthValid(tBOOneReason))
+                            if (string.IsNullOrEmpty(tBOOneTinValue) && (string.IsNullOrEmpty(tBOOneReason) || !ValidatorHelpers.IsTextLengthValid(tBOOneReason)))
                                 validationErrors.Add(new ValidationFailure("TBOTINOneReason", "Validation failed."));
 
 
-                            if (!string.IsNullOrEmpty(tBOOneTinValue))
+                            if (string.IsNullOrEmpty(tBOOneTinValue))
                             {
                                 if (tBOOneReason == "UNABLE_TO_OBTAIN_TIN")
                                 {
@@ -612,7 +613,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                                         validationErrors.Add(new ValidationFailure("TBOTINTwo",
                                             "Validation failed."));
 
-                                    if (!string.IsNullOrEmpty(tBOTwoTinValue))
+                                    if (string.IsNullOrEmpty(tBOTwoTinValue))
                                     {
                                         if (string.IsNullOrEmpty(tBOTwoReason) ||
                                             !ValidatorHelpers.IsTextLengthValid(tBOTwoReason))
@@ -644,7 +645,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                                             "Validation failed."));
 
 
-                                    if (!string.IsNullOrEmpty(tBOThreeTinValue))
+                                    if (string.IsNullOrEmpty(tBOThreeTinValue))
                                     {
                                         if (string.IsNullOrEmpty(tBOThreeReason) ||
                                             !ValidatorHelpers.IsTextLengthValid(tBOThreeReason))
@@ -677,7 +678,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                                             "Validation failed."));
 
 
-                                    if (!string.IsNullOrEmpty(tBOFourTinValue))
+                                    if (string.IsNullOrEmpty(tBOFourTinValue))
                                     {
                                         if (string.IsNullOrEmpty(tBOFourReason) ||
                                             !ValidatorHelpers.IsTextLengthValid(tBOFourReason))
@@ -783,7 +784,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                                     validationErrors.Add(new ValidationFailure("FrthBOTINOne",
                                         "Validation failed."));
 
-                                if (!string.IsNullOrEmpty(fBOOneTinValue))
+                                if (string.IsNullOrEmpty(fBOOneTinValue))
                                 {
                                     if (string.IsNullOrEmpty(fBOOneReason) ||
                                         !ValidatorHelpers.IsTextLengthValid(fBOOneReason))
@@ -906,7 +907,6 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                         }
                     }
 
-                }
             }
             return new ValidationResult(validationErrors);
             #endregion
