@@ -61,14 +61,20 @@ namespace TagValidators.MigratedFromWorkflow.AssignmentDonationAndPledge
             }
             else
             {
-                DateTime DateOfBirth = Convert.ToDateTime(firstAssigneeIncorporationOrBirthDay);
-
+                DateTime DateOfBirth;
+                if (!DateTime.TryParse(firstAssigneeIncorporationOrBirthDay, out DateOfBirth))
+                {
+                    failures.Add(new ValidationFailure("FirstAssigneeIncorporationOrBirthDay", "Invalid date."));
+                }
+                else
+                {
                 DateTime localDateOfBirth = DateOfBirth.Date;
                 DateTime today = DateTime.Today;
 
                 if (localDateOfBirth >= today)
                 {
                     failures.Add(new ValidationFailure("FirstAssigneeIncorporationOrBirthDay", "Date should not be future date."));
+                }
                 }
             }
 
@@ -114,14 +120,20 @@ namespace TagValidators.MigratedFromWorkflow.AssignmentDonationAndPledge
                 }
                 else
                 {
-                    DateTime DateOfBirth = Convert.ToDateTime(secondAssigneeIncorporationOrBirthDate);
-
+                    DateTime DateOfBirth;
+                    if (!DateTime.TryParse(secondAssigneeIncorporationOrBirthDate, out DateOfBirth))
+                    {
+                        failures.Add(new ValidationFailure("SecondAssigneeIncorporationOrBirthDate", "Invalid date."));
+                    }
+                    else
+                    {
                     DateTime localDateOfBirth = DateOfBirth.Date;
                     DateTime today = DateTime.Today;
 
                     if (localDateOfBirth >= today)
                     {
                         failures.Add(new ValidationFailure("SecondAssigneeIncorporationOrBirthDate", "Date should not be future date."));
+                    }
                     }
                 }
             }
