@@ -91,7 +91,12 @@ namespace TagValidators.MigratedFromWorkflow.AssignmentDonationAndPledge
                     }
                     else
                     {
-                        DateTime DateOfBirth = Convert.ToDateTime(beneficiaryBirthOrIncorporationDate);
+                        DateTime DateOfBirth;
+                        if (!DateTime.TryParse(beneficiaryBirthOrIncorporationDate, out DateOfBirth))
+                        {
+                            failures.Add(new ValidationFailure(number + "BeneficiaryBirthOrIncorporationDate", "Invalid date format."));
+                            continue;
+                        }
 
                         DateTime localDateOfBirth = DateOfBirth.Date;
                         DateTime today = DateTime.Today;
