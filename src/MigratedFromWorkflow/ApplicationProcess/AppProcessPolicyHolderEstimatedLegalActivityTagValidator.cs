@@ -103,8 +103,11 @@ namespace TagValidators.MigratedFromWorkflow.ApplicationProcess
                 {
                     validationFailures.Add(new ValidationFailure("PENAApproximateNetAnnualGlobalIncomeAmountOther", "Maximum digit exceeded."));
                 }
-                var value = Convert.ToInt64(netYearlyAddition);
-                if (value < minValue || value > maxValue)
+                if (!long.TryParse(netYearlyAddition, out long value))
+                {
+                    validationFailures.Add(new ValidationFailure("PENAApproximateNetAnnualGlobalIncomeAmountOther", "Invalid."));
+                }
+                else if (value < minValue || value > maxValue)
                 {
                     validationFailures.Add(new ValidationFailure("PENAApproximateNetAnnualGlobalIncomeAmountOther", "Limit invalid."));
                 }
