@@ -25,7 +25,9 @@ namespace TagValidators.MigratedFromWorkflow.ChangeOfDeathBenefitOption
                     errors.Add(new ValidationFailure(prop + "NotFound", prop + " is required"));
                 }
                 var requiredValue = JsonHelpers.GetValue<string>(entity, prop);
-                if (Convert.ToBoolean(requiredValue))
+                bool isSelected;
+                bool.TryParse(requiredValue, out isSelected);
+                if (isSelected)
                 {
                     var foundValue = prop + "Value";
                     var newValue = JsonHelpers.GetValue<string>(entity, foundValue);
@@ -60,7 +62,7 @@ namespace TagValidators.MigratedFromWorkflow.ChangeOfDeathBenefitOption
                         errors.Add(new ValidationFailure(prop + " Not Selected", notFoundValue + " can not be inserted"));
                     }
                 }
-                if (Convert.ToBoolean(requiredValue))
+                if (isSelected)
                 {
                     selected++;
                 }
