@@ -79,7 +79,8 @@ namespace TagValidators.Tests
         public void StoredItemIsFoundByIdWithoutItsType()
         {
             Assert.Equal((0, "VALID"), Run("IsValidComment", Sample("comment.json"), "--user", "user-1"));
-            Assert.Equal((1, "EntityItemId: You don't have permission to comment on the event.\nEntityItemId: You don't have permission to comment on the event."),
+            Assert.Equal((0, "VALID"), Run("IsValidComment", Sample("comment.json"), "--user", "user-3"));
+            Assert.Equal((1, "EntityItemId: You don't have permission to comment on the event."),
                 Run("IsValidComment", Sample("comment.json"), "--user", "user-2"));
         }
 

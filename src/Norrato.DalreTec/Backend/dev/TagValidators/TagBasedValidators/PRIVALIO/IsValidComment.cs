@@ -20,8 +20,7 @@ public class IsValidComment : ITagSpecificValidator<SLPCComment>
         _validationRepository = validationRepository;
         _siteToken = siteToken;
         RuleFor(model => model.ItemId).Cascade(CascadeMode.Stop).Must(IsLoginUser).WithMessage("You are not LoggedIn user.");
-        RuleFor(model => model.EntityItemId).Cascade(CascadeMode.Stop).Must(IsCreator).WithMessage("You don't have permission to comment on the event.");
-        RuleFor(model => model.EntityItemId).Cascade(CascadeMode.Stop).Must(isInvitedGuest).WithMessage("You don't have permission to comment on the event.");
+        RuleFor(model => model.EntityItemId).Cascade(CascadeMode.Stop).Must(itemId => IsCreator(itemId) || isInvitedGuest(itemId)).WithMessage("You don't have permission to comment on the event.");
     }
     private bool IsLoginUser(EntityBase arg1, string arg2)
     {
