@@ -89,7 +89,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 {
                     errorList.Add(new ValidationFailure("CorrespondenceAddressCountry", "Validation failed."));
                 }
-                if (CorrespondenceAddressEmailNotApplicable)
+                if (!CorrespondenceAddressEmailNotApplicable)
                 {
                     if (string.IsNullOrEmpty(CorrespondenceAddressEmail) || !ValidatorHelpers.IsTextLengthValid(CorrespondenceAddressEmail))
                     {
