@@ -59,15 +59,15 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 {
                     errorList.Add(new ValidationFailure("CustodianBankTelephoneNumber", "Validation failed."));
                 }
-                if (string.IsNullOrEmpty(CustodianBankMobileNumber) || !ValidatorHelpers.IsTextLengthValid(CustodianBankMobileNumber) || !ValidatorHelpers.IsValidPhoneNumber(CustodianBankMobileNumber))
+                if (!IsCustodianBankMobileNumberApplicable && (string.IsNullOrEmpty(CustodianBankMobileNumber) || !ValidatorHelpers.IsTextLengthValid(CustodianBankMobileNumber) || !ValidatorHelpers.IsValidPhoneNumber(CustodianBankMobileNumber)))
                 {
                     errorList.Add(new ValidationFailure("CustodianBankMobileNumber", "Validation failed."));
                 }
-                if (string.IsNullOrEmpty(CustodianBankFaxNumber) || !ValidatorHelpers.IsTextLengthValid(CustodianBankFaxNumber) || !ValidatorHelpers.isValidFax(CustodianBankFaxNumber))
+                if (!IsCustodianBankFaxNumberApplicable && (string.IsNullOrEmpty(CustodianBankFaxNumber) || !ValidatorHelpers.IsTextLengthValid(CustodianBankFaxNumber) || !ValidatorHelpers.isValidFax(CustodianBankFaxNumber)))
                 {
                     errorList.Add(new ValidationFailure("CustodianBankFaxNumber", "Validation failed."));
                 }
-                if (string.IsNullOrEmpty(CustodianBankEmailAddress) || !ValidatorHelpers.IsTextLengthValid(CustodianBankEmailAddress) || !ValidatorHelpers.IsValidEmail(CustodianBankEmailAddress))
+                if (!IsCustodianBankEmailApplicable && (string.IsNullOrEmpty(CustodianBankEmailAddress) || !ValidatorHelpers.IsTextLengthValid(CustodianBankEmailAddress) || !ValidatorHelpers.IsValidEmail(CustodianBankEmailAddress)))
                 {
                     errorList.Add(new ValidationFailure("CustodianBankEmailAddress", "Validation failed."));
                 }
