@@ -59,15 +59,15 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 {
                     errorList.Add(new ValidationFailure("InvestmentManagerTelephoneNumber", "Validation failed."));
                 }
-                if (string.IsNullOrEmpty(InvestmentManagerMobileNumber) || !ValidatorHelpers.IsTextLengthValid(InvestmentManagerMobileNumber) || !ValidatorHelpers.IsValidPhoneNumber(InvestmentManagerMobileNumber))
+                if (!IsInvestmentManagerMobileNumberApplicable && (string.IsNullOrEmpty(InvestmentManagerMobileNumber) || !ValidatorHelpers.IsTextLengthValid(InvestmentManagerMobileNumber) || !ValidatorHelpers.IsValidPhoneNumber(InvestmentManagerMobileNumber)))
                 {
                     errorList.Add(new ValidationFailure("InvestmentManagerMobileNumber", "Validation failed."));
                 }
-                if (string.IsNullOrEmpty(InvestmentManagerFaxNumber) || !ValidatorHelpers.IsTextLengthValid(InvestmentManagerFaxNumber) || !ValidatorHelpers.isValidFax(InvestmentManagerFaxNumber))
+                if (!IsInvestmentManagerFaxNumberApplicable && (string.IsNullOrEmpty(InvestmentManagerFaxNumber) || !ValidatorHelpers.IsTextLengthValid(InvestmentManagerFaxNumber) || !ValidatorHelpers.isValidFax(InvestmentManagerFaxNumber)))
                 {
                     errorList.Add(new ValidationFailure("InvestmentManagerFaxNumber", "Validation failed."));
                 }
-                if (string.IsNullOrEmpty(InvestmentManagerEmailAddress) || !ValidatorHelpers.IsTextLengthValid(InvestmentManagerEmailAddress) || !ValidatorHelpers.IsValidEmail(InvestmentManagerEmailAddress))
+                if (!IsInvestmentManagerEmailApplicable && (string.IsNullOrEmpty(InvestmentManagerEmailAddress) || !ValidatorHelpers.IsTextLengthValid(InvestmentManagerEmailAddress) || !ValidatorHelpers.IsValidEmail(InvestmentManagerEmailAddress)))
                 {
                     errorList.Add(new ValidationFailure("InvestmentManagerEmailAddress", "Validation failed."));
                 }
