@@ -27,7 +27,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO.FromPritavik
             this.validationRepository = validationRepository;
             this.ecapLogger = ecapLogger;
             this.siteToken = siteToken;
-            When(model => model.GetType()== typeof(SignatoryInformation), ConfigureRules);
+            When(model => model.GetType()== typeof(SignatoryInformation) || model is Connection, ConfigureRules);
         }
 
         #endregion
@@ -81,10 +81,15 @@ namespace TagValidators.TagBasedValidators.PRIVALIO.FromPritavik
 
         private void ConfigureRules()
         {
+            When(model => model.GetType() == typeof(SignatoryInformation), () =>
+            {
             RuleFor(model => ((SignatoryInformation)model).FirstName)
                 .Cascade(CascadeMode.StopOnFirstFailure)
                 .Must(IsLoginUser).WithMessage("You are not LoggedIn user");
+            });
 
+            When(model => model is Connection, () =>
+            {
             RuleFor(model => ((Connection)model).ParentEntityID)
                .Cascade(CascadeMode.StopOnFirstFailure)
                .Must(IsConnectionAlreadyExist).WithMessage("Connection already exists");
@@ -104,6 +109,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO.FromPritavik
             RuleFor(model => (Connection)model)
                 .Cascade(CascadeMode.StopOnFirstFailure)
                 .Must(ParentEntityExist).WithMessage("There is no entry for this parent id");
+            });
         }
 
 
