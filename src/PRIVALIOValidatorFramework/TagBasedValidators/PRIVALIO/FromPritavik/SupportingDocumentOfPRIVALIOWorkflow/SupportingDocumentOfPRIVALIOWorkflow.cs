@@ -27,7 +27,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO.FromPritavik
             this.validationRepository = validationRepository;
             this.ecapLogger = ecapLogger;
             this.siteToken = siteToken;
-            When(model => model.GetType()== typeof(SupportingDocument), ConfigureRules);
+            When(model => model.GetType()== typeof(SupportingDocument) || model.GetType()== typeof(Connection), ConfigureRules);
         }
 
         #endregion
@@ -83,27 +83,33 @@ namespace TagValidators.TagBasedValidators.PRIVALIO.FromPritavik
         {
             RuleFor(model => ((SupportingDocument)model).Option)
                 .Cascade(CascadeMode.StopOnFirstFailure)
-                .Must(IsLoginUser).WithMessage("You are not LoggedIn user");
+                .Must(IsLoginUser).WithMessage("You are not LoggedIn user")
+                .When(model => model.GetType() == typeof(SupportingDocument));
 
             RuleFor(model => ((Connection)model).ParentEntityID)
                .Cascade(CascadeMode.StopOnFirstFailure)
-               .Must(IsConnectionAlreadyExist).WithMessage("Connection already exists");
+               .Must(IsConnectionAlreadyExist).WithMessage("Connection already exists")
+               .When(model => model.GetType() == typeof(Connection));
 
             RuleFor(model => ((Connection)model).ParentEntityID)
                 .Cascade(CascadeMode.StopOnFirstFailure)
-                .Must(IsParentChildNameValid).WithMessage("ParentName or ChildName is invalid for this Tag");
+                .Must(IsParentChildNameValid).WithMessage("ParentName or ChildName is invalid for this Tag")
+                .When(model => model.GetType() == typeof(Connection));
 
             RuleFor(model => (Connection)model)
                 .Cascade(CascadeMode.StopOnFirstFailure)
-                .Must(NotSameId).WithMessage("Parent and child id are same");
+                .Must(NotSameId).WithMessage("Parent and child id are same")
+                .When(model => model.GetType() == typeof(Connection));
 
             RuleFor(model => (Connection)model)
                 .Cascade(CascadeMode.StopOnFirstFailure)
-                .Must(ChildEntityExist).WithMessage("There is no entry for this child id");
+                .Must(ChildEntityExist).WithMessage("There is no entry for this child id")
+                .When(model => model.GetType() == typeof(Connection));
 
             RuleFor(model => (Connection)model)
                 .Cascade(CascadeMode.StopOnFirstFailure)
-                .Must(ParentEntityExist).WithMessage("There is no entry for this parent id");
+                .Must(ParentEntityExist).WithMessage("There is no entry for this parent id")
+                .When(model => model.GetType() == typeof(Connection));
         }
 
 
