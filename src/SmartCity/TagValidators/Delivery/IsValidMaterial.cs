@@ -33,7 +33,7 @@ namespace TagValidators
                 .NotEmpty().WithMessage("MaterialUnit require (IsValidMaterial)");
 
             RuleFor(model => model.MaterialName).Must(name => (name == null || !(name.Length > 50))).WithMessage("Material name length should not be greater than 50");
-            RuleFor(model => model.MaterialName)
+            RuleFor(model => model.MaterialDescription)
                 .Cascade(CascadeMode.Continue)
                 .Must((arg1, arg2) => IsValidMaterialDescription(arg1, arg2))
                 .WithMessage("Material description lenght should not be more than 256");
