@@ -33,7 +33,7 @@ namespace TagValidators.TagBasedValidators.OBTADEX {
 
                 RuleFor(p => p.Name).Cascade(CascadeMode.StopOnFirstFailure).Must(p => ValidatorHelpers.IsValid(p)).WithMessage("ERR_MSG_REQUIRED")
                                                                 .Must(p => ValidatorHelpers.IsString(p)).WithMessage("ERR_MSG_STRING")
-                                                                .Must(p => ValidatorHelpers.IsLengthMinOne(p)).WithMessage("ERR_MSG_MIN_LENGTH_ONE").When(p => !string.IsNullOrEmpty(p.Name));
+                                                                .Must(p => ValidatorHelpers.IsLengthMinOne(p)).WithMessage("ERR_MSG_MIN_LENGTH_ONE").When(p => !string.IsNullOrEmpty(p.Name), ApplyConditionTo.CurrentValidator);
             });
         }
         private bool IsLoginUser(EntityBase arg1, string arg2)
