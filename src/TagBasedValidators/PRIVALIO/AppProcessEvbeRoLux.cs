@@ -312,7 +312,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (sLProvideInformationRegarding == "YES" && sLProvideInformationRegarding == "YES" & sLTotalEstateSecuritiesYesRealEstate & sLTotalEstateSecuritiesYesOwnsSeveral )
+            if (sLProvideInformationRegarding == "YES" && (sLTotalEstateSecuritiesYesRealEstate || sLTotalEstateSecuritiesYesOwnsSeveral))
             {
                 if (string.IsNullOrEmpty(sLOwnRealEstateValue) || !ValidatorHelpers.IsTextLengthValid(sLOwnRealEstateValue))
                 {
