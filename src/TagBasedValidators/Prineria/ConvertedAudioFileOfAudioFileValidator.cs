@@ -52,7 +52,7 @@ namespace TagValidators.TagBasedValidators.Prineria
 
         {
             var connection = arg1 as Connection;
-            return !validationRepository.IsConnectionWithTagsExists(connection.ParentEntityName, connection.ParentEntityID, connection.ChildEntityName, connection.ChildEntityID, new []{"Business-File-Of-File"});
+            return !validationRepository.IsConnectionWithTagsExists(connection.ParentEntityName, connection.ParentEntityID, connection.ChildEntityName, connection.ChildEntityID, new []{"Conv-Audio-File-Of-Audio-File"});
         }
         private bool CreatedByLoggedInUser(EntityBase arg1, string arg2)
 
