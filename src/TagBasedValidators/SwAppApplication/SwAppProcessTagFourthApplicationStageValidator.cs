@@ -34,8 +34,8 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
             var YES_NO_List = new List<string> { "YES", "NO" };
             var YES_NO_List1 = new List<string> { "Yes", "No" };
             var YES_NO_List2 = new List<string> { "yes", "no" };
-            var PHRSuitabilitySection_List = new List<string> { "Conservative ", "Balanced", "Dynamic" };
-            var PHRIsSuitabilityConfirmation_List = new List<string> { "suitable ", "unsuitable" };
+            var PHRSuitabilitySection_List = new List<string> { "Conservative ", "Conservative", "Balanced", "Dynamic" };
+            var PHRIsSuitabilityConfirmation_List = new List<string> { "suitable ", "suitable", "unsuitable" };
             var PHRConfirmationSuitability_List = new List<string> { "To Persue the investment ", "Not to Persue the investment" };
             #endregion
 
