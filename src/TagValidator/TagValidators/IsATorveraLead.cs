@@ -113,7 +113,7 @@ namespace TagValidators
                          {
                              if (dob is not null)
                              {
-                                 if (dob != DateTime.MinValue && ValidatorHelpers.IsValidDate(dob))
+                                 if (dob != DateTime.MinValue && !ValidatorHelpers.IsValidDate(dob))
                                      context.AddFailure("INVALID_DATE_FORMAT");
                              }
                          });
