@@ -19,7 +19,7 @@ namespace TagValidators.TagBasedValidators.OBTADEX
             this.ecapLogger = ecapLogger;
             this.siteToken = siteToken;
 
-            When(model => model.GetType() == typeof(BankAccount), () =>
+            When(model => model.GetType() == typeof(WorkflowDocument), () =>
             {
                 RuleFor(p => p.DocumentName).Cascade(CascadeMode.StopOnFirstFailure).Must(ValidatorHelpers.IsValid).WithMessage("ERR_MSG_REQUIRED")
                    .Must(ValidatorHelpers.IsLengthMinOne).WithMessage("ERR_MSG_MIN_LENGTH_ONE");
