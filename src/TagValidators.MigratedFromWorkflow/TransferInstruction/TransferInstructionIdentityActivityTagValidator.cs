@@ -37,7 +37,15 @@ namespace TagValidators.MigratedFromWorkflow.TransferInstruction
             }
 
             var dateString = JsonHelpers.GetValue<string>(entity, "Date");
-            var date = dateString != null ? Convert.ToDateTime(dateString).Date : DateTime.Today;
+            var date = DateTime.Today;
+            if (!string.IsNullOrEmpty(dateString))
+            {
+                DateTime parsedDate;
+                if (DateTime.TryParse(dateString, out parsedDate))
+                    date = parsedDate.Date;
+                else
+                    validationList.Add(new ValidationFailure( "Date", "Date is invalid"));
+            }
             if (date > DateTime.Today)
             {
                 validationList.Add(new ValidationFailure( "Date",
