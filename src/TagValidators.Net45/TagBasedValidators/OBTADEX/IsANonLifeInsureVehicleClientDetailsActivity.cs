@@ -51,7 +51,6 @@ namespace TagValidators.TagBasedValidators.OBTADEX
                     .Must(ValidatorHelpers.IsLengthMaxFifty).WithMessage("ERR_MSG_MAX_LENGTH_FIFTY");
 
                 RuleFor(p => p.RepresentativePhoneNumber).Must(ValidatorHelpers.IsValid).WithMessage("ERR_MSG_REQUIRED")
-                    .Must(ValidatorHelpers.isValidEmail).WithMessage("ERR_MSG_EMAIL")
                     .Must(ValidatorHelpers.IsLengthMaxFifty).WithMessage("ERR_MSG_MAX_LENGTH_FIFTY");
 
                 RuleFor(p => p.PEPRelation).Must(ValidatorHelpers.IsLengthMinTwo).WithMessage("ERR_MSG_MIN_LENGTH_TWO")
