@@ -310,7 +310,7 @@ namespace TagValidators
 					validationFailures.Add(new ValidationFailure("SLOwnRealEstate", "Validation failed."));
 				}
 			}
-			if (SLProvideInformationRegarding == "YES" && SLProvideInformationRegarding == "YES" & SLTotalEstateSecuritiesYesRealEstate & SLTotalEstateSecuritiesYesOwnsSeveral)
+			if (SLProvideInformationRegarding == "YES" && (SLTotalEstateSecuritiesYesRealEstate || SLTotalEstateSecuritiesYesOwnsSeveral))
 			{
 				if (string.IsNullOrEmpty(SLOwnRealEstateValue) || !ValidatorHelpers.IsTextLengthValid(SLOwnRealEstateValue))
 				{
