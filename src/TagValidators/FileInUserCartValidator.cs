@@ -83,7 +83,7 @@ namespace TagValidators
         {
             var connection = entity as Connection;
             return validationRepository.HasAParent("BusinessFile", connection.ChildEntityID,
-                "File", new [] { "Voice-Overed-Audio-File-Of-Audio-File" });
+                "File", new [] { "Business-File-Of-File" });
         }
         public override ValidationResult IsSatisfiedby(EntityBase entity)
         {
