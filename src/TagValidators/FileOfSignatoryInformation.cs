@@ -16,10 +16,10 @@ namespace TagValidators
             this.validationRepository = validationRepository;
             this.siteToken = siteToken;
 
-            When(p => p.GetType() == typeof(Selise.Ecap.Entities.PrimaryEntities.PlatformDataService.SignatoryInformation),
+            When(p => p.GetType() == typeof(Connection),
                 () =>
                 {
-                    RuleFor(model => ((Selise.Ecap.Entities.PrimaryEntities.PlatformDataService.SignatoryInformation)model).FirstName).Cascade(CascadeMode.Stop)
+                    RuleFor(model => ((Connection)model).ParentEntityID).Cascade(CascadeMode.Stop)
                     .Must(IsLoginUser).WithMessage("You are not LoggedIn user");
                     RuleFor(model => ((Connection)model).ParentEntityID).Cascade(CascadeMode.Stop)
                         .Must(IsConnectionAlreadyExist).WithMessage("Connection already exists");
