@@ -97,7 +97,8 @@ namespace TagValidators
             if(Array.IndexOf(siteToken.GetSecurityContext().Roles.ToArray<string>(), "customer") > -1)
             {
                 ConstructionCompany beforeUpdate = (ConstructionCompany)validationRepository.GetFullItemById(constructionCompany.ItemId, "ConstructionCompany", typeof(ConstructionCompany));
-                if(constructionCompany.DepositeAmount != beforeUpdate.DepositeAmount)
+                if(beforeUpdate != null && (constructionCompany.DepositeAmount != beforeUpdate.DepositeAmount
+                    || constructionCompany.AvailableDepositAmount != beforeUpdate.AvailableDepositAmount))
                 {
                     return false;
                 }
