@@ -29,7 +29,10 @@ public class IsACandidateTagValidator : ITagSpecificValidator<Candidate>
         if (arg.ExperienceOnFoW2 != null) fowItemIds.Add(arg.ExperienceOnFoW2.FieldOfWork.ItemId);
         if (arg.ExperienceOnFoW3 != null) fowItemIds.Add(arg.ExperienceOnFoW3.FieldOfWork.ItemId);
 
-        CheckFOWValid(fowItemIds);
+        if (!CheckFOWValid(fowItemIds))
+        {
+            return false;
+        }
 
         if (arg.ExperienceOnFoW1 != null)
         {
