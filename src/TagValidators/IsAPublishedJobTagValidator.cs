@@ -48,7 +48,7 @@ public class IsAPublishedJobTagValidator : ITagSpecificValidator<Job>
         var publicationSites = new List<string> { "AddExpert", "InDeed", "MultiPosting" };
         var condition1 = arg.Select(i => i.PublishedOn).ToList().All(x => publicationSites.Contains(x));
 
-        var condition2 = false;
+        var condition2 = true;
         foreach (var item in arg.Where(i => i.PublishedOn == "InDeed"))
         {
             condition2 = CheckIndeedLevel(item.Data);
