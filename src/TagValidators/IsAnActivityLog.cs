@@ -20,7 +20,7 @@ namespace TagValidators
            RuleFor(x => x.BeforeState).NotEmpty().NotNull().WithErrorCode(ErrorCode.Mandatory.ToString()).WithMessage("{PropertyName} is required");
            RuleFor(x => x.AfterState).NotEmpty().NotNull().WithErrorCode(ErrorCode.Mandatory.ToString()).WithMessage("{PropertyName} is required");
            RuleFor(x => x.EntityName).NotEmpty().NotNull().WithErrorCode(ErrorCode.Mandatory.ToString()).WithMessage("{PropertyName} is required");
-           RuleFor(x => x.TypeField.Action).NotEmpty().NotNull().WithErrorCode(ErrorCode.Mandatory.ToString()).WithMessage("{PropertyName} is required");
+           RuleFor(x => x.TypeField.Action).NotEmpty().NotNull().WithErrorCode(ErrorCode.Mandatory.ToString()).WithMessage("{PropertyName} is required").When(x => x.TypeField != null);
            RuleFor(x => x.TypeField).NotNull().WithErrorCode(ErrorCode.Mandatory.ToString()).WithMessage("{PropertyName} is required");
            RuleFor(x => x.DateCreated).NotEmpty().NotNull().WithErrorCode(ErrorCode.Mandatory.ToString()).WithMessage("{PropertyName} is required");
            RuleFor(x => x.ApplicationUserId).NotEmpty().NotNull().WithErrorCode(ErrorCode.Mandatory.ToString()).WithMessage("{PropertyName} is required");
