@@ -222,7 +222,8 @@ namespace TagValidators.MigratedFromWorkflow
                 return false;
             }
 
-            return true;
+            Guid parsedGuid;
+            return Guid.TryParse(value, out parsedGuid);
         }
 
         public static bool IsValidGuid(Guid guid)
@@ -613,6 +614,10 @@ namespace TagValidators.MigratedFromWorkflow
             {
                 return false;
             }
+            catch (ArgumentException)
+            {
+                return false;
+            }
         }
         public static bool isValidEmailPlainText(string emailaddress)
         {
@@ -631,7 +636,8 @@ namespace TagValidators.MigratedFromWorkflow
 
         public static bool isValidDoB(string value)
         {
-            var date = (value != null) ? Convert.ToDateTime(value).Date : DateTime.Today;
+            DateTime parsedDate;
+            var date = (value != null && DateTime.TryParse(value, out parsedDate)) ? parsedDate.Date : DateTime.Today;
             return (date < DateTime.Today) ? true : false;
         }
 
@@ -792,7 +798,8 @@ namespace TagValidators.MigratedFromWorkflow
 
         public static bool IsValidDate(this string value)
         {
-            var date = (value != null) ? Convert.ToDateTime(value).Date : DateTime.Today;
+            DateTime parsedDate;
+            var date = (value != null && DateTime.TryParse(value, out parsedDate)) ? parsedDate.Date : DateTime.Today;
             return (date >= DateTime.Today) ? false : true;
         }
 
