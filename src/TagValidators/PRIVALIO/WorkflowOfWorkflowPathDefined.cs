@@ -16,7 +16,8 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
             this.validationRepository = validationRepository;
             When(model => model.GetType() == typeof(Connection), () =>
             {
-                RuleFor(model => ((Connection)model).ChildEntityID).Cascade(CascadeMode.StopOnFirstFailure).Must(IsLoginUser).WithMessage("You are not LoggedIn user");
+                RuleFor(model => ((Connection)model).ChildEntityID).Cascade(CascadeMode.StopOnFirstFailure).Must(IsLoginUser).WithMessage("You are not LoggedIn user")
+                    .Must((model, childEntityId) => WorkflowPathDefinedExist(model)).WithMessage("WorkflowPathDefined does not exist");
             });
         }
         private bool IsLoginUser(EntityBase arg1, string arg2)
