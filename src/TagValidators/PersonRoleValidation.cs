@@ -54,7 +54,7 @@ namespace TagValidators
             {
                 foreach (var personRole in person.Roles)
                 {
-                    if (string.IsNullOrEmpty(user.Roles.FirstOrDefault(p => p.Equals(personRole))))
+                    if (string.IsNullOrEmpty(user?.Roles?.FirstOrDefault(p => p.Equals(personRole))))
                     {
                         return false;
                     }
