@@ -49,7 +49,7 @@ namespace TagValidators
         private bool ChildExist(GraphQLEntity.EntityBase arg1)
         {
             var entity = arg1 as Selise.Ecap.GraphQL.Entity.Connection;
-            var childEntity = validationRepository.GetFullItemById<Retirement>(entity.ChildEntityID, "File");
+            var childEntity = validationRepository.GetFullItemById<Selise.Ecap.Entities.PrimaryEntities.StorageService.File>(entity.ChildEntityID, "File");
             return childEntity != null;
         }
         private bool ParentExist(GraphQLEntity.EntityBase arg1)
