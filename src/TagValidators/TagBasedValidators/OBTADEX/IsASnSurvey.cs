@@ -19,7 +19,7 @@ namespace TagValidators.TagBasedValidators.OBTADEX
             this.ecapLogger = ecapLogger;
             this.siteToken = siteToken;
 
-            When(model => model.GetType() == typeof(SnPlanning),
+            When(model => model.GetType() == typeof(SnSurvey),
                 () =>
                 {
                     RuleFor(p => p.PersonId)
@@ -336,7 +336,7 @@ namespace TagValidators.TagBasedValidators.OBTADEX
                     });
 
                     //HouseFinHomeLoanDurationReq
-                    When(p => !double.IsNaN(p.FinSecVehicleMaturityLen), () =>
+                    When(p => !double.IsNaN(p.HouseFinHomeLoanDuration), () =>
                     {
                         RuleFor(p => p.HouseFinHomeLoanDuration)
                         .Cascade(CascadeMode.StopOnFirstFailure)
