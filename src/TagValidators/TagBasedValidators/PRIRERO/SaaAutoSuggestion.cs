@@ -19,7 +19,7 @@ namespace TagValidators.TagBasedValidators.PRIRERO
             this.siteToken = siteToken;
             this.validationRepository = validationRepository;
 
-            When(model => model.GetType() == typeof(Connection), () =>
+            When(model => model.GetType() == typeof(AutoSuggestionTag), () =>
             {
                 RuleFor(model => (AutoSuggestionTag)model).Cascade(CascadeMode.StopOnFirstFailure)
                 .Must(itemExists).WithMessage("Tag for this specific category already exists.");
@@ -31,7 +31,7 @@ namespace TagValidators.TagBasedValidators.PRIRERO
             var _object = arg1 as AutoSuggestionTag;
 
             var item = (AutoSuggestionTag)validationRepository.GetFullItemByPropertyName(_object.Name.ToLower(), "AutoSuggestionTag", typeof(AutoSuggestionTag), "NameMirror");
-            return item != null;
+            return item == null;
         }
         public override ValidationResult IsSatisfiedby(EntityBase entity)
         {
