@@ -17,7 +17,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 .Must(ValidatorHelpers.IsTextLengthValid)
                 .WithMessage(validationMessage).When(p => !string.IsNullOrEmpty(p.FirstTrusteeNRIC));
             RuleFor(p => p.FirstTrusteeDOB.ToString())
-                .Must(ValidatorHelpers.IsValidDate)
+                .Must(ValidatorHelpers.IsValidDate).OverridePropertyName(nameof(SupplementaryFormH.FirstTrusteeDOB))
                 .WithMessage(validationMessage).When(p => !string.IsNullOrEmpty(p.FirstTrusteeDOB.ToString()));
             RuleFor(p => p.FirstTrusteeUniqueEntity)
                 .Must(ValidatorHelpers.IsTextLengthValid)
@@ -47,7 +47,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 .Must(ValidatorHelpers.IsTextLengthValid)
                 .WithMessage(validationMessage).When(p => !string.IsNullOrEmpty(p.SecondTrusteeNRIC));
             RuleFor(p => p.SecondTrusteeDOB.ToString())
-                .Must(ValidatorHelpers.IsValidDate)
+                .Must(ValidatorHelpers.IsValidDate).OverridePropertyName(nameof(SupplementaryFormH.SecondTrusteeDOB))
                 .WithMessage(validationMessage).When(p => !string.IsNullOrEmpty(p.SecondTrusteeDOB.ToString()));
             RuleFor(p => p.SecondTrusteeUniqueEntity)
                 .Must(ValidatorHelpers.IsTextLengthValid)
