@@ -65,7 +65,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
 		}
 
 		private bool IsCreator(string CreatorId) {
-			return _siteToken.GetSecurityContext().UserId.Equals(CreatorId);
+			return _siteToken.GetSecurityContext().UserId?.Equals(CreatorId) == true;
 		} 
 
 		private bool IsEmailExists(string email)
