@@ -34,7 +34,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
         private bool IsAValidPriority(string Priority) => new List<string>() { "Low", "Medium", "High" }.IndexOf(Priority) > -1;
         private bool IsValidTaskDate(DateTime? StartDate, DateTime? EndTime)
         {
-            return DateTime.Compare(EndTime.Value, StartDate.Value) >= 0;
+            return !StartDate.HasValue || !EndTime.HasValue || DateTime.Compare(EndTime.Value, StartDate.Value) >= 0;
         }
         public bool IsValidDate(DateTime? value)
         {
