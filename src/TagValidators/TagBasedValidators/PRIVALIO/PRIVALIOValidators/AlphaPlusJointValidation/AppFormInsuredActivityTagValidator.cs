@@ -103,6 +103,12 @@ namespace TagValidators.TagBasedValidators.PRIVALIO.AlphaPlusJointValidation
             {
                 var value = entity.GetValue<string>(property);
 
+                DateTime parsedDate;
+                if (!string.IsNullOrEmpty(value) && !DateTime.TryParse(value, out parsedDate))
+                {
+                    errors.Add(new ValidationFailure(property, "Invalid Date."));
+                    continue;
+                }
                 var dateofBirth = !string.IsNullOrEmpty(value) ? Convert.ToDateTime(value).Date : DateTime.Today;
                 if (dateofBirth >= DateTime.Today)
                 {
