@@ -65,7 +65,7 @@ namespace TagValidators.TagBasedValidators.Prineria
                 connection.ParentEntityID,
                 connection.ChildEntityName,
                 connection.ChildEntityID,
-                new[] { "Business-File-Of-File" });
+                new[] { "WG-Fixed-Of-Conv-Audio-File" });
             return !isConnectionExists;
         }
         private bool CreatedByLoggedInUser(EntityBase arg1, string arg2)
