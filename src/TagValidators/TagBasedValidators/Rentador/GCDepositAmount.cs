@@ -28,8 +28,9 @@ namespace TagValidators.TagBasedValidators.Rentador
             {
                 ConstructionCompany constructionCompanypre = (ConstructionCompany)validationRepository.GetFullItemById
                     (((IEntity)constructionCompany).ItemId, "ConstructionCompany", typeof(ConstructionCompany));
-                if (constructionCompany.DepositeAmount != constructionCompanypre.DepositeAmount ||
-                    constructionCompany.AvailableDepositAmount != constructionCompanypre.AvailableDepositAmount)
+                if (constructionCompanypre != null &&
+                    (constructionCompany.DepositeAmount != constructionCompanypre.DepositeAmount ||
+                    constructionCompany.AvailableDepositAmount != constructionCompanypre.AvailableDepositAmount))
                 {
                     return false;
                 }
