@@ -56,7 +56,7 @@ namespace TagValidators
 
         private bool ObligeAccepedTags(string[] tags)
         {
-            return tags.Any(t => "User-Of-NWP" == t);
+            return tags != null && tags.Any(t => "User-Of-NWP" == t);
         }
 
         public override ValidationResult IsSatisfiedby(EntityBase entity)
