@@ -21,10 +21,10 @@ namespace TagValidators.TagBasedValidators.PRIVALIO.FromPritavik
             this.ecapLogger = ecapLogger;
             this.siteToken = siteToken;
 
-            When(model => model.GetType() == typeof(Selise.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService.SignatoryInformation),
+            When(model => model.GetType() == typeof(Connection),
             () =>
             {
-                RuleFor(model => ((Selise.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService.SignatoryInformation)model).FirstName).Cascade(CascadeMode.StopOnFirstFailure).Must(IsLoginUser).WithMessage("You are not LoggedIn user");
+                RuleFor(model => ((Connection)model).ParentEntityID).Cascade(CascadeMode.StopOnFirstFailure).Must(IsLoginUser).WithMessage("You are not LoggedIn user");
                 RuleFor(model => ((Connection)model).ParentEntityID).Cascade(CascadeMode.StopOnFirstFailure).Must(IsConnectionAlreadyExist).WithMessage("Connection already exists");
                 RuleFor(model => ((Connection)model).ParentEntityID).Cascade(CascadeMode.StopOnFirstFailure).Must(IsParentChildNameValid).WithMessage("ParentName or ChildName is invalid for this Tag");
                 RuleFor(model => (Connection)model).Cascade(CascadeMode.StopOnFirstFailure).Must(NotSameId).WithMessage("Parent and child id are same");
