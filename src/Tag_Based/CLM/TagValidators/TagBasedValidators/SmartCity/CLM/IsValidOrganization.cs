@@ -68,6 +68,10 @@ namespace TagValidators.TagBasedValidators.SmartCity.CLM
         private bool OrganizationNameExist(EntityBase entity)
         {
             var newObj = entity as Client;
+            if (newObj.ClientName == null)
+            {
+                return true;
+            }
             var existingObj = (Client)validationRepository.GetFullItemByPropertyName(newObj.ClientName.ToLower(), "Client", typeof(Client), "ClientNameMirror");
             if (existingObj is null)
             {
@@ -83,6 +87,10 @@ namespace TagValidators.TagBasedValidators.SmartCity.CLM
         private bool OrganizationIdentifierExist(EntityBase entity)
         {
             var newObj = entity as Client;
+            if (newObj.ClientIdentifier == null)
+            {
+                return true;
+            }
             var existingObj = (Client)validationRepository.GetFullItemByPropertyName(newObj.ClientIdentifier.ToLower(), "Client", typeof(Client), "ClientIdentifierMirror");
             if (existingObj is null)
             {
