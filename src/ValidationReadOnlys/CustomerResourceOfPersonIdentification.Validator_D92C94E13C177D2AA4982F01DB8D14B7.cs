@@ -64,7 +64,7 @@ private bool ChildExist(EntityBase arg1)
 private bool ParentExist(EntityBase arg1) {
 
 var model =arg1 as Connection;
-return validationRepository.GetFullItemById(model.ParentEntityID,"PersonIdentification",typeof(Insure))!=null;
+return validationRepository.GetFullItemById(model.ParentEntityID,"PersonIdentification",typeof(PersonIdentification))!=null;
 }
 
 

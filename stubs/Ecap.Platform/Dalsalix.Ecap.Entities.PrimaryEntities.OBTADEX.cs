@@ -161,6 +161,10 @@ namespace Dalsalix.Ecap.Entities.PrimaryEntities.OBTADEX
         public double? TotalPayment { get; set; }
     }
 
+    public class PersonIdentification : EntityBase
+    {
+    }
+
     public class ProductCard : EntityBase
     {
     }
