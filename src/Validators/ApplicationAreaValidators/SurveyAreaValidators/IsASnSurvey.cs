@@ -16,7 +16,7 @@ namespace TagValidators
             this.validationRepository = validationRepository;
             this.siteToken = siteToken;
 
-            When(model => model.GetType() == typeof(SnPlanning), () =>
+            When(model => model.GetType() == typeof(SnSurvey), () =>
             {
                 RuleFor(p => p.PersonId).Cascade(CascadeMode.StopOnFirstFailure)
                     .Must(ValidatorHelpers.IsValid).WithMessage("ERR_MSG_REQUIRED")
@@ -229,7 +229,7 @@ namespace TagValidators
                     .Must(ValidatorHelpers.IsPositiveValue).WithMessage("ERR_MSG_MINIMUM_VALUE_ZERO")
                     .Must(ValidatorHelpers.IsValueMaxEightDigit).WithMessage("ERR_MSG_MAXIMUM_VALUE_EIGHT_DIGIT");
                 });
-                When(p => !double.IsNaN(p.FinSecVehicleMaturityLen), () =>
+                When(p => !double.IsNaN(p.HouseFinHomeLoanDuration), () =>
                 {
                     RuleFor(p => p.HouseFinHomeLoanDuration).Cascade(CascadeMode.StopOnFirstFailure)
                     .Must(ValidatorHelpers.IsValidInt).WithMessage("ERR_MSG_INT")
