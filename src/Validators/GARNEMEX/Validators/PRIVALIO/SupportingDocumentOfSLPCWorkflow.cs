@@ -26,6 +26,11 @@ namespace TagValidators
                     .Cascade(CascadeMode.StopOnFirstFailure)
                     .Must(IsLoginUser)
                     .WithMessage("You are not LoggedIn user");
+                });
+
+            When(model => model.GetType() == typeof(Connection),
+                () =>
+                {
      
 
                     RuleFor(model => ((Connection)model).ParentEntityID)
