@@ -1958,7 +1958,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
 					failures.Add(new ValidationFailure("KYCBeneficialOwnerThreeAssetsRealEstatePercentage", "Validation failed."));
 				}
 			}
-			if (isKYCInformationBeneficialOwner && KYCAddSecondBeneficialOwner == "YES" && KYCAddThirdBeneficialOwner == "YES")
+			if (isKYCInformationBeneficialOwner && KYCAddSecondBeneficialOwner == "YES" && KYCAddThirdBeneficialOwner == "YES" && KYCBeneficialOwnerThreeAssetsSecurities)
 			{
 				if (string.IsNullOrEmpty(KYCBeneficialOwnerThreeAssetsSecuritiesPercentage) || !ValidatorHelpers.IsTextLengthValid(KYCBeneficialOwnerThreeAssetsSecuritiesPercentage))
 				{
