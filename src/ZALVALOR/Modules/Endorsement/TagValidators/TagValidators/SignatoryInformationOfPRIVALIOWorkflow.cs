@@ -24,6 +24,10 @@ namespace TagValidators
                 RuleFor(model => ((SignatoryInformation) model).FirstName)
                     .Cascade(CascadeMode.Stop)
                     .Must(IsLoginUser).WithMessage("You are not LoggedIn user");
+            });
+
+            When(model => model is Connection, () =>
+            {
 
                 
                 RuleFor(model => ((Connection) model).ParentEntityID)
