@@ -685,7 +685,7 @@ namespace TagValidators
 
 		private void rule_for_InterestOnlyPeriod_cascade_stop_rule_1_rule_2_rule_3_when_condition()
 		{
-			this.When(p => p.MoneyFactor.HasValue && !double.IsNaN(p.MoneyFactor.Value) , () => 
+			this.When(p => !double.IsNaN(p.InterestOnlyPeriod) , () => 
 			{
 				//ref: https://docs.fluentvalidation.net/en/latest/configuring.html#cascade-mode
 			
