@@ -11,6 +11,7 @@ namespace TagValidators.MigratedFromWorkflow.ApplicationProcess
         public override ValidationResult IsSatisfiedby(EntityBase entity)
         {
             var validationFailures = new List<ValidationFailure>();
+            counter = 0;
 
             foreach (var option in options)
             {
