@@ -11,6 +11,7 @@ namespace TagValidators.MigratedFromWorkflow.ApplicationProcess
         public override ValidationResult IsSatisfiedby(EntityBase entity)
         {
             var validationFailures = new List<ValidationFailure>();
+            var flage = 0;
 
             var PHRIPSK = entity.GetValue<string>("GPHPRIPSKID");
             if (!string.IsNullOrEmpty(PHRIPSK) && !PHRIPSK.IsTextLengthValid())
