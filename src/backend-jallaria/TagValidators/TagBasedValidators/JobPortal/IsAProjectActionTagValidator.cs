@@ -22,17 +22,19 @@ namespace TagValidators.TagBasedValidators.JobPortal
             this.siteToken = siteToken;
             RuleFor(m => m.TargetApplications).NotEmpty().WithMessage("TARGETAPPLICATIONS_REQUIRED")
                 .Must(IsApplicationsValid).WithMessage("ALL_APPLICAIONSID_ARE_NOT_VALID");
+            RuleFor(m => m.PerformedBy).NotNull().WithMessage("PERFORMEDBY_REQUIRED");
             RuleFor(m => m.PerformedBy.Email).NotEmpty().WithMessage("PERFORMEDBY_EMAIL_REQUIRED")
-                .Must(IsPersonValid).WithMessage("PERSONEMAIL_NOT_VALID");
+                .Must(IsPersonValid).WithMessage("PERSONEMAIL_NOT_VALID").When(m => m.PerformedBy != null);
             RuleFor(m => m.PerformedBy._id).NotEmpty().WithMessage("PERFORMEDBY_ID_REQUIRED")
-                .Must(IsPersonIDValid).WithMessage("ID_NOT_VALID");
-            RuleFor(m => m.PerformedBy.Name).NotEmpty().WithMessage("PERFORMEDBY_NAME_REQUIRED");
+                .Must(IsPersonIDValid).WithMessage("ID_NOT_VALID").When(m => m.PerformedBy != null);
+            RuleFor(m => m.PerformedBy.Name).NotEmpty().WithMessage("PERFORMEDBY_NAME_REQUIRED").When(m => m.PerformedBy != null);
             RuleFor(m => m.ProjectId).NotEmpty().WithMessage("PROJECTID_REQUIRED")
                 .Must(IsProjectIdValid).WithMessage("PROJECTID_NOT_VALID");
         }
         private bool IsApplicationsValid(List<JobApplicationPartial> arg)
         {
-            List<string> candidateIds = (from i in arg select i.CandidatePartial._id).ToList();
+            if (arg == null) return true;
+            List<string> candidateIds = (from i in arg select i.CandidatePartial._id).Distinct().ToList();
             List<string> jobApplicationsIDs = (from i in arg select i._id).ToList();
 
             var Candidates = validationRepository
