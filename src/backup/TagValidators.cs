@@ -159,7 +159,8 @@ namespace TagValidators.MigratedFromWorkflow.PolicyHolderDetails
             #region Date Validations
 
             var firstPolicyHolderDateOfBirth = JsonHelpers.GetValue<string>(entity, "FirstPolicyHolderDateOfBirth");
-            var date = firstPolicyHolderDateOfBirth != null ? Convert.ToDateTime(firstPolicyHolderDateOfBirth).Date : DateTime.Today;
+            DateTime parsedDateOfBirth;
+            var date = DateTime.TryParse(firstPolicyHolderDateOfBirth, out parsedDateOfBirth) ? parsedDateOfBirth.Date : DateTime.Today;
             if (date >= DateTime.Today)
             {
                 ValidationFailure validationFailure = new ValidationFailure("InvalidDate", "Date should not be future date");
@@ -722,7 +723,11 @@ namespace TagValidators.MigratedFromWorkflow.ConfidentialReportLegal
             foreach (var fieldName in dateFields)
             {
                 var fieldValue = JsonHelpers.GetValue<string>(entity, fieldName);
-                var date = fieldValue != null ? Convert.ToDateTime(fieldValue).Date : DateTime.Today;
+                if (string.IsNullOrEmpty(fieldValue))
+                {
+                    continue;
+                }
+                var date = Convert.ToDateTime(fieldValue).Date;
                 if (date >= DateTime.Today)
                 {
                     ValidationFailure validationFailure = new ValidationFailure(fieldName, "Date should not be future date");
