@@ -27,7 +27,7 @@ namespace TagValidators
                 .Must(ValidatorHelpers.IsValid).WithMessage("ERR_MSG_REQUIRED")
                 .Must(ValidatorHelpers.IsString).WithMessage("ERR_MSG_STRING")
                 .Must(ValidatorHelpers.IsLengthMinOne).WithMessage("ERR_MSG_MIN_LENGTH_ONE")
-                .When(p => !String.IsNullOrEmpty(p.Name));
+                .When(p => !String.IsNullOrEmpty(p.Name), ApplyConditionTo.CurrentValidator);
             });
         }
         private bool IsLoginUser(EntityBase arg1, string arg2)
