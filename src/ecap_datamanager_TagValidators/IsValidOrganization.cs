@@ -68,6 +68,8 @@ namespace TagValidators
         private bool OrganizationNameExist(EntityBase entity)
         {
             Client organization = entity as Client;
+            if (organization.ClientName == null)
+                return true;
             Client dbObj = (Client)validationRepository.GetFullItemByPropertyName(organization.ClientName.ToLower(), "Client", typeof(Client), "ClientNameMirror");
             if (dbObj == null)
                 return true;
@@ -78,6 +80,8 @@ namespace TagValidators
         private bool OrganizationIdentifierExist(EntityBase entity)
         {
             Client organization = entity as Client;
+            if (organization.ClientIdentifier == null)
+                return true;
             Client dbObj = (Client)validationRepository.GetFullItemByPropertyName(organization.ClientIdentifier.ToLower(), "Client", typeof(Client), "ClientIdentifierMirror");
             if (dbObj == null)
                 return true;
