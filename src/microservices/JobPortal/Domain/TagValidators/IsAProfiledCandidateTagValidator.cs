@@ -64,7 +64,7 @@ namespace TagValidators
         {
             List<string> validSalaryRanges = new List<string>  { "UP_TO_130k", "130k_TO_160k", "160k_TO_200k",
                 "200k_TO_250k", "OVER_250k" };
-            return arg2.All(x => validSalaryRanges.Contains(x));
+            return arg2 != null && arg2.All(x => validSalaryRanges.Contains(x));
         }
 
         private bool IsValidRating(string arg2)
