@@ -62,7 +62,7 @@ namespace TagValidators
         {
             List<string> validSalaryRanges = new List<string>  { "UP_TO_130k", "130k_TO_160k", "160k_TO_200k",
                 "200k_TO_250k", "OVER_250k" };
-            return arg2.All(x => validSalaryRanges.Contains(x));
+            return arg2 != null && arg2.All(x => validSalaryRanges.Contains(x));
         }
 
         private bool IsValidRating(Job arg1, string arg2)
@@ -89,7 +89,7 @@ namespace TagValidators
 
         private bool IsValidType(Job arg1, JobCompanyType arg2)
         {
-            return new List<string> { "SME", "ENTERPRISE" }.Contains(arg2.CompanyType);
+            return arg2 != null && new List<string> { "SME", "ENTERPRISE" }.Contains(arg2.CompanyType);
         }
 
         public override ValidationResult IsSatisfiedby(Job entity)
