@@ -27,8 +27,8 @@ namespace TagValidators
             RuleFor(model => model.Title).NotEmpty().WithMessage("JOB_TITLE_REQUIRED");
 
             RuleFor(model => model.EmployerPartial).Cascade(CascadeMode.Stop).NotEmpty().WithMessage("EMPLOYER_INFO_REQUIRED");
-            RuleFor(model => model.EmployerPartial.ItemId).Cascade(CascadeMode.Stop).NotEmpty().WithMessage("EMPLOYER_ID_REQUIRED").Must(IsValidEmployer).WithMessage("INVALID_EMPLOYER");
-            RuleFor(model => model.EmployerPartial.Name).Cascade(CascadeMode.Stop).NotEmpty().WithMessage("EMPLOYER_NAME_REQUIRED");
+            RuleFor(model => model.EmployerPartial.ItemId).Cascade(CascadeMode.Stop).NotEmpty().WithMessage("EMPLOYER_ID_REQUIRED").Must(IsValidEmployer).WithMessage("INVALID_EMPLOYER").When(model => model.EmployerPartial != null);
+            RuleFor(model => model.EmployerPartial.Name).Cascade(CascadeMode.Stop).NotEmpty().WithMessage("EMPLOYER_NAME_REQUIRED").When(model => model.EmployerPartial != null);
             RuleFor(model => model.Status).NotEmpty().WithMessage("STATUS_REQUIRED").Must(IsValidJobStatus).WithMessage("INVALID_JOB_STATUS");
             RuleFor(model => model.Consultant).Cascade(CascadeMode.Stop).NotEmpty().WithMessage("CONSULTANT_REQUIRED").Must(BeAnExistingPerson).WithMessage("INVALID_CONSULTANTS");
         }
