@@ -31,11 +31,11 @@ namespace TagValidators
             RuleFor(model => model.FileId).NotEmpty().WithMessage("EMAIL_REQUIRED");
             RuleFor(model => model.FileId).NotEmpty().WithMessage("FILEID_REQUIRED");
             RuleFor(model => model.CandidateId).NotEmpty().WithMessage("CANDIDATE_ID_REQUIRED").Must(BeAnExistingCandidate).WithMessage("INVALID_CANDIDATE");
-            RuleFor(model => model.UploadBy._id).NotEmpty().WithMessage("USERID_REQUIRED").Must(BeAnExistingUser).WithMessage("INVALID_USER");
+            RuleFor(model => model.UploadBy != null ? model.UploadBy._id : null).NotEmpty().WithMessage("USERID_REQUIRED").Must(BeAnExistingUser).WithMessage("INVALID_USER").OverridePropertyName("UploadBy._id");
             RuleFor(model => model.Type).Must(IsValidTypes).WithMessage("INVALID_TYPE");
-            RuleFor(model => model.UploadBy.Name).NotNull().NotEmpty().WithMessage("MUST_HAVE_UPLOADER_NAME");
+            RuleFor(model => model.UploadBy != null ? model.UploadBy.Name : null).NotNull().NotEmpty().WithMessage("MUST_HAVE_UPLOADER_NAME").OverridePropertyName("UploadBy.Name");
             RuleFor(model => model.UploadDate).NotNull().NotEmpty().WithMessage("UPLOAD_DATE_REQUIRED");
-            RuleFor(model => model.UploadBy.Email).NotEmpty().WithMessage("USERID_REQUIRED").Must(BeAnExistingUserByEmail).WithMessage("INVALID_USER");
+            RuleFor(model => model.UploadBy != null ? model.UploadBy.Email : null).NotEmpty().WithMessage("USERID_REQUIRED").Must(BeAnExistingUserByEmail).WithMessage("INVALID_USER").OverridePropertyName("UploadBy.Email");
         }
 
         private bool IsValidTypes(string arg)
