@@ -16,7 +16,7 @@ namespace TagValidators
             this.validationRepository = validationRepository;
             this.siteToken = siteToken;
 
-            When(model => model.GetType() == typeof(Selise.Ecap.Entities.PrimaryEntities.SLSN.BankAccount), () =>
+            When(model => model.GetType() == typeof(WorkflowDocument), () =>
             {
                 RuleFor(p => p.DocumentName).Cascade(CascadeMode.StopOnFirstFailure).Must(ValidatorHelpers.IsValid).WithMessage("ERR_MSG_REQUIRED").Must(ValidatorHelpers.IsLengthMinOne).WithMessage("ERR_MSG_MIN_LENGTH_ONE");
                 RuleFor(p => p.DocumentSource).Cascade(CascadeMode.StopOnFirstFailure).Must(ValidatorHelpers.IsValid).WithMessage("ERR_MSG_REQUIRED").Must(ValidatorHelpers.IsLengthMinOne).WithMessage("ERR_MSG_MIN_LENGTH_ONE");
