@@ -95,7 +95,7 @@ namespace TagValidators
                    "BusinessFile",
                    connection.ChildEntityID,
                    "File",
-                   new string[] { "Voice-Overed-Audio-File-Of-Audio-File" });
+                   new string[] { "Business-File-Of-File" });
         }
         public override ValidationResult IsSatisfiedby(EntityBase entity)
         {
