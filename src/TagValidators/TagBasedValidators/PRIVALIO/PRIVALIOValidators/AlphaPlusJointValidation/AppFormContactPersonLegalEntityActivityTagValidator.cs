@@ -76,8 +76,13 @@ namespace TagValidators.TagBasedValidators.PRIVALIO.AlphaPlusJointValidation
             foreach (var property in DOBValidationProperties)
             {
                 var value = entity.GetValue<string>(property);
-                var dateofBirth = !string.IsNullOrEmpty(value) ? Convert.ToDateTime(value).Date : DateTime.Today;
-                if (dateofBirth >= DateTime.Today)
+                if (string.IsNullOrEmpty(value)) continue;
+                if (!DateTime.TryParse(value, out var dateofBirth))
+                {
+                    errors.Add(new ValidationFailure(property, "Invalid Date."));
+                    continue;
+                }
+                if (dateofBirth.Date > DateTime.Today)
                 {
                     errors.Add(new ValidationFailure("InvalidDate", "Date should not be future date"));
                 }
