@@ -27,7 +27,7 @@ namespace TagValidators
 
         private bool IsLoginUser(EntityBase arg1, string arg2)
         {
-            return this.siteToken.GetSecurityContext().UserId != null;
+            return this.siteToken.GetSecurityContext().UserId != null && this.siteToken.GetSecurityContext().UserId == arg2;
         }
 
         private bool FileExist(EntityBase arg1, string arg2)
