@@ -23,7 +23,7 @@ namespace TagValidators.TagBasedValidators.PRIRERO
                 .WithMessage("You are pretending to be a different user.");
 
 
-                RuleFor(model => ((Course) model).CourseCategory)
+                RuleFor(model => ((Connection) model).ParentEntityID)
                 .Cascade(CascadeMode.Stop)
                 .Must(IsRequestedCourseSelfLearningCategory)
                 .WithMessage("The course you've requested isn't of a self-learning type.");
@@ -32,8 +32,8 @@ namespace TagValidators.TagBasedValidators.PRIRERO
 
         private bool IsRequestedCourseSelfLearningCategory(EntityBase arg1, string courseId)
         {
-            var course = arg1 as Course;
-            if (course.CourseCategory == "self-learning")
+            var course = (Course)validationRepository.GetFullItemById(courseId, "Course", typeof(Course));
+            if (course != null && course.CourseCategory == "self-learning")
             {
                 return true;
             }
