@@ -90,7 +90,7 @@ namespace TagValidators
         }
         private bool BeExistingPersons(List<PersonPartial> personPartials)
         {
-            var personIds = personPartials.Select(i => i._id);
+            var personIds = (personPartials ?? new List<PersonPartial>()).Select(i => i._id);
             return validationRepository.GetItems<Person>(x => personIds.Contains(x.ItemId)).Count() == personIds.Count();
         }
         private bool BeAnExistingPerson(string personId)
