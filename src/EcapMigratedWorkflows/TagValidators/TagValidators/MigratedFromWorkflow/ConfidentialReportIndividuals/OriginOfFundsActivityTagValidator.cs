@@ -38,9 +38,13 @@ namespace TagValidators.MigratedFromWorkflow.ConfidentialReportIndividuals
 
                 var donationDateString = JsonHelpers.GetValue<string>(entity, "DonationDate");
 
-                var donationDate = donationDateString != null ? Convert.ToDateTime(donationDateString).Date : DateTime.Today;
+                var donationDate = DateTime.Today;
+                if (!string.IsNullOrEmpty(donationDateString) && !DateTime.TryParse(donationDateString, out donationDate))
+                {
+                    validationErrors.Add(new ValidationFailure("DonationDate", "Invalid."));
+                }
 
-                if (donationDate > DateTime.Today)
+                if (donationDate.Date > DateTime.Today)
                 {
                     validationErrors.Add(new ValidationFailure("InvalidDate", "Date should not be future date."));
                 }
