@@ -107,8 +107,12 @@ namespace TagValidators.MigratedFromWorkflow.ConfidentialReportIndividuals
             }
             else
             {
-                var date = Convert.ToDateTime(dateOfBirthOrIncorporation).Date;
-                if (date >= DateTime.Today)
+                DateTime date;
+                if (!DateTime.TryParse(dateOfBirthOrIncorporation, out date))
+                {
+                    validationErrors.Add(new ValidationFailure("DateOfBirthOrIncorporation", "Invalid."));
+                }
+                else if (date.Date > DateTime.Today)
                 {
                     validationErrors.Add(new ValidationFailure("DateOfBirthOrIncorporation", "Date should not be future date."));
                 }
