@@ -56,6 +56,8 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.SmartCity
 
     public class Material : EntityBase
     {
+        public string MaterialDescription { get; set; }
+
         public string MaterialName { get; set; }
 
         public string MaterialUnit { get; set; }

@@ -34,7 +34,7 @@ namespace TagValidators.TagBasedValidators.SmartCity.CLM
             RuleFor(model => model.MaterialName)
                 .Must(name => (name == null || name.Length <= 50))
                 .WithMessage("Material name length should not be greater than 50");
-            RuleFor(model => model.MaterialName).Cascade(CascadeMode.StopOnFirstFailure)
+            RuleFor(model => model.MaterialDescription).Cascade(CascadeMode.StopOnFirstFailure)
                 .Must(IsValidMaterialDescription).WithMessage("Material description lenght should not be more than 256");
         }
 
