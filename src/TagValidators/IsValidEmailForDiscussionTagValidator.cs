@@ -32,6 +32,11 @@ namespace TagValidators
             var discussion = (Discussion)validationRepository.GetFullItemById(arg.ParentEntityID, "Discussion", typeof(Discussion));
             var comment = (Comment)validationRepository.GetFullItemById(arg.ChildEntityID, "Comment", typeof(Comment));
 
+            if (discussion == null || comment == null || discussion.Subscribers == null)
+            {
+                return false;
+            }
+
             return discussion.Subscribers.Contains((string)comment.Email);
         }
 
