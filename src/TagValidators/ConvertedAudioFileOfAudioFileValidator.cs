@@ -59,7 +59,7 @@ namespace TagValidators
                 connection.ParentEntityID,
                 connection.ChildEntityName,
                 connection.ChildEntityID,
-                new [] { "Business-File-Of-File" }
+                new [] { "Conv-Audio-File-Of-Audio-File" }
             );
         }
         private bool CreatedByLoggedInUser(EntityBase arg1, string arg2)
