@@ -64,7 +64,7 @@ namespace TagValidators.TagBasedValidators.Prineria
         {
             var connection = entity as Connection;
             return validationRepository.HasAParent("BusinessFile", connection.ChildEntityID, "File",
-                new[] { "Voice-Overed-Audio-File-Of-Audio-File" });
+                new[] { "Business-File-Of-File" });
         }
 
 
