@@ -51,7 +51,7 @@ namespace TagValidators
         private bool NotBeConnected(EntityBase arg1, string arg2)
         {
             Connection connection = arg1 as Connection;
-            return !validationRepository.IsConnectionWithTagsExists(connection.ParentEntityName, connection.ParentEntityID, connection.ChildEntityName, connection.ChildEntityID, new string[] { "Business-File-Of-File" });
+            return !validationRepository.IsConnectionWithTagsExists(connection.ParentEntityName, connection.ParentEntityID, connection.ChildEntityName, connection.ChildEntityID, new string[] { "WG-Fixed-Of-Conv-Audio-File" });
         }
         private bool CreatedByLoggedInUser(EntityBase arg1, string arg2)
         {
