@@ -62,7 +62,7 @@ namespace TagValidators
                 connection.ParentEntityID,
                 connection.ChildEntityName,
                 connection.ChildEntityID,
-                new string[] { "Business-File-Of-File" });
+                new string[] { "WG-Dynamic-Of-Conv-Audio-File" });
 
             return !result;
         }
