@@ -22,6 +22,7 @@ namespace TagValidators
                     .WithMessage("ERR_MSG_REQUIRED").Must(ValidatorHelpers.IsValidGuid).WithMessage("ERR_MSG_INVALID_ID");
                 RuleFor(p => p.SNAdvisorPromotionId).Cascade(CascadeMode.Stop).Must(ValidatorHelpers.IsValid)
                     .WithMessage("ERR_MSG_REQUIRED").Must(ValidatorHelpers.IsValidGuid).WithMessage("ERR_MSG_INVALID_ID");
+                RuleFor(p => p.Status).Must(IsLoginUser);
             });
         }
 
