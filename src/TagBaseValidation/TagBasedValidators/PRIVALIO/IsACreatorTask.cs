@@ -59,7 +59,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
 
         public bool IsCreator(string createdBy)
         {
-            return _siteToken.GetSecurityContext().UserId.Equals(createdBy);
+            return _siteToken.GetSecurityContext().UserId?.Equals(createdBy) == true;
         }
         public override ValidationResult IsSatisfiedby(PRIVALIOTaskColumn entity)
         {
