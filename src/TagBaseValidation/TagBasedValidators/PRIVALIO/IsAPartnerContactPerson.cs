@@ -100,7 +100,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
         {
             var UserId = _siteToken.GetSecurityContext().UserId;
             List<string> UserRoles = _siteToken.GetSecurityContext().Roles.ToList();
-            if (UserId.Equals(CreatorId) || UserRoles.Contains("admin"))
+            if (UserId?.Equals(CreatorId) == true || UserRoles.Contains("admin"))
             {
                 return true;
             }
