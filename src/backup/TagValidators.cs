@@ -186,7 +186,8 @@ namespace TagValidators.MigratedFromWorkflow.PolicyHolderDetails
                 }
 
                 var secondPoHolderDateOfBirthFromToDate = JsonHelpers.GetValue<string>(entity, "SecondPolicyHolderDateOfBirth");
-                var secondDate = secondPoHolderDateOfBirthFromToDate != null ? Convert.ToDateTime(secondPoHolderDateOfBirthFromToDate).Date : DateTime.Today;
+                DateTime parsedSecondDateOfBirth;
+                var secondDate = DateTime.TryParse(secondPoHolderDateOfBirthFromToDate, out parsedSecondDateOfBirth) ? parsedSecondDateOfBirth.Date : DateTime.Today;
                 if (secondDate >= DateTime.Today)
                 {
                     ValidationFailure validationFailure = new ValidationFailure("InvalidDate", "Date should not be future date");
