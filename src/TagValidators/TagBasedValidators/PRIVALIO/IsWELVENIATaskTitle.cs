@@ -49,14 +49,14 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
         }
         private bool IsCreator(string CreatorId)
         {
-            return _siteToken.GetSecurityContext().UserId.Equals(CreatorId);
+            return _siteToken.GetSecurityContext().UserId?.Equals(CreatorId) == true;
         }
         public bool IsAssignee(string[] AllowedToUpdateIds)
         {
             string userId = _siteToken.GetSecurityContext().UserId;
             foreach (string id in AllowedToUpdateIds)
             {
-                if (userId.Equals(id))
+                if (userId?.Equals(id) == true)
                     return true;
             }
             return false;
