@@ -29,14 +29,14 @@ public class IsValidComment : ITagSpecificValidator<SLPCComment>
     public bool IsCreator(string itemId)
     {
         var entity = _validationRepository.GetItemById(itemId, "SLPCCalendarEvent");
-        return _siteToken.GetSecurityContext().UserId.Equals(((EcapRootEntityBase)entity).CreatedBy);
+        return _siteToken.GetSecurityContext().UserId?.Equals(((EcapRootEntityBase)entity).CreatedBy) == true;
     }
 
     public bool isInvitedGuest(string itemId)
     {
         var CalendarEvent = _validationRepository.GetItems<SLPCCalendarEvent>(p => p.ItemId == itemId).ToList().FirstOrDefault();
         var loggedInUserId = _siteToken.GetSecurityContext().UserId;
-        return !string.IsNullOrEmpty(Array.Find(CalendarEvent.IdsAllowedToRead, elem => elem.Contains(loggedInUserId)));
+        return !string.IsNullOrEmpty(Array.Find(CalendarEvent.IdsAllowedToRead, elem => loggedInUserId != null && elem.Contains(loggedInUserId)));
     }
 
     public override ValidationResult IsSatisfiedby(SLPCComment entity)
