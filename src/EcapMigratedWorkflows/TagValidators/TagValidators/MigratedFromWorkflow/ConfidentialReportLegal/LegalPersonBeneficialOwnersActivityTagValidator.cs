@@ -95,8 +95,12 @@ namespace TagValidators.MigratedFromWorkflow.ConfidentialReportLegal
                 }
                 else
                 {
-                    var date = Convert.ToDateTime(dateFieldValue).Date;
-                    if (date >= DateTime.Today)
+                    DateTime date;
+                    if (!DateTime.TryParse(dateFieldValue, out date))
+                    {
+                        validationErrors.Add(new ValidationFailure(dateField, "Invalid."));
+                    }
+                    else if (date.Date > DateTime.Today)
                     {
                         validationErrors.Add(new ValidationFailure(dateField, "Date should not be future date."));
                     }
