@@ -109,8 +109,9 @@ namespace TagValidators.TagBasedValidators.PRIVALIO.AlphaPlusJointValidation
                     errors.Add(new ValidationFailure(property, "Invalid Date."));
                     continue;
                 }
-                var dateofBirth = !string.IsNullOrEmpty(value) ? Convert.ToDateTime(value).Date : DateTime.Today;
-                if (dateofBirth >= DateTime.Today)
+                if (string.IsNullOrEmpty(value)) continue;
+                var dateofBirth = Convert.ToDateTime(value).Date;
+                if (dateofBirth > DateTime.Today)
                 {
                     errors.Add(new ValidationFailure("InvalidDate", "Date should not be future date"));
                 }
