@@ -552,7 +552,8 @@ namespace TagValidators.MigratedFromWorkflow.LimitedPowerOfAttorney
             }
             else
             {
-                DateTime dateOfBirth = Convert.ToDateTime(firstPoHolderRepresentativeDateOfBirth).Date;
+                DateTime parsedDateOfBirth;
+                DateTime dateOfBirth = DateTime.TryParse(firstPoHolderRepresentativeDateOfBirth, out parsedDateOfBirth) ? parsedDateOfBirth.Date : DateTime.Today;
                 if (dateOfBirth >= DateTime.Today)
                 {
                     ValidationFailure validationFailure = new ValidationFailure("FirstPolicyHolderRepresentativeDateOfBirth", "Date should not be future date.");
@@ -675,7 +676,8 @@ namespace TagValidators.MigratedFromWorkflow.ConfidentialReportLegal
 
             else
             {
-                DateTime dateOfBirth = Convert.ToDateTime(incorporationDateOfBirth).Date;
+                DateTime parsedDateOfBirth;
+                DateTime dateOfBirth = DateTime.TryParse(incorporationDateOfBirth, out parsedDateOfBirth) ? parsedDateOfBirth.Date : DateTime.Today;
                 if(dateOfBirth >= DateTime.Today)
                 {
                     ValidationFailure validationFailure = new ValidationFailure("IncorporationDateOfBirth", "Date should not be future date.");
@@ -728,7 +730,8 @@ namespace TagValidators.MigratedFromWorkflow.ConfidentialReportLegal
                 {
                     continue;
                 }
-                var date = Convert.ToDateTime(fieldValue).Date;
+                DateTime parsedDate;
+                var date = DateTime.TryParse(fieldValue, out parsedDate) ? parsedDate.Date : DateTime.Today;
                 if (date >= DateTime.Today)
                 {
                     ValidationFailure validationFailure = new ValidationFailure(fieldName, "Date should not be future date");
@@ -841,7 +844,8 @@ namespace TagValidators.MigratedFromWorkflow.ConfidentialReportLegal
 
             
             var incorporationDate = JsonHelpers.GetValue<string>(entity, "IncorporationDate");
-            var date = incorporationDate != null ? Convert.ToDateTime(incorporationDate).Date : DateTime.Today;
+            DateTime parsedIncorporationDate;
+            var date = DateTime.TryParse(incorporationDate, out parsedIncorporationDate) ? parsedIncorporationDate.Date : DateTime.Today;
             if (date >= DateTime.Today)
             {
                 ValidationFailure validationFailure = new ValidationFailure("InvalidDate", "Date should not be future date");
