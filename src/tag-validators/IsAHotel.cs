@@ -31,7 +31,8 @@ namespace TagValidators
             RuleFor(p => p.BasicInformation.Name).Cascade(CascadeMode.StopOnFirstFailure).Must(ValidatorHelpers.isValidTextLength40).WithMessage(ERR_MSG_10);
             RuleFor(p => p.BasicInformation.Description).Cascade(CascadeMode.StopOnFirstFailure).Must(ValidatorHelpers.isValidMaxTextLength1000).WithMessage(ERR_MSG_10);
             RuleFor(p => p.BasicInformation.Type).Cascade(CascadeMode.StopOnFirstFailure).Must(ValidatorHelpers.isValidTextLength40).WithMessage(ERR_MSG_10);
-            RuleFor(p => p.Location.Address).Cascade(CascadeMode.StopOnFirstFailure).Must(ValidatorHelpers.isValidTextLength200).WithMessage(ERR_MSG_10);
+            RuleFor(p => p.Location).Cascade(CascadeMode.StopOnFirstFailure).NotNull().WithMessage(ERR_MSG_10);
+            RuleFor(p => p.Location.Address).Cascade(CascadeMode.StopOnFirstFailure).Must(ValidatorHelpers.isValidTextLength200).WithMessage(ERR_MSG_10).When(p => p.Location != null);
             RuleFor(p => p.Information.MinimumPrice).Cascade(CascadeMode.StopOnFirstFailure).Must(ValidatorHelpers.isValidNumberOfDigit).WithMessage(ERR_MSG_10);
             RuleFor(p => p.Information.MaximumPrice).Cascade(CascadeMode.StopOnFirstFailure).Must(ValidatorHelpers.isValidNumberOfDigit).WithMessage(ERR_MSG_10);
             RuleFor(p => p.ContactInformation.Email).Cascade(CascadeMode.StopOnFirstFailure).Must(ValidatorHelpers.isValidTextLength50).WithMessage(ERR_MSG_10);
