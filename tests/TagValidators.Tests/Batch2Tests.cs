@@ -75,6 +75,7 @@ namespace TagValidators.Tests
             "CustodianBankContactPersonFax: CustodianBankContactPersonFax is not a valid fax address")]
         [InlineData("FundsEconomicalOriginActivityTagValidator", "{ 'DateOfBirthForFundsEconomicalInheritance': '1950-01-01', 'DateOfTransaction': '2020-01-01', 'InheritanceAmount': '-5' }",
             "InheritanceAmount: Invalid.")]
+        [InlineData("FundsEconomicalOriginActivityTagValidator", "{ 'DateOfTransaction': '', 'InheritanceAmount': '-5' }", "InheritanceAmount: Invalid.")]
         [InlineData("AppProcessAuthorisationActivityTagValidator", "{ 'PHAtelephone': '+35212345678901234567890123456789012345678901234567890' }",
             "PHAtelephone: Maximum digit exceeded.")]
         [InlineData("AppProcessBeneficiaryClauseActivityTagValidator", "{ 'BCProfessionalOrigin': true, 'BCFirstBeneficiaryBirthOrIncorporationDate': '2999-01-01' }",

@@ -63,6 +63,8 @@ namespace TagValidators.Tests
             Assert.Equal((1, ": Organization name already exist."), Host.Run("IsValidOrganization", taken, "--store", Store, "--user", "user-1"));
             var itself = Variant("organization.json", "{ 'ItemId': '8c3d0b9e-0b51-4c57-9d7e-2d3c1f0c0009', 'ClientName': 'Acme', 'ClientIdentifier': 'ACM-1' }");
             Assert.Equal((0, "VALID"), Host.Run("IsValidOrganization", itself, "--store", Store, "--user", "user-1"));
+            var unnamed = Variant("organization.json", "{ 'ClientName': null }");
+            Assert.Equal((1, "ClientName: 'Client Name' must not be empty."), Host.Run("IsValidOrganization", unnamed, "--store", Store, "--user", "user-1"));
         }
 
         [Theory]
@@ -73,10 +75,18 @@ namespace TagValidators.Tests
         [InlineData("IsAAdvisor", "advisor.json", "{ 'DisplayName': '" + Long251 + "' }", "DisplayName: ERR_MSG_MAX_LENGTH_ONE_HUNDRED")]
         [InlineData("IsANonLifeInsureVehicleClientDetailsActivity", "vehicle-client.json", "{ 'FirstTimePassword': 'ab' }", "FirstTimePassword: ERR_MSG_MIN_LENGTH_THREE")]
         [InlineData("IdentificationOfDeclarantActivityTagValidator", "declarant.json", "{ 'EmployeeNumber': '1234567890' }", "EmployeeNumber: Maximum digit exceeded.")]
+        [InlineData("IsASnSurvey", "survey.json", "{ 'PersonId': null }", "PersonId: ERR_MSG_REQUIRED")]
         public void HelperRuleRefusesItsField(string tag, string sample, string fields, string expected)
         {
             Assert.Equal((0, "VALID"), Host.Run(tag, Host.SampleFile("batch3/" + sample), "--user", "user-1"));
             Assert.Equal((1, expected), Host.Run(tag, Variant(sample, fields), "--user", "user-1"));
+        }
+
+        [Fact]
+        public void AdvisorPromotionStatusNeedsASignedInUser()
+        {
+            Assert.Equal((0, "VALID"), Host.Run("IsASnAdvisorPromotionStatus", Host.SampleFile("batch3/promotion-status.json"), "--user", "user-1"));
+            Assert.Equal((1, "Status: The specified condition was not met for 'Status'."), Host.Run("IsASnAdvisorPromotionStatus", Host.SampleFile("batch3/promotion-status.json")));
         }
 
         private const string Long251 = "xxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxx";

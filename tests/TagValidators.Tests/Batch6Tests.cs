@@ -82,6 +82,8 @@ namespace TagValidators.Tests
             Assert.Equal((0, "VALID"), Run("IsValidComment", Sample("comment.json"), "--user", "user-3"));
             Assert.Equal((1, "EntityItemId: You don't have permission to comment on the event."),
                 Run("IsValidComment", Sample("comment.json"), "--user", "user-2"));
+            Assert.Equal((1, "ItemId: You are not LoggedIn user.\nEntityItemId: You don't have permission to comment on the event."),
+                Run("IsValidComment", Sample("comment.json")));
         }
 
         [Fact]
@@ -109,11 +111,21 @@ namespace TagValidators.Tests
         }
 
         [Fact]
-        public void ActivityLogDateMustBeIso()
+        public void ActivityLogNeedsItsTypeAndAnIsoDate()
         {
             Assert.Equal((0, "VALID"), Run("IsAnActivityLog", Sample("activity-log.json"), "--user", "user-1"));
             var local = Host.Entity("batch6/activity-log.json", new { DateCreated = "05.01.2024 10:00" });
             Assert.Equal((1, "DateCreated: Date Created must be in ISO format"), Run("IsAnActivityLog", local, "--user", "user-1"));
+            var untyped = Host.Entity("batch6/activity-log.json", new { TypeField = (string)null });
+            Assert.Equal((1, "TypeField: Type Field is required"), Run("IsAnActivityLog", untyped, "--user", "user-1"));
+        }
+
+        [Fact]
+        public void ContactPersonIsUpdatedOnlyByItsCreator()
+        {
+            Assert.Equal((0, "VALID"), Run("IsAContactPerson", Sample("contact-person.json"), "--user", "user-9"));
+            Assert.Equal((1, ": It's either not a valid add or update contact model or you don't have enough permission (IsAContactPerson)"),
+                Run("IsAContactPerson", Sample("contact-person.json"), "--user", "user-1"));
         }
 
         [Fact]

@@ -40,6 +40,10 @@ namespace TagValidators.Tests
             Assert.Equal((0, "VALID"), Host.Run("IsValidShipment", Host.SampleFile("shipment.json"), "--store", Store, "--user", "user-1"));
             var taken = Host.Entity("shipment.json", new { Slot = new[] { "09:00-10:00" } });
             Assert.Equal((1, ": Selected slot not available"), Host.Run("IsValidShipment", taken, "--store", Store, "--user", "user-1"));
+            var enclosing = Host.Entity("shipment.json", new { Slot = new[] { "04:00-14:00" } });
+            Assert.Equal((1, ": Selected slot not available"), Host.Run("IsValidShipment", enclosing, "--store", Store, "--user", "user-1"));
+            var noSite = Host.Entity("shipment.json", new { SiteId = "north-site" });
+            Assert.Equal((1, "SiteId: Site Id should not be empty Guid"), Host.Run("IsValidShipment", noSite, "--store", Store, "--user", "user-1"));
         }
 
         [Fact]
