@@ -3,7 +3,7 @@ using Xunit;
 
 namespace TagValidators.Tests
 {
-    // Batch 2 (family D): the validators the issue names, then the helper rules that batch 2 uses first.
+    // Batch 2 (family D): its validators, then the helper rules that batch 2 uses first.
     public class Batch2Tests
     {
         private static readonly string Store = Host.SampleFile("batch2/store.json");

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace TagValidators.Tests
 {
-    // Batch 3 (family D): the validators the issue names, then the repository call and helper rules that batch 3 uses first.
+    // Batch 3 (family D): its validators, then the repository call and helper rules that batch 3 uses first.
     public class Batch3Tests
     {
         private static readonly string Store = Host.SampleFile("batch3/store.json");
