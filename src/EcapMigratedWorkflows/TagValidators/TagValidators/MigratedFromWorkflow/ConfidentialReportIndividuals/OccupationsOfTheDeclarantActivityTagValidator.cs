@@ -40,16 +40,13 @@ namespace TagValidators.MigratedFromWorkflow.ConfidentialReportIndividuals
 
             var workingSinceString = JsonHelpers.GetValue<string>(entity, "WorkingSince");
 
-            DateTime parsedWorkingSince;
-            var isWorkingSinceValid = DateTime.TryParse(workingSinceString, out parsedWorkingSince);
-            var workingSince = isWorkingSinceValid ? parsedWorkingSince.Date : DateTime.Today;
-
-            if (!isWorkingSinceValid && !string.IsNullOrEmpty(workingSinceString))
+            var workingSince = DateTime.Today;
+            if (!string.IsNullOrEmpty(workingSinceString) && !DateTime.TryParse(workingSinceString, out workingSince))
             {
                 validationErrors.Add(new ValidationFailure("WorkingSince", "Invalid."));
             }
 
-            if (workingSince > DateTime.Today)
+            if (workingSince.Date > DateTime.Today)
             {
                 validationErrors.Add(new ValidationFailure("InvalidDate", "Date should not be future date"));
             }
