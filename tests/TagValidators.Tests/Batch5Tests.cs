@@ -28,6 +28,14 @@ namespace TagValidators.Tests
         }
 
         [Fact]
+        public void OnlyTheCreatorOfTheContentSharesIt()
+        {
+            var share = Host.Entity("batch5/person-for-user.json", new { ParentEntityName = "Post", ParentEntityID = "post-5" });
+            Assert.Equal((0, "VALID"), Run("IsASocialShareContent", share, "user-5", "--entity", "Connection"));
+            Assert.Equal((1, "ParentEntityID: You can not share it"), Run("IsASocialShareContent", share, "user-6", "--entity", "Connection"));
+        }
+
+        [Fact]
         public void EntityFieldValidatorNeedsTheManufacturerPlaceType()
         {
             Assert.Equal((0, "VALID"), Run("IsAManufacturer", Host.SampleFile("batch5/manufacturer.json")));

@@ -31,7 +31,8 @@ namespace TagValidators.TagBasedValidators
 
         private bool SocialShareContentIsCreatedByLoginUser(EntityBase arg1, string arg2)
         {
-            return this.siteToken.UserId!=null;
+            var content = validationRepository.GetFullItemById(arg2, ((Connection)arg1).ParentEntityName, typeof(EntityBase)) as EntityBase;
+            return this.siteToken.UserId!=null && content?.CreatedBy == this.siteToken.UserId;
             
         }
 
