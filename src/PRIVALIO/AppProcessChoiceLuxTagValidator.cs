@@ -482,7 +482,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
             var tb_PChoiceInternalCollectiveFunds30 = JsonHelpers.GetValue<string>(entity, "PChoiceInternalCollectiveFundsValue30");
             var tb_PChoiceTheChosenInvestmentStrategy = JsonHelpers.GetValue<string>(entity, "PChoiceTheChosenInvestmentStrategy");
             var tb_PCDoesTheInvestment = JsonHelpers.GetValue<string>(entity, "PCDoesTheInvestment");
-            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds && ch_PChoiceDiversifiedFund1)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceDiversifiedFund1) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceDiversifiedFund1))
                 {
@@ -490,7 +490,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds && ch_PChoiceDiversifiedFund2)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceDiversifiedFund2) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceDiversifiedFund2))
                 {
@@ -498,7 +498,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds && ch_PChoiceDiversifiedFund3)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceDiversifiedFund3) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceDiversifiedFund3))
                 {
@@ -506,7 +506,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds && ch_PChoiceDiversifiedFund4)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceDiversifiedFund4) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceDiversifiedFund4))
                 {
@@ -514,7 +514,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds && ch_PChoiceDiversifiedFund5)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceDiversifiedFund5) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceDiversifiedFund5))
                 {
@@ -522,7 +522,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds && ch_PChoiceDiversifiedFund6)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceDiversifiedFund6) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceDiversifiedFund6))
                 {
@@ -530,7 +530,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds && ch_PChoiceDiversifiedFund7)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceDiversifiedFund7) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceDiversifiedFund7))
                 {
@@ -538,7 +538,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds && ch_PChoiceDiversifiedFund8)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceDiversifiedFund8) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceDiversifiedFund8))
                 {
@@ -546,7 +546,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds && ch_PChoiceDiversifiedFund9)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceDiversifiedFund9) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceDiversifiedFund9))
                 {
@@ -554,7 +554,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds && ch_PChoiceDiversifiedFund10)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceDiversifiedFund10) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceDiversifiedFund10))
                 {
@@ -562,7 +562,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds && ch_PChoiceDiversifiedFund11)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceDiversifiedFund11) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceDiversifiedFund11))
                 {
@@ -570,7 +570,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds && ch_PChoiceDiversifiedFund12)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceDiversifiedFund12) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceDiversifiedFund12))
                 {
@@ -578,7 +578,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds && ch_PChoiceDiversifiedFund13)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceDiversifiedFund13) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceDiversifiedFund13))
                 {
@@ -586,7 +586,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds && ch_PChoiceDiversifiedFund14)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceDiversifiedFund14) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceDiversifiedFund14))
                 {
@@ -594,7 +594,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds && ch_PChoiceDiversifiedFund15)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceDiversifiedFund15) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceDiversifiedFund15))
                 {
@@ -602,7 +602,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds && ch_PChoiceDiversifiedFund16)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceDiversifiedFund16) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceDiversifiedFund16))
                 {
@@ -610,7 +610,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds && ch_PChoiceDiversifiedFund17)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceDiversifiedFund17) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceDiversifiedFund17))
                 {
@@ -618,7 +618,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds && ch_PChoiceDiversifiedFund18)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceDiversifiedFund18) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceDiversifiedFund18))
                 {
@@ -626,7 +626,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceDiversifiedFunds && ch_PChoiceDiversifiedFund19)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceDiversifiedFund19) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceDiversifiedFund19))
                 {
@@ -634,7 +634,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund1)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund1) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund1))
                 {
@@ -642,7 +642,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund2)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund2) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund2))
                 {
@@ -650,7 +650,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund3)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund3) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund3))
                 {
@@ -658,7 +658,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund4)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund4) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund4))
                 {
@@ -666,7 +666,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund5)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund5) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund5))
                 {
@@ -674,7 +674,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund6)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund6) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund6))
                 {
@@ -682,7 +682,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund7)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund7) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund7))
                 {
@@ -690,7 +690,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund8)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund8) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund8))
                 {
@@ -698,7 +698,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund9)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund9) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund9))
                 {
@@ -706,7 +706,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund10)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund10) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund10))
                 {
@@ -714,7 +714,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund11)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund11) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund11))
                 {
@@ -722,7 +722,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund12)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund12) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund12))
                 {
@@ -730,7 +730,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund13)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund13) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund13))
                 {
@@ -738,7 +738,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund14)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund14) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund14))
                 {
@@ -746,7 +746,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund15)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund15) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund15))
                 {
@@ -754,7 +754,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund16)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund16) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund16))
                 {
@@ -762,7 +762,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund17)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund17) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund17))
                 {
@@ -770,7 +770,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund18)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund18) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund18))
                 {
@@ -778,7 +778,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund19)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund19) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund19))
                 {
@@ -786,7 +786,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund20)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund20) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund20))
                 {
@@ -794,7 +794,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund21)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund21) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund21))
                 {
@@ -802,7 +802,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund22)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund22) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund22))
                 {
@@ -810,7 +810,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund23)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund23) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund23))
                 {
@@ -818,7 +818,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund24)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund24) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund24))
                 {
@@ -826,7 +826,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund25)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund25) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund25))
                 {
@@ -834,7 +834,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund26)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund26) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund26))
                 {
@@ -842,7 +842,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund27)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund27) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund27))
                 {
@@ -850,7 +850,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund28)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund28) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund28))
                 {
@@ -858,7 +858,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund29)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund29) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund29))
                 {
@@ -866,7 +866,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund30)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund30) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund30))
                 {
@@ -874,7 +874,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund31)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund31) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund31))
                 {
@@ -882,7 +882,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund32)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund32) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund32))
                 {
@@ -890,7 +890,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund33)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund33) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund33))
                 {
@@ -898,7 +898,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund34)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund34) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund34))
                 {
@@ -906,7 +906,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund35)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund35) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund35))
                 {
@@ -914,7 +914,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund36)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund36) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund36))
                 {
@@ -922,7 +922,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund37)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund37) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund37))
                 {
@@ -930,7 +930,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund38)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund38) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund38))
                 {
@@ -938,7 +938,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund39)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund39) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund39))
                 {
@@ -946,7 +946,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund40)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund40) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund40))
                 {
@@ -954,7 +954,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceEquitiesFunds && ch_PChoiceEquitiesFund41)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceEquitiesFund41) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceEquitiesFund41))
                 {
@@ -962,7 +962,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceMonetaryFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceMonetaryFunds && ch_PChoiceMonetaryFund1)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceMonetaryFund1) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceMonetaryFund1))
                 {
@@ -970,7 +970,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceMonetaryFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceMonetaryFunds && ch_PChoiceMonetaryFund2)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceMonetaryFund2) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceMonetaryFund2))
                 {
@@ -978,7 +978,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceMonetaryFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceMonetaryFunds && ch_PChoiceMonetaryFund3)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceMonetaryFund3) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceMonetaryFund3))
                 {
@@ -986,7 +986,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds && ch_PChoiceBondsFund1)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceBondsFund1) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceBondsFund1))
                 {
@@ -994,7 +994,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds && ch_PChoiceBondsFund2)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceBondsFund2) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceBondsFund2))
                 {
@@ -1002,7 +1002,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds && ch_PChoiceBondsFund3)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceBondsFund3) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceBondsFund3))
                 {
@@ -1010,7 +1010,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds && ch_PChoiceBondsFund4)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceBondsFund4) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceBondsFund4))
                 {
@@ -1018,7 +1018,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds && ch_PChoiceBondsFund5)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceBondsFund5) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceBondsFund5))
                 {
@@ -1026,7 +1026,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds && ch_PChoiceBondsFund6)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceBondsFund6) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceBondsFund6))
                 {
@@ -1034,7 +1034,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds && ch_PChoiceBondsFund7)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceBondsFund7) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceBondsFund7))
                 {
@@ -1042,7 +1042,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds && ch_PChoiceBondsFund8)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceBondsFund8) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceBondsFund8))
                 {
@@ -1050,7 +1050,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds && ch_PChoiceBondsFund9)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceBondsFund9) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceBondsFund9))
                 {
@@ -1058,7 +1058,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds && ch_PChoiceBondsFund10)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceBondsFund10) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceBondsFund10))
                 {
@@ -1066,7 +1066,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds && ch_PChoiceBondsFund11)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceBondsFund11) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceBondsFund11))
                 {
@@ -1074,7 +1074,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceBondsFunds && ch_PChoiceBondsFund12)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceBondsFund12) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceBondsFund12))
                 {
@@ -1082,7 +1082,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceAlternativeFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceAlternativeFunds && ch_PChoiceAlternativeFund1)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceAlternativeFund1) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceAlternativeFund1))
                 {
@@ -1090,7 +1090,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 }
             }
 
-            if (ch_PChoiceITFunds && ch_PChoiceAlternativeFunds)
+            if (ch_PChoiceITFunds && ch_PChoiceAlternativeFunds && ch_PChoiceAlternativeFund2)
             {
                 if (string.IsNullOrEmpty(tb_PChoiceAlternativeFund2) || !ValidatorHelpers.IsTextLengthValid(tb_PChoiceAlternativeFund2))
                 {
