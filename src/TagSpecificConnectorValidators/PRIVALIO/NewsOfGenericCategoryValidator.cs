@@ -66,7 +66,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
         private bool ChildNewsExist(EntityBase arg1)
         {
             var connectionEntity = arg1 as Connection;
-            var newsCheck = (Selise.AppSuite.DataDefination.Core.PrimaryEntities.SAA.Product)validationRepository.GetFullItemById(connectionEntity.ChildEntityID, "Product", typeof(Selise.AppSuite.DataDefination.Core.PrimaryEntities.SAA.Product));
+            var newsCheck = validationRepository.GetFullItemById(connectionEntity.ChildEntityID, "News", typeof(EntityBase));
 
             if (newsCheck == null)
             {
