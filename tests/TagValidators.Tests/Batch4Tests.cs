@@ -49,6 +49,31 @@ namespace TagValidators.Tests
         }
 
         [Fact]
+        public void UnsuitableCaseMayBePursued()
+        {
+            var pursued = Host.Entity("batch4/policyholders-risk.json", new { PHRSuitabilitySection = "Balanced", PHRSuitabilitySectionAdditionalInfo = "NO", PHRIsSuitabilityConfirmation = "unsuitable", PHRConfirmationSuitability = "To Persue the investment" });
+            Assert.Equal((0, "VALID"), Run("SwAppProcessPolicyholdersRiskTagValidator", pursued));
+        }
+
+        [Fact]
+        public void ChosenFundOfATickedGroupNeedsItsValue()
+        {
+            var oneFund = Host.Entity("batch4/policyholders-risk.json", new { COFIsExternal = true, COFIsDiversified = true, PChoiceDiversifiedFund1 = true, PChoiceDiversifiedFundValue1 = "100", PChoiceTheChosenInvestmentStrategy = "Balanced", PCDoesTheInvestment = "Yes" });
+            Assert.Equal((0, "VALID"), Run("AppProcessChoiceLuxTagValidator", oneFund));
+            var noValue = Host.Entity("batch4/policyholders-risk.json", new { COFIsExternal = true, COFIsDiversified = true, PChoiceDiversifiedFund2 = true, PChoiceTheChosenInvestmentStrategy = "Balanced", PCDoesTheInvestment = "Yes" });
+            Assert.Equal((1, "PChoiceDiversifiedFundValue2: Validation failed."), Run("AppProcessChoiceLuxTagValidator", noValue));
+        }
+
+        [Fact]
+        public void NewsOfGenericCategoryNeedsAStoredNewsChild()
+        {
+            var news = Host.Entity("batch4/course-form.json", new { ParentEntityName = "GenericCategory", ParentEntityID = "category-1", ChildEntityName = "News", ChildEntityID = "news-1" });
+            Assert.Equal((0, "VALID"), Run("NewsOfGenericCategory", news, "--entity", "Connection"));
+            var product = Host.Entity("batch4/course-form.json", new { ParentEntityName = "GenericCategory", ParentEntityID = "category-1", ChildEntityName = "News", ChildEntityID = "product-1" });
+            Assert.Equal((1, ": There is no News for this child id"), Run("NewsOfGenericCategory", product, "--entity", "Connection"));
+        }
+
+        [Fact]
         public void DescriptionShorterThanFiveCharactersIsRefused()
         {
             Assert.Equal((0, "VALID"), Run("IsAExternalProduct", Host.SampleFile("batch4/external-product.json")));

@@ -36,7 +36,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
             var YES_NO_List2 = new List<string> { "yes", "no" };
             var PHRSuitabilitySection_List = new List<string> { "Conservative ", "Conservative", "Balanced", "Dynamic" };
             var PHRIsSuitabilityConfirmation_List = new List<string> { "suitable ", "suitable", "unsuitable" };
-            var PHRConfirmationSuitability_List = new List<string> { "To Persue the investment ", "Not to Persue the investment" };
+            var PHRConfirmationSuitability_List = new List<string> { "To Persue the investment ", "To Persue the investment", "Not to Persue the investment" };
             #endregion
 
             #region Validation
