@@ -381,6 +381,8 @@ namespace Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.OBTADEX
 
     public class SnSurvey : EntityBase
     {
+        public double FinSecChildInitailLifeAmountRequired { get; set; }
+
         public string FinSecChildInitailLifeCurrentFinMethod { get; set; }
 
         public string FinSecChildInitailLifeImplementationDate { get; set; }

@@ -76,6 +76,7 @@ namespace TagValidators.Tests
         [InlineData("IsANonLifeInsureVehicleClientDetailsActivity", "vehicle-client.json", "{ 'FirstTimePassword': 'ab' }", "FirstTimePassword: ERR_MSG_MIN_LENGTH_THREE")]
         [InlineData("IdentificationOfDeclarantActivityTagValidator", "declarant.json", "{ 'EmployeeNumber': '1234567890' }", "EmployeeNumber: Maximum digit exceeded.")]
         [InlineData("IsASnSurvey", "survey.json", "{ 'PersonId': null }", "PersonId: ERR_MSG_REQUIRED")]
+        [InlineData("IsASnSurvey", "survey.json", "{ 'FinSecChildInitailLifeAmountRequired': -1 }", "FinSecChildInitailLifeAmountRequired: ERR_MSG_MINIMUM_VALUE_ZERO")]
         public void HelperRuleRefusesItsField(string tag, string sample, string fields, string expected)
         {
             Assert.Equal((0, "VALID"), Host.Run(tag, Host.SampleFile("batch3/" + sample), "--user", "user-1"));

@@ -155,10 +155,10 @@ namespace TagValidators.TagBasedValidators.OBTADEX
                         .Must(ValidatorHelpers.IsLengthEquelFour).WithMessage("ERR_MSG_LENGTH_EQUAL_FOUR");
                     });
 
-                    //FinSecChildStudyAmountReq
-                    When(p => !double.IsNaN(p.FinSecChildStudyAmountRequired), () =>
+                    //FinSecChildInitailLifeAmountReq
+                    When(p => !double.IsNaN(p.FinSecChildInitailLifeAmountRequired), () =>
                     {
-                        RuleFor(p => p.FinSecChildStudyAmountRequired)
+                        RuleFor(p => p.FinSecChildInitailLifeAmountRequired)
                         .Cascade(CascadeMode.StopOnFirstFailure)
                         .Must(ValidatorHelpers.IsPositiveValue).WithMessage("ERR_MSG_MINIMUM_VALUE_ZERO")
                         .Must(ValidatorHelpers.IsValueMaxEightDigit).WithMessage("ERR_MSG_MAXIMUM_VALUE_EIGHT_DIGIT");

@@ -109,9 +109,9 @@ namespace TagValidators
                     .Must(ValidatorHelpers.IsString).WithMessage("ERR_MSG_STRING")
                     .Must(ValidatorHelpers.IsLengthEquelFour).WithMessage("ERR_MSG_LENGTH_EQUAL_FOUR");
                 });
-                When(p => !double.IsNaN(p.FinSecChildStudyAmountRequired), () =>
+                When(p => !double.IsNaN(p.FinSecChildInitailLifeAmountRequired), () =>
                 {
-                    RuleFor(p => p.FinSecChildStudyAmountRequired).Cascade(CascadeMode.StopOnFirstFailure)
+                    RuleFor(p => p.FinSecChildInitailLifeAmountRequired).Cascade(CascadeMode.StopOnFirstFailure)
                     .Must(ValidatorHelpers.IsPositiveValue).WithMessage("ERR_MSG_MINIMUM_VALUE_ZERO")
                     .Must(ValidatorHelpers.IsValueMaxEightDigit).WithMessage("ERR_MSG_MAXIMUM_VALUE_EIGHT_DIGIT");
                 });
