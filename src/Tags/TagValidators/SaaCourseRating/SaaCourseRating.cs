@@ -10,13 +10,15 @@ namespace TagValidators
     public class SaaCourseRating : ITagSpecificValidator
 
     {
+        private readonly IValidationRepository validationRepository;
+
         public SaaCourseRating(
             IValidationRepository validationRepository,
             ISecurityContextProvider siteToken
             )
 
         {
-
+            this.validationRepository = validationRepository;
 
 
 
@@ -73,7 +75,8 @@ namespace TagValidators
 
         private bool IsValidUserCountUpdateRequest(EntityBase arg1, string userCount)
         {
-            int oldCount = System.Convert.ToInt32((arg1 as CourseRating).UserCount);
+            var storedCourseRating = (CourseRating)validationRepository.GetFullItemById((arg1 as CourseRating).ItemId, "CourseRating", typeof(CourseRating));
+            int oldCount = System.Convert.ToInt32(storedCourseRating?.UserCount);
             int updatedCount = System.Convert.ToInt32(userCount);
 
             int diff = updatedCount - oldCount;

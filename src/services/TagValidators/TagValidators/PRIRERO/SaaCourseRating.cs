@@ -30,6 +30,7 @@ namespace TagValidators.TagBasedValidators.PRIRERO
         public SaaCourseRating(IValidationRepository validationRepository, ISimpleLogger ecapLogger,
             SecurityContext siteToken)
         {
+            this.validationRepository = validationRepository;
             this.When(model => model.GetType() == typeof(Connection), () =>
             {
                 ValidateConnection();
@@ -58,8 +59,9 @@ namespace TagValidators.TagBasedValidators.PRIRERO
         private bool isValidUserCountUpdateRequest(EntityBase arg1, string userCount)
         {
             var courseRatingEntity = arg1 as CourseRating;
+            var storedCourseRating = (CourseRating)validationRepository.GetFullItemById(courseRatingEntity.ItemId, "CourseRating", typeof(CourseRating));
 
-            int existingRatingCount = Convert.ToInt32(courseRatingEntity.UserCount);
+            int existingRatingCount = Convert.ToInt32(storedCourseRating?.UserCount);
             int requestedUserCount = Convert.ToInt32(userCount);
 
             return (requestedUserCount - existingRatingCount) == 0 || (requestedUserCount - existingRatingCount) == 1 ? true : false;
