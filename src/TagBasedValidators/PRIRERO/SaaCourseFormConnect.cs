@@ -14,9 +14,9 @@ namespace TagValidators.TagBasedValidators.PRIRERO
     {
         private readonly IValidationRepository validationRepository;
 
-        public SaaCourseFormConnect()
+        public SaaCourseFormConnect(IValidationRepository validationRepository)
         {
-         
+            this.validationRepository = validationRepository;
             RuleFor(model => ((Connection)model).ParentEntityID).Cascade(CascadeMode.StopOnFirstFailure).Must((model, arg2) => IsConnectionAlreadyExist(model, arg2))
                 .WithMessage("No connection exist between Course and Form");
         }

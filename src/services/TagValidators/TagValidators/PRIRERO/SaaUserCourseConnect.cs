@@ -8,9 +8,9 @@ namespace TagValidators.TagBasedValidators.PRIRERO
     public class SaaUserCourseConnect : ITagSpecificValidator
     {
         private readonly IValidationRepository validationRepository;
-        public SaaUserCourseConnect()
+        public SaaUserCourseConnect(IValidationRepository validationRepository)
         {
-        
+            this.validationRepository = validationRepository;
 
             RuleFor(model => ((Connection)model).ParentEntityID)
                 .Cascade(CascadeMode.StopOnFirstFailure)
