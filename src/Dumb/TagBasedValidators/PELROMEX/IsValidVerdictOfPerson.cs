@@ -3,6 +3,7 @@ using Dalsalix.Ecap.Framework.Content.FrameworkManagement.Contracts;
 using Dalsalix.Ecap.Infrastructure;
 using Dalsalix.Ecap.SimpleLogger.Contracts;
 using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.PELROMEX;
+using Dalsalix.AppSuite.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Dalsalix.Ecap.TagValidator;
 using System;
 using System.Linq;
@@ -29,22 +30,18 @@ namespace TagValidators.TagBasedValidators.PELROMEX
 
         bool IsParentExists(string parentEntityID)
         {
-            Tournament tour = (Tournament)validationRepository.GetFullItemById(parentEntityID, "Tournament", typeof(Tournament));
-            if (tour == null)
+            Person person = (Person)validationRepository.GetFullItemById(parentEntityID, "Person", typeof(Person));
+            if (person == null)
                 return false;
-            if (tour.Tags != null && tour.Tags.Contains("Is-Valid-Tournament"))
-            {
-                return true;
-            }
-            return false;
+            return true;
         }
 
         bool IsChildExits(string childEntityID)
         {
-            GameTeam game = (GameTeam)validationRepository.GetFullItemById(childEntityID, "GameTeam", typeof(GameTeam));
-            if (game == null)
+            Verdict verdict = (Verdict)validationRepository.GetFullItemById(childEntityID, "Verdict", typeof(Verdict));
+            if (verdict == null)
                 return false;
-            if (game.Tags != null && game.Tags.Contains("Is-Valid-Team"))
+            if (verdict.Tags != null && verdict.Tags.Contains("Is-Valid-Verdict"))
             {
                 return true;
             }

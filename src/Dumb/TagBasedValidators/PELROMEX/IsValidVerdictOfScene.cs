@@ -29,10 +29,10 @@ namespace TagValidators.TagBasedValidators.PELROMEX
 
         bool IsParentExists(string parentEntityID)
         {
-            Tournament tour = (Tournament)validationRepository.GetFullItemById(parentEntityID, "Tournament", typeof(Tournament));
-            if (tour == null)
+            Scene scene = (Scene)validationRepository.GetFullItemById(parentEntityID, "Scene", typeof(Scene));
+            if (scene == null)
                 return false;
-            if (tour.Tags != null && tour.Tags.Contains("Is-Valid-Tournament"))
+            if (scene.Tags != null && scene.Tags.Contains("Is-Valid-Scene"))
             {
                 return true;
             }
@@ -41,10 +41,10 @@ namespace TagValidators.TagBasedValidators.PELROMEX
 
         bool IsChildExits(string childEntityID)
         {
-            GameTeam game = (GameTeam)validationRepository.GetFullItemById(childEntityID, "GameTeam", typeof(GameTeam));
-            if (game == null)
+            Verdict verdict = (Verdict)validationRepository.GetFullItemById(childEntityID, "Verdict", typeof(Verdict));
+            if (verdict == null)
                 return false;
-            if (game.Tags != null && game.Tags.Contains("Is-Valid-Team"))
+            if (verdict.Tags != null && verdict.Tags.Contains("Is-Valid-Verdict"))
             {
                 return true;
             }
