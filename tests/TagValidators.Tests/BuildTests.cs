@@ -52,6 +52,19 @@ namespace TagValidators.Tests
             Assert.Equal((0, "VALID"), Host.Run("AppProcessPolicyholderEstimatedLegalLuxTagValidator", Host.SampleFile("estimated-legal-lux.json")));
             var empty = Host.Entity("estimated-legal-lux.json", new { CompanyActivityTurnover = (string)null });
             Assert.Equal((1, "CompanyActivityTurnover: Validation failed."), Host.Run("AppProcessPolicyholderEstimatedLegalLuxTagValidator", empty));
+            var nested = Host.Entity("estimated-legal-lux.json", new { Address = new { Town = "Luxembourg" }, Funds = new[] { new { Name = "Bonds" } } });
+            Assert.Equal((0, "VALID"), Host.Run("AppProcessPolicyholderEstimatedLegalLuxTagValidator", nested));
+        }
+
+        [Fact]
+        public void VerdictIsConnectedToAStoredPersonOrScene()
+        {
+            var ofPerson = Host.Entity("person-of-shipment.json", new { ParentEntityName = "Person", ParentEntityID = "6a1c0b9e-0b51-4c57-9d7e-2d3c1f0a0001", ChildEntityName = "Verdict", ChildEntityID = "verdict-1" });
+            Assert.Equal((0, "VALID"), Host.Run("IsValidVerdictOfPerson", ofPerson, "--store", Store, "--entity", "Connection"));
+            var ofScene = Host.Entity("person-of-shipment.json", new { ParentEntityName = "Scene", ParentEntityID = "scene-1", ChildEntityName = "Verdict", ChildEntityID = "verdict-1" });
+            Assert.Equal((0, "VALID"), Host.Run("IsValidVerdictOfScene", ofScene, "--store", Store, "--entity", "Connection"));
+            var notAVerdict = Host.Entity("person-of-shipment.json", new { ParentEntityName = "Scene", ParentEntityID = "scene-1", ChildEntityName = "Verdict", ChildEntityID = "scene-1" });
+            Assert.Equal((1, "ChildEntityID: Invalid Child"), Host.Run("IsValidVerdictOfScene", notAVerdict, "--store", Store, "--entity", "Connection"));
         }
 
         [Fact]
