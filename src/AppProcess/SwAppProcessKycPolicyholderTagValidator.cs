@@ -230,7 +230,7 @@ namespace TagValidators.TagBasedValidators.PRIVALIO
                 {
                     failures.Add(new ValidationFailure("KYCPolicyholderOneDateOfDeath", "Validation failed."));
                 }
-                if (string.IsNullOrEmpty(KYCPolicyholderOneInheritanceAmount) || !ValidatorHelpers.IsNumberLengthValid(KYCPolicyholderOneInheritanceAmount)|| int.Parse(KYCPolicyholderOneInheritanceAmount) < 0)
+                if (string.IsNullOrEmpty(KYCPolicyholderOneInheritanceAmount) || !ValidatorHelpers.IsNumberLengthValid(KYCPolicyholderOneInheritanceAmount)|| !int.TryParse(KYCPolicyholderOneInheritanceAmount, out var inheritanceAmount) || inheritanceAmount < 0)
                 {
                     failures.Add(new ValidationFailure("KYCPolicyholderOneInheritanceAmount", "Validation failed."));
                 }

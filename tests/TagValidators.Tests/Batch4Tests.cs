@@ -56,6 +56,15 @@ namespace TagValidators.Tests
         }
 
         [Fact]
+        public void InheritanceAmountThatIsNoWholeNumberIsRefused()
+        {
+            var amount = Host.Entity("batch4/policyholders-risk.json", new { IsKYCPolicyholderOneSavingsNatureInheritance = true, KYCPolicyholderOneInheritanceAmount = "1500.50" });
+            var (code, output) = Run("SwAppProcessKycPolicyholderTagValidator", amount);
+            Assert.Equal(1, code);
+            Assert.Contains("KYCPolicyholderOneInheritanceAmount: Validation failed.", output);
+        }
+
+        [Fact]
         public void ChosenFundOfATickedGroupNeedsItsValue()
         {
             var oneFund = Host.Entity("batch4/policyholders-risk.json", new { COFIsExternal = true, COFIsDiversified = true, PChoiceDiversifiedFund1 = true, PChoiceDiversifiedFundValue1 = "100", PChoiceTheChosenInvestmentStrategy = "Balanced", PCDoesTheInvestment = "Yes" });
