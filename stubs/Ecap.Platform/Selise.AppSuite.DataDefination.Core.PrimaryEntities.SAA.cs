@@ -29,8 +29,4 @@ namespace Selise.AppSuite.DataDefination.Core.PrimaryEntities.SAA
 
         public string Logo { get; set; }
     }
-
-    public class Product : EntityBase
-    {
-    }
 }
